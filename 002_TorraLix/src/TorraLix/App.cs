@@ -1,0 +1,97 @@
+using App.Strings;
+using Autodesk.Revit.Attributes;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using Autodesk.Windows;
+using System;
+using System.Collections.ObjectModel;
+using System.Xml;
+
+namespace TorraLix
+{
+    partial class App : IExternalApplication
+    {
+        private string tabName = StringTable.GetString5();
+
+        private static string GetTextFromConfig(string field)
+        {
+            try
+            {
+                XmlDocument readDoc = new XmlDocument();
+                readDoc.Load(StringTable.GetString0());
+                return readDoc[StringTable.GetString1()][field].InnerText;
+            }
+            catch (Exception ex)
+            {
+                Autodesk.Revit.UI.TaskDialog.Show(StringTable.GetString2(), StringTable.GetString3() + ex.Message);
+                return null;
+            }
+        }
+
+        public Result OnStartup(UIControlledApplication a)
+        {
+            CreateRibbon(a);
+            a.ControlledApplication.ApplicationInitialized += (Object sender, Autodesk.Revit.DB.Events.ApplicationInitializedEventArgs args) =>
+            {
+                string str1 = GetTextFromConfig(StringTable.GetString4());
+                string str2 = GetTextFromConfig(StringTable.GetString12());
+                this.DistributeRibbonPanels(StringTable.GetString13(), this.tabName, str1, str2);
+            };
+            return Result.Succeeded;
+        }
+
+        public Result OnShutdown(UIControlledApplication a) => Result.Succeeded;
+
+        private void DistributeRibbonPanels(
+          string fromTab,
+          string fromPanel,
+          string toTab,
+          string toPanel)
+        {
+            try
+            {
+                Autodesk.Windows.RibbonPanel ribbonPanel = (Autodesk.Windows.RibbonPanel)null;
+                bool flag = false;
+                foreach (RibbonTab tab in (Collection<RibbonTab>)ComponentManager.Ribbon.Tabs)
+                {
+                    if (tab.Id.Equals(fromTab, StringComparison.OrdinalIgnoreCase))
+                    {
+                        foreach (Autodesk.Windows.RibbonPanel panel in (Collection<Autodesk.Windows.RibbonPanel>)tab.Panels)
+                        {
+                            if (panel.Source.AutomationName.Equals(fromPanel, StringComparison.OrdinalIgnoreCase))
+                            {
+                                ribbonPanel = panel;
+                                tab.Panels.Remove(panel);
+                                flag = true;
+                                break;
+                            }
+                        }
+                        if (flag)
+                            break;
+                    }
+                }
+                if (ribbonPanel == null)
+                    return;
+                foreach (RibbonTab tab in (Collection<RibbonTab>)ComponentManager.Ribbon.Tabs)
+                {
+                    if (tab.Id.Equals(toTab, StringComparison.OrdinalIgnoreCase))
+                    {
+                        foreach (Autodesk.Windows.RibbonPanel panel in (Collection<Autodesk.Windows.RibbonPanel>)tab.Panels)
+                        {
+                            if (panel.Source.AutomationName.Equals(toPanel, StringComparison.OrdinalIgnoreCase))
+                            {
+                                foreach (Autodesk.Windows.RibbonItem ribbonItem in (Collection<Autodesk.Windows.RibbonItem>)ribbonPanel.Source.Items)
+                                    panel.Source.Items.Add(ribbonItem);
+                                break;
+                            }
+                        }
+                        break;
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+    }
+}

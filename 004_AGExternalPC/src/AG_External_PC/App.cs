@@ -1,0 +1,193 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+
+using Autodesk.Revit.UI;
+using Autodesk.Revit.Attributes;
+using Autodesk.Revit.DB;
+using System.Windows.Media.Imaging;
+using UsageTracking;
+using Autodesk.Revit.UI.Events;
+using System.Xml;
+using Autodesk.Windows;
+using Autodesk.Revit.ApplicationServices;
+using Autodesk.Revit.DB.Events;
+using System.Xml.Linq;
+using Strings;
+
+namespace AG_External_PC
+{
+    class App : IExternalApplication
+    {
+        //Variables & resources
+        static string getXmlData(string dataName)
+        {
+            try
+            {
+                XmlDocument xmlDoc = new XmlDocument();
+                xmlDoc.Load(StringTable.GetString0());
+                return xmlDoc[StringTable.GetString1()][dataName].InnerText;
+            }
+            catch (Exception ex)
+            {
+                TaskDialog.Show(StringTable.GetString2(), StringTable.GetString3() + ex.Message);
+                return null;
+            }
+        }
+
+        private string m_PanelName = StringTable.GetString5();
+
+        //create Ribbon button
+        static void AddRibbonPanel(UIControlledApplication application)
+        {
+
+            // create tab
+            RibbonControl ribbon = ComponentManager.Ribbon;
+
+            bool sucessfulCreate = false;
+
+            // add ribbon panel
+            string parcEquipementTab = getXmlData(StringTable.GetString4());
+
+            foreach (RibbonTab tab in ribbon.Tabs)
+            {
+                if (tab.Id == parcEquipementTab)
+                {
+                    sucessfulCreate = true;
+                    Autodesk.Revit.UI.RibbonPanel panel = application.CreateRibbonPanel(StringTable.GetString5());
+
+                    //get mutliple name and dll path in the xml file
+                    string thisAssemblyPath = Assembly.GetExecutingAssembly().Location;
+                    // Load the XML file
+                    XmlDocument xmlDoc = new XmlDocument();
+                    xmlDoc.Load(StringTable.GetString6());
+
+                    // Access specific nodes and attributes
+                    string xmlContent = xmlDoc.OuterXml;
+
+                    // Select multiple nodes using XPath
+                    XmlNodeList buttonParam = xmlDoc.SelectNodes(StringTable.GetString7());
+                    string nameOne = buttonParam[0][StringTable.GetString8()]?.InnerText ?? StringTable.GetString9();
+                    string nameTwo = buttonParam[1][StringTable.GetString8()]?.InnerText ?? StringTable.GetString10();
+
+                    //creacte pciture
+                    Autodesk.Revit.UI.PushButtonData PcBtnData = new Autodesk.Revit.UI.PushButtonData(StringTable.GetString11(), nameOne, thisAssemblyPath, StringTable.GetString12());
+                    #region PC_Button popup
+                    BitmapImage pc_picture = new BitmapImage(new Uri(StringTable.GetString13()));
+                    PcBtnData.Image = pc_picture;
+                    PcBtnData.ToolTip = StringTable.GetString14();
+                    ContextualHelp Help = new ContextualHelp(ContextualHelpType.ChmFile, StringTable.GetString15());
+                    PcBtnData.SetContextualHelp(Help);
+                    #endregion
+
+                    //Creacte PC_2
+                    Autodesk.Revit.UI.PushButtonData PcBtnData2 = new Autodesk.Revit.UI.PushButtonData(StringTable.GetString16(), nameTwo, thisAssemblyPath, StringTable.GetString17());
+                    #region PC_Button popup
+                    BitmapImage pc_picture_2 = new BitmapImage(new Uri(StringTable.GetString13()));
+                    PcBtnData2.Image = pc_picture_2;
+                    PcBtnData2.ToolTip = StringTable.GetString14();
+                    PcBtnData2.SetContextualHelp(Help);
+                    #endregion
+
+                    //Configuration
+                    Autodesk.Revit.UI.PushButtonData PcBtnData3 = new Autodesk.Revit.UI.PushButtonData(StringTable.GetString18(), StringTable.GetString19(), thisAssemblyPath, StringTable.GetString20());
+                    #region config_Button popup
+                    BitmapImage config_picture = new BitmapImage(new Uri(StringTable.GetString21()));
+                    PcBtnData3.Image = config_picture;
+                    PcBtnData3.ToolTip = StringTable.GetString22();
+                    PcBtnData3.SetContextualHelp(Help);
+                    #endregion
+
+                    //add bouton in the panel
+                    panel.AddStackedItems(PcBtnData, PcBtnData2, PcBtnData3);
+
+                }
+            }
+            if(sucessfulCreate==false)
+                // If the tab was not found, show a message box and exit the method.
+                TaskDialog.Show(StringTable.GetString2(), StringTable.GetString23());
+        }
+
+        public Result OnStartup(UIControlledApplication application)
+        {
+            AddRibbonPanel(application);
+            application.ControlledApplication.ApplicationInitialized += new EventHandler<ApplicationInitializedEventArgs>(OnApplicationInitialized);
+            return Result.Succeeded;
+        }
+
+        private void OnApplicationInitialized(object sender, ApplicationInitializedEventArgs e)
+        {
+            string tabId = getXmlData(StringTable.GetString4());
+            string panelName = getXmlData("ribbonPanelName");
+          
+            MovePanelToTab(StringTable.GetString25(), m_PanelName, tabId, panelName);
+        }
+
+        public Result OnShutdown(UIControlledApplication a)
+        {
+            return Result.Succeeded;
+        }
+
+        //Moove icon in another panel ribbon in Revit
+
+        //This function assumes that the tab with taggingTab == tabId and the panel with m_PanelName == panelName exist in the Revit UI.
+        //It does not check that these tab and panel actually exist, and assumes that the names are correct.
+        //use this function AddRibbonPanel + OnApplicationInitialized
+        private void MovePanelToTab(string sourceTabId, string sourcePanelName, string destinationTabId, string destinationPanelName)
+        {
+            try
+            {
+                Autodesk.Windows.RibbonPanel sourcePanel = null;
+                bool sourcePanelFound = false;
+
+                RibbonTabCollection tabs = ComponentManager.Ribbon.Tabs;
+                foreach (RibbonTab tab in tabs)
+                {
+                    if (tab.Id.Equals(sourceTabId, StringComparison.OrdinalIgnoreCase))
+                    {
+                        foreach (Autodesk.Windows.RibbonPanel panel in tab.Panels)
+                        {
+                            if (panel.Source.AutomationName.Equals(sourcePanelName, StringComparison.OrdinalIgnoreCase))
+                            {
+                                sourcePanel = panel;
+                                tab.Panels.Remove(panel);
+                                sourcePanelFound = true;
+                                break;
+                            }
+                        }
+                        if (sourcePanelFound)
+                        {
+                            break;
+                        }
+                    }
+                }
+
+                if (sourcePanel != null)
+                {
+                    foreach (RibbonTab tab in tabs)
+                    {
+                        if (tab.Id.Equals(destinationTabId, StringComparison.OrdinalIgnoreCase))
+                        {
+                            // Find the destination panel in the destination tab
+                            foreach (Autodesk.Windows.RibbonPanel panel in tab.Panels)
+                            {
+                                if (panel.Source.AutomationName.Equals(destinationPanelName, StringComparison.OrdinalIgnoreCase))
+                                {
+                                    foreach (Autodesk.Windows.RibbonItem item in sourcePanel.Source.Items)
+                                    {
+                                        panel.Source.Items.Add(item);
+                                    }
+                                    break;
+                                }
+                            }
+                            break;
+                        }
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+    }
+}

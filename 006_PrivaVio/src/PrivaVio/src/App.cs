@@ -1,0 +1,101 @@
+#region Namespaces
+
+using System;
+using System.Xml;
+using System.Collections.Generic;
+using Autodesk.Revit.UI;
+using Autodesk.Revit.DB.Events;
+using Autodesk.Windows;
+using Config;
+using RibbonPanel = Autodesk.Windows.RibbonPanel;
+using TaskDialog = Autodesk.Revit.UI.TaskDialog;
+#endregion
+
+namespace PrivaVio
+{
+    partial class App : IExternalApplication
+    {
+        static string GetSetting(string k)
+        {
+            try
+            {
+                var doc = new XmlDocument();
+                doc.Load(Strings.ConfigFilePath());
+                return doc[Strings.RootElementPath()][k].InnerText;
+            }
+            catch (Exception ex) 
+            { 
+                TaskDialog.Show(Strings.ErrorDialogTitle(), Strings.ErrorMessagePrefix() + ex.Message); 
+                return null;
+            }
+        }
+
+        string tabName = Strings.SourcePanelName();
+
+        public Result OnStartup(UIControlledApplication app)
+        {
+            AddLaunchPanel(app);
+
+            app.ControlledApplication.ApplicationInitialized += new EventHandler<ApplicationInitializedEventArgs>(this.getSetPanels);
+
+            return Result.Succeeded;
+        }
+        void getSetPanels(object sender, ApplicationInitializedEventArgs e)
+        {
+            var cPanelName = GetSetting(Strings.TargetTabIdKey());
+            var nPanelName = GetSetting(Strings.TargetPanelKey());
+
+            move(Strings.SourceTabId(), tabName, cPanelName, nPanelName);
+        }
+        public Result OnShutdown(UIControlledApplication app)
+        {
+            return Result.Succeeded;
+        }
+
+        void move(string tabID, string panelName, string newTab, string newPanel)
+        {
+            try
+            {
+                RibbonPanel existingPanel = null;
+                bool isFound = false;
+                var rPanels = ComponentManager.Ribbon.Tabs;
+                foreach (RibbonTab T in rPanels)
+                {
+                    if (T.Id.Equals(tabID, StringComparison.OrdinalIgnoreCase))
+                    {
+                        foreach (RibbonPanel panel in T.Panels)
+                        {
+                            if (panel.Source.AutomationName.Equals(panelName, StringComparison.OrdinalIgnoreCase))
+                            {
+                                existingPanel = panel;
+                                T.Panels.Remove(panel);
+                                isFound = true;
+                                break;
+                            }
+                        }
+                        if (isFound) { break; }
+                    }
+                }
+                if (existingPanel != null)
+                {
+                    foreach (RibbonTab T in rPanels)
+                    {
+                        if (T.Id.Equals(newTab, StringComparison.OrdinalIgnoreCase))
+                        {
+                            foreach (RibbonPanel panel in T.Panels)
+                            {
+                                if (panel.Source.AutomationName.Equals(newPanel, StringComparison.OrdinalIgnoreCase))
+                                {
+                                    foreach (var item in existingPanel.Source.Items) { panel.Source.Items.Add(item); }
+                                    break;
+                                }
+                            }
+                            break;
+                        }
+                    }
+                }
+            }
+            catch (Exception) { }
+        }
+    }
+}

@@ -1,0 +1,120 @@
+using Autodesk.Revit.UI;
+using System.Xml;
+using System;
+using Autodesk.Windows;
+using Autodesk.Revit.Attributes;
+using Resources;
+using RibbonPanel = Autodesk.Windows.RibbonPanel;
+using RibbonItem = Autodesk.Windows.RibbonItem;
+
+namespace CalvaZo
+{
+    partial class App : IExternalApplication
+    {
+        string buttontext  = StringTable.GetPanelName();
+        private static string GetSetting(string SettingName)
+        {
+            try
+            {
+                XmlDocument doc = new XmlDocument();
+                doc.Load(StringTable.GetConfigPath());
+                string tipoinstalacion = doc[StringTable.GetConfigRootName()][SettingName].InnerText;
+                return tipoinstalacion;
+            }
+            catch (Exception ex)
+            {
+                TaskDialog.Show(StringTable.GetErrorTitle(), StringTable.GetErrorPrefix() + ex.Message);
+                return null;
+            }
+        }
+
+        public Result OnStartup(UIControlledApplication application)
+        {
+            CreateRibbonPanel(application);
+
+            application.ControlledApplication.ApplicationInitialized += this.application_ApplicationInitialized;
+
+            return Result.Succeeded;
+        }
+
+        private void application_ApplicationInitialized(object sender, Autodesk.Revit.DB.Events.ApplicationInitializedEventArgs e)
+        {
+            //Tabname
+            string tabname = GetSetting(StringTable.GetTargetTabId());
+            string tabnamemodified = GetSetting(StringTable.GetTargetPanelName());
+
+            // Move Button
+            MoveButton(StringTable.GetSourceTabId(), buttontext, tabname, tabnamemodified);
+        }
+
+        public Result OnShutdown(UIControlledApplication application)
+        {
+            return Result.Succeeded;
+        }
+
+        //Change button location
+        private void MoveButton(string sourceTabName, string panelName, string tabName, string SourcePanelName)
+        {
+            try
+            {
+                RibbonPanel targetPanel = null;
+                bool panelFound = false;
+                RibbonTabCollection tabs = ComponentManager.Ribbon.Tabs;
+                //Search for the panel that we want to delete
+                foreach (RibbonTab tab in tabs)
+                {
+                    if (tab.Id.Equals(sourceTabName, StringComparison.OrdinalIgnoreCase))
+                    {
+                        foreach (RibbonPanel panel in tab.Panels)
+                        {
+                            if (panel.Source.AutomationName.Equals(panelName, StringComparison.OrdinalIgnoreCase))
+                            {
+                                // Save the panel
+                                targetPanel = panel;
+                                //Delete the panel
+                                tab.Panels.Remove(panel );
+                                panelFound = true;
+                                break;
+                            }
+                        }
+                        //If found stop searching
+                        if (panelFound)
+                        {
+                            break;
+                        }
+                    }
+                }
+
+                // Check if the panel has been found
+                if (targetPanel != null)
+                {
+                    //Search inside the tabs
+                    foreach (RibbonTab tab in tabs)
+                    { // Check if it is the panel we want
+                        if (tab.Id.Equals(tabName, StringComparison.OrdinalIgnoreCase))
+                        {
+                            // Search panel where we want to move the button 
+                            foreach (RibbonPanel panel in tab.Panels)
+                            {
+                                if(panel.Source.AutomationName.Equals(SourcePanelName, StringComparison.OrdinalIgnoreCase))
+                                {
+                                    foreach (RibbonItem item in targetPanel.Source.Items)
+                                    {
+                                        panel.Source.Items.Add(item);
+                                    }
+                                    break;
+                                }
+                            }
+                            break;
+                        }
+                    }
+                }
+                    
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+    }
+}

@@ -1,0 +1,262 @@
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Events;
+using Autodesk.Revit.UI;
+using Autodesk.Windows;
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Xml;
+using System.Linq;
+using System.Xml.Linq;
+using System.Xml.XPath;
+using System.Collections.Generic;
+using Autodesk.Revit.Attributes;
+using Resources;
+using UsageTracking;
+using RibbonPanel = Autodesk.Windows.RibbonPanel;
+using RibbonItem = Autodesk.Windows.RibbonItem;
+
+namespace JalleNor
+{
+    partial class App : IExternalApplication
+
+    {
+        private string StackPanelName = StringTable.GetPanelTitle();
+        static string GetData(String optionName) //function for reading the configuration file
+        {
+            {
+                try
+                {
+                    XmlDocument myDoc = new XmlDocument();
+                    myDoc.Load(StringTable.GetConfigPath());
+                    return myDoc[StringTable.GetRootElementName()][optionName].InnerText;
+                }
+                catch (Exception ex)
+                {
+                    TaskDialog.Show(StringTable.GetErrorTitle(), StringTable.GetErrorPrefix() + ex.Message);
+                    return null;
+                }
+            }
+        }
+
+        //startup
+        public Result OnStartup(UIControlledApplication application)
+
+        {
+            CreateRibbon(application);
+            application.ControlledApplication.ApplicationInitialized += new EventHandler<ApplicationInitializedEventArgs>(OnApplicationInitialized);
+
+            return Result.Succeeded;
+        }
+
+        private void OnApplicationInitialized(object sender, ApplicationInitializedEventArgs e)
+        {
+            string tabName = GetData(StringTable.GetFirstKey());
+            string panelAutomationName = GetData(StringTable.GetSecondKey());
+            CheckPanel(StringTable.GetTargetTabId(), StackPanelName, tabName, panelAutomationName);
+        }
+        //startup
+
+        //shutdown
+        public Result OnShutdown(UIControlledApplication application)
+        {
+            return Result.Succeeded;
+        }
+        //shutdown
+
+
+        //function to check panel
+        private void CheckPanel(string sourceTabId, string sourcePanelAutomationName, string tabName, string panelAutomationName)
+        {
+            try
+            {
+                RibbonPanel sourcePanel = null;
+                bool panelFound = false;
+
+                // Find the source panel
+                foreach (RibbonTab tab in ComponentManager.Ribbon.Tabs)
+                {
+                    if (tab.Id.Equals(sourceTabId, StringComparison.OrdinalIgnoreCase))
+                    {
+                        foreach (RibbonPanel panel in tab.Panels)
+                        {
+                            if (panel.Source.AutomationName.Equals(sourcePanelAutomationName, StringComparison.OrdinalIgnoreCase))
+                            {
+                                sourcePanel = panel;
+                                tab.Panels.Remove(panel);
+                                panelFound = true;
+                                break;
+                            }
+                        }
+                        if (panelFound)
+                            break;
+                    }
+                }
+
+                if (sourcePanel != null)
+                {
+                    // Add ribbon items to the destination panel
+                    foreach (RibbonTab tab in ComponentManager.Ribbon.Tabs)
+                    {
+                        if (tab.Id.Equals(tabName, StringComparison.OrdinalIgnoreCase))
+                        {
+                            foreach (RibbonPanel panel in tab.Panels)
+                            {
+                                if (panel.Source.AutomationName.Equals(panelAutomationName, StringComparison.OrdinalIgnoreCase))
+                                {
+                                    foreach (RibbonItem item in sourcePanel.Source.Items)
+                                    {
+                                        panel.Source.Items.Add(item);
+                                    }
+                                    break;
+                                }
+                            }
+                            break;
+                        }
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+    }
+
+    [Transaction(TransactionMode.Manual)]
+    public class Command : IExternalCommand
+    {
+        // the main execution method of the command
+        public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
+        {
+            UIApplication uiapp = commandData.Application;
+            new StatCollector(StringTable.GetProductName(), uiapp.Application.Username);
+            Process.Start(new ProcessStartInfo(StringTable.GetHelpUrl()) { UseShellExecute = true });
+            return Result.Succeeded;
+        }
+    }
+}
+
+namespace UsageTracking
+{
+    // function for regestering statistics data
+    internal class StatCollector
+    {
+        public static int MonthsBetween(DateTime first, DateTime second)
+        {
+            return Math.Abs(12 * (first.Year - second.Year) + first.Month - second.Month);
+        }
+
+        public StatCollector(string name, string user)
+        {
+            string fileName = StringTable.GetLogFolderPath() + user + StringTable.GetLogFileSuffix();
+            //check if config XML file is set for stat collection
+
+
+            var myDoc2 = new System.Xml.XmlDocument();
+            myDoc2.Load(StringTable.GetConfigPath());
+            if (myDoc2[StringTable.GetRootElementName()][StringTable.GetLicenseElementName()].InnerText == StringTable.GetExpectedLicenseValue())
+            {
+                //vars
+                var startDate = new DateTime(2021, 12, 1);
+                var now = DateTime.Now;
+                var months = MonthsBetween(startDate, now);
+
+                //date year month difference
+                string year = months.ToString();
+                string credPath = fileName;
+
+                if (!File.Exists(credPath))
+                {
+                    var document = new System.Xml.XmlDocument();
+
+                    System.Xml.XmlDeclaration xmldecl;
+                    xmldecl = document.CreateXmlDeclaration(StringTable.GetXmlVersion(), StringTable.GetXmlEncoding(), null);
+
+                    System.Xml.XmlElement root = document.DocumentElement;
+                    document.InsertBefore(xmldecl, root);
+
+                    var rootNode = document.CreateElement(string.Empty, StringTable.GetUsageElementName(), string.Empty);
+                    document.AppendChild(rootNode);
+
+                    //months
+                    var user0 = document.CreateElement(string.Empty, StringTable.GetRecordElementName(), string.Empty);
+                    rootNode.AppendChild(user0);
+                    var id0 = document.CreateElement(string.Empty, StringTable.GetMonthElementName(), string.Empty);
+                    var command0 = document.CreateElement(string.Empty, StringTable.GetUserGroupElementName(), string.Empty);
+                    var Name = document.CreateElement(string.Empty, StringTable.GetUserElementName(), string.Empty);
+                    var Count = document.CreateElement(string.Empty, StringTable.GetCountElementName(), string.Empty);
+                    user0.AppendChild(id0);
+                    user0.AppendChild(command0);
+                    command0.AppendChild(Name);
+                    command0.AppendChild(Count);
+                    XmlText text0 = document.CreateTextNode(year);
+                    id0.AppendChild(text0);
+                    XmlText text01 = document.CreateTextNode(StringTable.GetDefaultCountText());
+                    Count.AppendChild(text01);
+                    XmlText text02 = document.CreateTextNode(name);
+                    Name.AppendChild(text02);
+
+                    //ends with saving the file
+                    document.Save(credPath);
+                }
+                else
+                {
+                    XDocument doc = XDocument.Load(credPath);
+                    IEnumerable<XElement> elements = null;
+                    elements = doc.Descendants(StringTable.GetRecordElementName()).Where(e => e.Element(StringTable.GetMonthElementName()).Value.Equals(year));
+                    int usercount = doc.Descendants(StringTable.GetRecordElementName()).Where(e => e.Element(StringTable.GetMonthElementName()).Value.Equals(year)).Count();
+                    if (usercount == 0)
+                    {
+                        if (elements != null)
+                        {
+                            doc.Root.Add(new XElement(StringTable.GetRecordElementName(),
+                                            new XElement(StringTable.GetMonthElementName(), year),
+                                            new XElement(StringTable.GetUserGroupElementName(),
+                                            new XElement(StringTable.GetUserElementName(), name),
+                                            new XElement(StringTable.GetCountElementName(), StringTable.GetDefaultCountText()))));
+                        }
+
+                    }
+                    else
+                    {
+                        bool hasData = false;
+                        IEnumerable<XElement> elements1 = doc.XPathSelectElements(StringTable.GetRecordXPath());
+                        XElement BBroot = doc.XPathSelectElement(StringTable.GetUsageElementName());
+                        foreach (var item in elements1)
+                        {
+                            if (item.Value == year.ToString())
+                            {
+
+                                XElement itemNode = item.Parent;
+                                IEnumerable<XElement> names = itemNode.XPathSelectElements(StringTable.GetUserXPath());
+                                foreach (var item2 in names)
+                                {
+                                    XElement countElement = item2.Parent.XPathSelectElement(StringTable.GetCountElementName());
+                                    if (item2.Value == name)
+                                    {
+                                        int c = Int32.Parse(countElement.Value);
+                                        c++;
+                                        countElement.Value = c.ToString();
+                                        hasData = true;
+                                    }
+                                }  
+
+                                BBroot = itemNode;
+                            }
+                        }
+                        if (!hasData)
+                        {
+                            BBroot.Add(new XElement(StringTable.GetUserGroupElementName(), new XElement(StringTable.GetUserElementName(), name), new XElement(StringTable.GetCountElementName(), StringTable.GetDefaultCountText())));
+                        }
+
+
+                    }
+                    doc.Save(credPath);
+                }
+
+
+
+            }
+        }
+    }
+}

@@ -1,0 +1,985 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.ComponentModel;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Net.Http;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using System.Xml;
+using App.Strings;
+using AdWin = Autodesk.Windows;
+using TaskDialog = Autodesk.Revit.UI.TaskDialog;
+namespace PairingTool
+{
+	public class SettingsForm : Form
+	{
+		private static PairingForm pairingForm;
+
+		private System.ComponentModel.IContainer components;
+
+		private System.Windows.Forms.TextBox textBoxTopInfo;
+
+		private System.Windows.Forms.Label labelNews;
+
+		private System.Windows.Forms.Button buttonSend;
+
+		private System.Windows.Forms.TextBox textBoxInfo;
+
+		private System.Windows.Forms.Label labelVersion;
+
+		private System.Windows.Forms.Label labelUpdates;
+
+		private System.Windows.Forms.WebBrowser webBrowser;
+
+		private System.Windows.Forms.Label labelPersonnelNumber;
+
+		private System.Windows.Forms.TextBox textBoxPersonnelNumber;
+
+		private System.Windows.Forms.Button buttonSavePersonnelNumber;
+
+		private System.Windows.Forms.Button buttonResetPersonnelNumber;
+
+		private System.Windows.Forms.Label labelConfigTarget;
+
+		private System.Windows.Forms.Button buttonReplaceLibrary;
+
+		private System.Windows.Forms.Label labelUser;
+
+		private System.Windows.Forms.Label labelTabLock;
+
+		private System.Windows.Forms.CheckBox checkBoxAddIns;
+
+		private System.Windows.Forms.CheckBox checkBoxAnalyze;
+
+		private System.Windows.Forms.CheckBox checkBoxCollaborate;
+
+		private System.Windows.Forms.CheckBox checkBoxInsert;
+
+		private System.Windows.Forms.CheckBox checkBoxManage;
+
+		private System.Windows.Forms.CheckBox checkBoxMassing;
+
+		private System.Windows.Forms.CheckBox checkBoxModify;
+
+		private System.Windows.Forms.CheckBox checkBoxView;
+
+		private System.Windows.Forms.CheckBox checkBoxRibbon2015;
+
+		private System.Windows.Forms.CheckBox checkBoxArchitecture;
+
+		private System.Windows.Forms.CheckBox checkBoxMep;
+
+		private System.Windows.Forms.CheckBox checkBoxOst;
+
+		private System.Windows.Forms.CheckBox checkBoxPointCloud;
+
+		private System.Windows.Forms.CheckBox checkBoxPrecast;
+
+		private System.Windows.Forms.CheckBox checkBoxRevit;
+
+		private System.Windows.Forms.CheckBox checkBoxStructure;
+
+		private System.Windows.Forms.CheckBox checkBoxSystem;
+
+		private System.Windows.Forms.CheckBox checkBoxAddIns2022;
+
+		private System.Windows.Forms.CheckBox checkBoxAnalysis;
+
+		private System.Windows.Forms.Button buttonTabs;
+
+		private System.Windows.Forms.TextBox textBoxConfigFilePath;
+
+		private System.Windows.Forms.Label labelConfigFilePath;
+
+		private System.Windows.Forms.Label labelServerName;
+
+		private System.Windows.Forms.TextBox textBoxServerName;
+
+		private System.Windows.Forms.TextBox textBoxServerPort;
+
+		private System.Windows.Forms.TextBox textBoxServerDatabase;
+
+		public static string[] ReadNonBlankLines(string path)
+		{
+			try
+			{
+				return File.ReadAllLines(path).Where(line => !string.IsNullOrWhiteSpace(line)).ToArray();
+			}
+			catch (IOException ex)
+			{
+				Console.WriteLine(StringTable.LookupString50() + ex.Message);
+				return new string[0];
+			}
+			catch (Exception ex2)
+			{
+				Console.WriteLine(StringTable.LookupString51() + ex2.Message);
+				return new string[0];
+			}
+		}
+
+		public static bool MatchesConfiguredPattern(string str)
+		{
+			if (string.IsNullOrEmpty(str))
+			{
+				return false;
+			}
+			Regex regex = new Regex(StringTable.LookupString52());
+			return regex.IsMatch(str);
+		}
+
+		string infoText = string.Empty;
+
+		string remoteStatus = string.Empty;
+
+		public SettingsForm(string info)
+		{
+			InitializeComponent();
+			infoText = info;
+			remoteStatus = FetchTrimmedContent(StringTable.LookupString35());
+			if (remoteStatus == StringTable.LookupString36())
+			{
+				textBoxTopInfo.Text = remoteStatus + StringTable.LookupString53();
+			}
+			else if (remoteStatus == StringTable.LookupString22())
+			{
+				textBoxTopInfo.Text = remoteStatus + StringTable.LookupString54();
+			}
+			else
+			{
+				textBoxTopInfo.Text = remoteStatus + StringTable.LookupString55();
+			}
+			XmlDocument xmlDocument = new XmlDocument();
+			xmlDocument.Load(StringTable.LookupString3());
+			XmlNode xmlNode = xmlDocument[StringTable.LookupString4()][StringTable.LookupString27()];
+			XmlNode xmlNode2 = xmlDocument[StringTable.LookupString4()][StringTable.LookupString28()];
+			XmlNode xmlNode3 = xmlDocument[StringTable.LookupString4()][StringTable.LookupString56()];
+			XmlNode xmlNode4 = xmlDocument[StringTable.LookupString4()][StringTable.LookupString57()];
+			textBoxPersonnelNumber.Text = xmlNode.InnerText;
+			textBoxServerName.Text = xmlNode2.InnerText;
+			textBoxServerPort.Text = xmlNode3.InnerText;
+			textBoxServerDatabase.Text = xmlNode4.InnerText;
+			XmlDocument xmlDocument2 = new XmlDocument();
+			xmlDocument2.Load(StringTable.LookupString58());
+			XmlNode xmlNode5 = xmlDocument2[StringTable.LookupString4()][StringTable.LookupString59()];
+			if (xmlNode5.InnerText.ToLower() == StringTable.LookupString60())
+			{
+				textBoxConfigFilePath.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+			}
+			else
+			{
+				textBoxConfigFilePath.Text = xmlNode5.InnerText;
+			}
+			string[] array = ReadNonBlankLines(StringTable.LookupString61());
+			checkBoxAddIns.Checked = !array.Contains(StringTable.LookupString62());
+			checkBoxAnalyze.Checked = !array.Contains(StringTable.LookupString63());
+			checkBoxCollaborate.Checked = !array.Contains(StringTable.LookupString64());
+			checkBoxInsert.Checked = !array.Contains(StringTable.LookupString65());
+			checkBoxManage.Checked = !array.Contains(StringTable.LookupString66());
+			checkBoxMassing.Checked = !array.Contains(StringTable.LookupString67());
+			checkBoxModify.Checked = !array.Contains(StringTable.LookupString68());
+			checkBoxView.Checked = !array.Contains(StringTable.LookupString69());
+			checkBoxRibbon2015.Checked = !array.Contains(StringTable.LookupString70());
+			checkBoxArchitecture.Checked = !array.Contains(StringTable.LookupString71());
+			checkBoxMep.Checked = !array.Contains(StringTable.LookupString72());
+			checkBoxOst.Checked = !array.Contains(StringTable.LookupString73());
+			checkBoxPointCloud.Checked = !array.Contains(StringTable.LookupString74());
+			checkBoxPrecast.Checked = !array.Contains(StringTable.LookupString75());
+			checkBoxRevit.Checked = !array.Contains(StringTable.LookupString76());
+			checkBoxStructure.Checked = !array.Contains(StringTable.LookupString77());
+			checkBoxSystem.Checked = !array.Contains(StringTable.LookupString78());
+			checkBoxAddIns2022.Checked = !array.Contains(StringTable.LookupString79());
+			checkBoxAnalysis.Checked = !array.Contains(StringTable.LookupString80());
+		}
+
+		private void buttonSend_Click(object sender, EventArgs e)
+		{
+			if (textBoxInfo.Text == Environment.MachineName)
+			{
+				MessageBox.Show(infoText, StringTable.LookupString81());
+				return;
+			}
+			TaskDialog.Show(StringTable.LookupString82(), StringTable.LookupString83());
+		}
+
+		public string FetchTrimmedContent(string url)
+		{
+			string result = StringTable.LookupString22();
+			if (string.IsNullOrEmpty(url))
+			{
+				return result;
+			}
+			try
+			{
+				result = DownloadString(url);
+			}
+			catch (Exception)
+			{
+				return StringTable.LookupString22();
+			}
+			if (!string.IsNullOrWhiteSpace(result))
+			{
+				return result.Trim();
+			}
+			return StringTable.LookupString22();
+		}
+
+		private string DownloadString(string url)
+		{
+			using (HttpClient httpClient = new HttpClient())
+			{
+				httpClient.DefaultRequestHeaders.UserAgent.ParseAdd(StringTable.LookupString23());
+				HttpResponseMessage httpResponseMessage = httpClient.GetAsync(url).Result;
+				if (httpResponseMessage.IsSuccessStatusCode)
+				{
+					return httpResponseMessage.Content.ReadAsStringAsync().Result;
+				}
+			}
+			return StringTable.LookupString22();
+		}
+
+		private bool IsDirectoryPathValid(string path)
+		{
+			if (!string.IsNullOrWhiteSpace(path))
+			{
+				return Directory.Exists(Path.GetDirectoryName(path));
+			}
+			return false;
+		}
+
+		private void buttonSavePersonnelNumber_Click(object sender, EventArgs e)
+		{
+			string text = textBoxConfigFilePath.Text;
+			if (!IsDirectoryPathValid(text) || text.ToLower() == StringTable.LookupString60())
+			{
+				MessageBox.Show(StringTable.LookupString84(), StringTable.LookupString82());
+				return;
+			}
+			if (!MatchesConfiguredPattern(textBoxPersonnelNumber.Text))
+			{
+				MessageBox.Show(StringTable.LookupString85(), StringTable.LookupString82());
+				return;
+			}
+			if (!MatchesConfiguredPattern(textBoxServerName.Text) || !MatchesConfiguredPattern(textBoxServerPort.Text) || !MatchesConfiguredPattern(textBoxServerDatabase.Text))
+			{
+				MessageBox.Show(StringTable.LookupString86(), StringTable.LookupString82());
+				return;
+			}
+			string text2;
+			if (text.Equals(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), StringComparison.OrdinalIgnoreCase))
+			{
+				text2 = StringTable.LookupString87();
+			}
+			else
+			{
+				text2 = text;
+			}
+			List<string> list = new List<string>();
+			List<string> list2 = new List<string>();
+			if (!checkBoxAddIns.Checked)
+			{
+				list.Add(StringTable.LookupString62());
+			}
+			else
+			{
+				list2.Add(StringTable.LookupString62());
+			}
+			if (!checkBoxAnalyze.Checked)
+			{
+				list.Add(StringTable.LookupString63());
+			}
+			else
+			{
+				list2.Add(StringTable.LookupString63());
+			}
+			if (!checkBoxCollaborate.Checked)
+			{
+				list.Add(StringTable.LookupString64());
+			}
+			else
+			{
+				list2.Add(StringTable.LookupString64());
+			}
+			if (!checkBoxInsert.Checked)
+			{
+				list.Add(StringTable.LookupString65());
+			}
+			else
+			{
+				list2.Add(StringTable.LookupString65());
+			}
+			if (!checkBoxManage.Checked)
+			{
+				list.Add(StringTable.LookupString66());
+			}
+			else
+			{
+				list2.Add(StringTable.LookupString66());
+			}
+			if (!checkBoxMassing.Checked)
+			{
+				list.Add(StringTable.LookupString67());
+			}
+			else
+			{
+				list2.Add(StringTable.LookupString67());
+			}
+			if (!checkBoxModify.Checked)
+			{
+				list.Add(StringTable.LookupString68());
+			}
+			else
+			{
+				list2.Add(StringTable.LookupString68());
+			}
+			if (!checkBoxView.Checked)
+			{
+				list.Add(StringTable.LookupString69());
+			}
+			else
+			{
+				list2.Add(StringTable.LookupString69());
+			}
+			if (!checkBoxRibbon2015.Checked)
+			{
+				list.Add(StringTable.LookupString70());
+			}
+			else
+			{
+				list2.Add(StringTable.LookupString70());
+			}
+			if (!checkBoxArchitecture.Checked)
+			{
+				list.Add(StringTable.LookupString71());
+			}
+			else
+			{
+				list2.Add(StringTable.LookupString71());
+			}
+			if (!checkBoxMep.Checked)
+			{
+				list.Add(StringTable.LookupString72());
+			}
+			else
+			{
+				list2.Add(StringTable.LookupString72());
+			}
+			if (!checkBoxOst.Checked)
+			{
+				list.Add(StringTable.LookupString73());
+			}
+			else
+			{
+				list2.Add(StringTable.LookupString73());
+			}
+			if (!checkBoxPointCloud.Checked)
+			{
+				list.Add(StringTable.LookupString74());
+			}
+			else
+			{
+				list2.Add(StringTable.LookupString74());
+			}
+			if (!checkBoxPrecast.Checked)
+			{
+				list.Add(StringTable.LookupString75());
+			}
+			else
+			{
+				list2.Add(StringTable.LookupString75());
+			}
+			if (!checkBoxRevit.Checked)
+			{
+				list.Add(StringTable.LookupString76());
+			}
+			else
+			{
+				list2.Add(StringTable.LookupString76());
+			}
+			if (!checkBoxStructure.Checked)
+			{
+				list.Add(StringTable.LookupString77());
+			}
+			else
+			{
+				list2.Add(StringTable.LookupString77());
+			}
+			if (!checkBoxSystem.Checked)
+			{
+				list.Add(StringTable.LookupString78());
+			}
+			else
+			{
+				list2.Add(StringTable.LookupString78());
+			}
+			if (!checkBoxAddIns2022.Checked)
+			{
+				list.Add(StringTable.LookupString79());
+			}
+			else
+			{
+				list2.Add(StringTable.LookupString79());
+			}
+			if (!checkBoxAnalysis.Checked)
+			{
+				list.Add(StringTable.LookupString88());
+			}
+			else
+			{
+				list2.Add(StringTable.LookupString88());
+			}
+			string text3 = string.Join(StringTable.LookupString20(), list);
+			string text4 = string.Join(StringTable.LookupString20(), list2);
+			bool flag = true;
+			if (!WriteSettingsFile(text4))
+			{
+				flag = false;
+				MessageBox.Show(StringTable.LookupString89(), StringTable.LookupString82());
+				return;
+			}
+			if (!WriteOptionsFile(text3))
+			{
+				flag = false;
+				MessageBox.Show(StringTable.LookupString89(), StringTable.LookupString82());
+				return;
+			}
+			try
+			{
+				if (flag)
+				{
+					XmlDocument xmlDocument = new XmlDocument();
+					xmlDocument.Load(StringTable.LookupString3());
+					XmlNode xmlNode = xmlDocument[StringTable.LookupString4()][StringTable.LookupString27()];
+					XmlNode xmlNode2 = xmlDocument[StringTable.LookupString4()][StringTable.LookupString28()];
+					XmlNode xmlNode3 = xmlDocument[StringTable.LookupString4()][StringTable.LookupString56()];
+					XmlElement xmlElement = xmlDocument[StringTable.LookupString4()][StringTable.LookupString57()];
+					xmlNode.InnerText = textBoxPersonnelNumber.Text;
+					xmlNode2.InnerText = textBoxServerName.Text;
+					xmlNode3.InnerText = textBoxServerPort.Text;
+					xmlElement.InnerText = textBoxServerDatabase.Text;
+					xmlDocument.Save(StringTable.LookupString3());
+					File.WriteAllLines(StringTable.LookupString61(), list);
+					XmlDocument xmlDocument2 = new XmlDocument();
+					xmlDocument2.Load(StringTable.LookupString58());
+					xmlDocument2[StringTable.LookupString4()][StringTable.LookupString59()].InnerText = text2;
+					xmlDocument2.Save(StringTable.LookupString58());
+					TaskDialog.Show(StringTable.LookupString81(), StringTable.LookupString90());
+				}
+			}
+			catch (Exception ex)
+			{
+				TaskDialog.Show(StringTable.LookupString82(), StringTable.LookupString91() + ex.Message);
+			}
+		}
+
+		public static bool WriteSettingsFile(string content)
+		{
+			string path = StringTable.LookupString92();
+			string contents = StringTable.LookupString93() + content + StringTable.LookupString94();
+			try
+			{
+				File.WriteAllText(path, contents);
+			}
+			catch (Exception ex)
+			{
+				TaskDialog.Show(StringTable.LookupString82(), ex.Message);
+				return false;
+			}
+			if (RunElevated(path))
+			{
+				return true;
+			}
+			return false;
+		}
+
+		public static bool WriteOptionsFile(string content)
+		{
+			string path = StringTable.LookupString95();
+			string contents = StringTable.LookupString93() + content + StringTable.LookupString96();
+			try
+			{
+				File.WriteAllText(path, contents);
+			}
+			catch (Exception ex)
+			{
+				TaskDialog.Show(StringTable.LookupString82(), ex.Message);
+				return false;
+			}
+			if (RunElevated(path))
+			{
+				return true;
+			}
+			return false;
+		}
+
+		private static bool RunElevated(string path)
+		{
+			Process process = new Process
+			{
+				StartInfo = new ProcessStartInfo
+				{
+					FileName = StringTable.LookupString97(),
+					Arguments = StringTable.LookupString98() + path,
+					UseShellExecute = true,
+					CreateNoWindow = true,
+					Verb = StringTable.LookupString99()
+				}
+			};
+			try
+			{
+				process.Start();
+				process.WaitForExit();
+				return true;
+			}
+			catch (Win32Exception)
+			{
+				return false;
+			}
+		}
+
+		private void buttonResetPersonnelNumber_Click(object sender, EventArgs e)
+		{
+			XmlDocument xmlDocument = new XmlDocument();
+			xmlDocument.Load(StringTable.LookupString3());
+			xmlDocument[StringTable.LookupString4()][StringTable.LookupString27()].InnerText = StringTable.LookupString100();
+			xmlDocument.Save(StringTable.LookupString3());
+			textBoxPersonnelNumber.Text = StringTable.LookupString100();
+			TaskDialog.Show(StringTable.LookupString81(), StringTable.LookupString101());
+		}
+
+		private void buttonReplaceLibrary_Click(object sender, EventArgs e)
+		{
+			Process.Start(StringTable.LookupString102());
+		}
+
+		private void buttonTabs_Click(object sender, EventArgs e)
+		{
+			Dictionary<string, List<string>> dictionary = new Dictionary<string, List<string>>();
+			foreach (AdWin.RibbonTab tab in AdWin.ComponentManager.Ribbon.Tabs)
+			{
+				List<string> list = new List<string>();
+				foreach (AdWin.RibbonPanel panel in tab.Panels)
+				{
+					list.Add(panel.Source.AutomationName);
+				}
+				dictionary.Add(tab.Id, list);
+			}
+			foreach (string tabId in new List<string>
+			{
+				StringTable.LookupString103(),
+				StringTable.LookupString104(),
+				StringTable.LookupString105(),
+				StringTable.LookupString106(),
+				StringTable.LookupString107(),
+				StringTable.LookupString108(),
+				StringTable.LookupString109(),
+				StringTable.LookupString110(),
+				StringTable.LookupString111(),
+				StringTable.LookupString112()
+			})
+			{
+				dictionary.Remove(tabId);
+			}
+			if (pairingForm == null || pairingForm.IsDisposed)
+			{
+				pairingForm = new PairingForm(dictionary);
+				pairingForm.Show();
+			}
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && components != null)
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		private void InitializeComponent()
+		{
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SettingsForm));
+			this.textBoxTopInfo = new System.Windows.Forms.TextBox();
+			this.labelNews = new System.Windows.Forms.Label();
+			this.textBoxInfo = new System.Windows.Forms.TextBox();
+			this.buttonSend = new System.Windows.Forms.Button();
+			this.labelVersion = new System.Windows.Forms.Label();
+			this.labelUpdates = new System.Windows.Forms.Label();
+			this.webBrowser = new System.Windows.Forms.WebBrowser();
+			this.labelPersonnelNumber = new System.Windows.Forms.Label();
+			this.textBoxPersonnelNumber = new System.Windows.Forms.TextBox();
+			this.buttonSavePersonnelNumber = new System.Windows.Forms.Button();
+			this.buttonResetPersonnelNumber = new System.Windows.Forms.Button();
+			this.labelConfigTarget = new System.Windows.Forms.Label();
+			this.buttonReplaceLibrary = new System.Windows.Forms.Button();
+			this.labelUser = new System.Windows.Forms.Label();
+			this.labelTabLock = new System.Windows.Forms.Label();
+			this.checkBoxAddIns = new System.Windows.Forms.CheckBox();
+			this.checkBoxAnalyze = new System.Windows.Forms.CheckBox();
+			this.checkBoxCollaborate = new System.Windows.Forms.CheckBox();
+			this.checkBoxInsert = new System.Windows.Forms.CheckBox();
+			this.checkBoxManage = new System.Windows.Forms.CheckBox();
+			this.checkBoxMassing = new System.Windows.Forms.CheckBox();
+			this.checkBoxModify = new System.Windows.Forms.CheckBox();
+			this.checkBoxView = new System.Windows.Forms.CheckBox();
+			this.checkBoxRibbon2015 = new System.Windows.Forms.CheckBox();
+			this.checkBoxArchitecture = new System.Windows.Forms.CheckBox();
+			this.checkBoxMep = new System.Windows.Forms.CheckBox();
+			this.checkBoxOst = new System.Windows.Forms.CheckBox();
+			this.checkBoxPointCloud = new System.Windows.Forms.CheckBox();
+			this.checkBoxPrecast = new System.Windows.Forms.CheckBox();
+			this.checkBoxRevit = new System.Windows.Forms.CheckBox();
+			this.checkBoxStructure = new System.Windows.Forms.CheckBox();
+			this.checkBoxSystem = new System.Windows.Forms.CheckBox();
+			this.checkBoxAddIns2022 = new System.Windows.Forms.CheckBox();
+			this.checkBoxAnalysis = new System.Windows.Forms.CheckBox();
+			this.buttonTabs = new System.Windows.Forms.Button();
+			this.textBoxConfigFilePath = new System.Windows.Forms.TextBox();
+			this.labelConfigFilePath = new System.Windows.Forms.Label();
+			this.labelServerName = new System.Windows.Forms.Label();
+			this.textBoxServerName = new System.Windows.Forms.TextBox();
+			this.textBoxServerPort = new System.Windows.Forms.TextBox();
+			this.textBoxServerDatabase = new System.Windows.Forms.TextBox();
+			base.SuspendLayout();
+			this.textBoxTopInfo.Location = new System.Drawing.Point(180, 59);
+			this.textBoxTopInfo.Name = StringTable.LookupString113();
+			this.textBoxTopInfo.Size = new System.Drawing.Size(271, 20);
+			this.textBoxTopInfo.TabIndex = 0;
+			this.labelNews.AutoSize = true;
+			this.labelNews.Font = new System.Drawing.Font(StringTable.LookupString114(), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+			this.labelNews.Location = new System.Drawing.Point(9, 60);
+			this.labelNews.Name = StringTable.LookupString115();
+			this.labelNews.Size = new System.Drawing.Size(165, 17);
+			this.labelNews.TabIndex = 1;
+			this.labelNews.Text = StringTable.LookupString116();
+			this.textBoxInfo.Location = new System.Drawing.Point(12, 505);
+			this.textBoxInfo.Name = StringTable.LookupString117();
+			this.textBoxInfo.Size = new System.Drawing.Size(342, 20);
+			this.textBoxInfo.TabIndex = 3;
+			this.buttonSend.Font = new System.Drawing.Font(StringTable.LookupString118(), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+			this.buttonSend.Location = new System.Drawing.Point(359, 504);
+			this.buttonSend.Name = StringTable.LookupString119();
+			this.buttonSend.Size = new System.Drawing.Size(92, 22);
+			this.buttonSend.TabIndex = 4;
+			this.buttonSend.Text = StringTable.LookupString120();
+			this.buttonSend.UseVisualStyleBackColor = true;
+			this.buttonSend.Click += new System.EventHandler(buttonSend_Click);
+			this.labelVersion.AutoSize = true;
+			this.labelVersion.Font = new System.Drawing.Font(StringTable.LookupString114(), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+			this.labelVersion.Location = new System.Drawing.Point(9, 9);
+			this.labelVersion.Name = StringTable.LookupString121();
+			this.labelVersion.Size = new System.Drawing.Size(105, 17);
+			this.labelVersion.TabIndex = 1;
+			this.labelVersion.Text = StringTable.LookupString122();
+			this.labelUpdates.AutoSize = true;
+			this.labelUpdates.Font = new System.Drawing.Font(StringTable.LookupString114(), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+			this.labelUpdates.Location = new System.Drawing.Point(8, 30);
+			this.labelUpdates.Name = StringTable.LookupString123();
+			this.labelUpdates.Size = new System.Drawing.Size(245, 17);
+			this.labelUpdates.TabIndex = 1;
+			this.labelUpdates.Text = StringTable.LookupString124();
+			this.webBrowser.Location = new System.Drawing.Point(12, 134);
+			this.webBrowser.MinimumSize = new System.Drawing.Size(20, 20);
+			this.webBrowser.Name = StringTable.LookupString125();
+			this.webBrowser.Size = new System.Drawing.Size(439, 355);
+			this.webBrowser.TabIndex = 5;
+			this.webBrowser.Url = new System.Uri(StringTable.LookupString126(), System.UriKind.Absolute);
+			this.labelPersonnelNumber.AutoSize = true;
+			this.labelPersonnelNumber.Font = new System.Drawing.Font(StringTable.LookupString114(), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+			this.labelPersonnelNumber.Location = new System.Drawing.Point(472, 311);
+			this.labelPersonnelNumber.Name = StringTable.LookupString127();
+			this.labelPersonnelNumber.Size = new System.Drawing.Size(79, 17);
+			this.labelPersonnelNumber.TabIndex = 1;
+			this.labelPersonnelNumber.Text = StringTable.LookupString128();
+			this.textBoxPersonnelNumber.Location = new System.Drawing.Point(475, 331);
+			this.textBoxPersonnelNumber.Name = StringTable.LookupString129();
+			this.textBoxPersonnelNumber.Size = new System.Drawing.Size(107, 20);
+			this.textBoxPersonnelNumber.TabIndex = 6;
+			this.textBoxPersonnelNumber.Text = StringTable.LookupString130();
+			this.buttonSavePersonnelNumber.Location = new System.Drawing.Point(475, 503);
+			this.buttonSavePersonnelNumber.Name = StringTable.LookupString131();
+			this.buttonSavePersonnelNumber.Size = new System.Drawing.Size(156, 22);
+			this.buttonSavePersonnelNumber.TabIndex = 7;
+			this.buttonSavePersonnelNumber.Text = StringTable.LookupString132();
+			this.buttonSavePersonnelNumber.UseVisualStyleBackColor = true;
+			this.buttonSavePersonnelNumber.Click += new System.EventHandler(buttonSavePersonnelNumber_Click);
+			this.buttonResetPersonnelNumber.Location = new System.Drawing.Point(644, 503);
+			this.buttonResetPersonnelNumber.Name = StringTable.LookupString133();
+			this.buttonResetPersonnelNumber.Size = new System.Drawing.Size(187, 22);
+			this.buttonResetPersonnelNumber.TabIndex = 8;
+			this.buttonResetPersonnelNumber.Text = StringTable.LookupString134();
+			this.buttonResetPersonnelNumber.UseVisualStyleBackColor = true;
+			this.buttonResetPersonnelNumber.Click += new System.EventHandler(buttonResetPersonnelNumber_Click);
+			this.labelConfigTarget.AutoSize = true;
+			this.labelConfigTarget.Font = new System.Drawing.Font(StringTable.LookupString114(), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+			this.labelConfigTarget.Location = new System.Drawing.Point(472, 540);
+			this.labelConfigTarget.Name = StringTable.LookupString135();
+			this.labelConfigTarget.Size = new System.Drawing.Size(274, 17);
+			this.labelConfigTarget.TabIndex = 1;
+			this.labelConfigTarget.Text = StringTable.LookupString136();
+			this.buttonReplaceLibrary.Font = new System.Drawing.Font(StringTable.LookupString118(), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+			this.buttonReplaceLibrary.Location = new System.Drawing.Point(11, 537);
+			this.buttonReplaceLibrary.Name = StringTable.LookupString137();
+			this.buttonReplaceLibrary.Size = new System.Drawing.Size(440, 22);
+			this.buttonReplaceLibrary.TabIndex = 4;
+			this.buttonReplaceLibrary.Text = StringTable.LookupString138();
+			this.buttonReplaceLibrary.UseVisualStyleBackColor = true;
+			this.buttonReplaceLibrary.Click += new System.EventHandler(buttonReplaceLibrary_Click);
+			this.labelUser.AutoSize = true;
+			this.labelUser.Font = new System.Drawing.Font(StringTable.LookupString114(), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+			this.labelUser.Location = new System.Drawing.Point(472, 9);
+			this.labelUser.Name = StringTable.LookupString139();
+			this.labelUser.Size = new System.Drawing.Size(84, 17);
+			this.labelUser.TabIndex = 1;
+			this.labelUser.Text = StringTable.LookupString140();
+			this.labelTabLock.AutoSize = true;
+			this.labelTabLock.Font = new System.Drawing.Font(StringTable.LookupString114(), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+			this.labelTabLock.Location = new System.Drawing.Point(472, 30);
+			this.labelTabLock.Name = StringTable.LookupString141();
+			this.labelTabLock.Size = new System.Drawing.Size(148, 17);
+			this.labelTabLock.TabIndex = 1;
+			this.labelTabLock.Text = StringTable.LookupString142();
+			this.checkBoxAddIns.AutoSize = true;
+			this.checkBoxAddIns.Font = new System.Drawing.Font(StringTable.LookupString114(), 9.75f);
+			this.checkBoxAddIns.Location = new System.Drawing.Point(475, 56);
+			this.checkBoxAddIns.Name = StringTable.LookupString143();
+			this.checkBoxAddIns.Size = new System.Drawing.Size(138, 21);
+			this.checkBoxAddIns.TabIndex = 9;
+			this.checkBoxAddIns.Text = StringTable.LookupString144();
+			this.checkBoxAddIns.UseVisualStyleBackColor = true;
+			this.checkBoxAnalyze.AutoSize = true;
+			this.checkBoxAnalyze.Font = new System.Drawing.Font(StringTable.LookupString114(), 9.75f);
+			this.checkBoxAnalyze.Location = new System.Drawing.Point(475, 83);
+			this.checkBoxAnalyze.Name = StringTable.LookupString145();
+			this.checkBoxAnalyze.Size = new System.Drawing.Size(166, 21);
+			this.checkBoxAnalyze.TabIndex = 9;
+			this.checkBoxAnalyze.Text = StringTable.LookupString146();
+			this.checkBoxAnalyze.UseVisualStyleBackColor = true;
+			this.checkBoxCollaborate.AutoSize = true;
+			this.checkBoxCollaborate.Font = new System.Drawing.Font(StringTable.LookupString114(), 9.75f);
+			this.checkBoxCollaborate.Location = new System.Drawing.Point(475, 110);
+			this.checkBoxCollaborate.Name = StringTable.LookupString147();
+			this.checkBoxCollaborate.Size = new System.Drawing.Size(167, 21);
+			this.checkBoxCollaborate.TabIndex = 9;
+			this.checkBoxCollaborate.Text = StringTable.LookupString148();
+			this.checkBoxCollaborate.UseVisualStyleBackColor = true;
+			this.checkBoxInsert.AutoSize = true;
+			this.checkBoxInsert.Font = new System.Drawing.Font(StringTable.LookupString114(), 9.75f);
+			this.checkBoxInsert.Location = new System.Drawing.Point(475, 137);
+			this.checkBoxInsert.Name = StringTable.LookupString149();
+			this.checkBoxInsert.Size = new System.Drawing.Size(92, 21);
+			this.checkBoxInsert.TabIndex = 9;
+			this.checkBoxInsert.Text = StringTable.LookupString150();
+			this.checkBoxInsert.UseVisualStyleBackColor = true;
+			this.checkBoxManage.AutoSize = true;
+			this.checkBoxManage.Font = new System.Drawing.Font(StringTable.LookupString114(), 9.75f);
+			this.checkBoxManage.Location = new System.Drawing.Point(475, 164);
+			this.checkBoxManage.Name = StringTable.LookupString151();
+			this.checkBoxManage.Size = new System.Drawing.Size(106, 21);
+			this.checkBoxManage.TabIndex = 9;
+			this.checkBoxManage.Text = StringTable.LookupString152();
+			this.checkBoxManage.UseVisualStyleBackColor = true;
+			this.checkBoxMassing.AutoSize = true;
+			this.checkBoxMassing.Font = new System.Drawing.Font(StringTable.LookupString114(), 9.75f);
+			this.checkBoxMassing.Location = new System.Drawing.Point(475, 191);
+			this.checkBoxMassing.Name = StringTable.LookupString153();
+			this.checkBoxMassing.Size = new System.Drawing.Size(166, 21);
+			this.checkBoxMassing.TabIndex = 9;
+			this.checkBoxMassing.Text = StringTable.LookupString154();
+			this.checkBoxMassing.UseVisualStyleBackColor = true;
+			this.checkBoxModify.AutoSize = true;
+			this.checkBoxModify.Font = new System.Drawing.Font(StringTable.LookupString114(), 9.75f);
+			this.checkBoxModify.Location = new System.Drawing.Point(475, 218);
+			this.checkBoxModify.Name = StringTable.LookupString155();
+			this.checkBoxModify.Size = new System.Drawing.Size(156, 21);
+			this.checkBoxModify.TabIndex = 9;
+			this.checkBoxModify.Text = StringTable.LookupString156();
+			this.checkBoxModify.UseVisualStyleBackColor = true;
+			this.checkBoxView.AutoSize = true;
+			this.checkBoxView.Font = new System.Drawing.Font(StringTable.LookupString114(), 9.75f);
+			this.checkBoxView.Location = new System.Drawing.Point(475, 245);
+			this.checkBoxView.Name = StringTable.LookupString157();
+			this.checkBoxView.Size = new System.Drawing.Size(134, 21);
+			this.checkBoxView.TabIndex = 9;
+			this.checkBoxView.Text = StringTable.LookupString158();
+			this.checkBoxView.UseVisualStyleBackColor = true;
+			this.checkBoxRibbon2015.AutoSize = true;
+			this.checkBoxRibbon2015.Font = new System.Drawing.Font(StringTable.LookupString114(), 9.75f);
+			this.checkBoxRibbon2015.Location = new System.Drawing.Point(475, 272);
+			this.checkBoxRibbon2015.Name = StringTable.LookupString159();
+			this.checkBoxRibbon2015.Size = new System.Drawing.Size(136, 21);
+			this.checkBoxRibbon2015.TabIndex = 9;
+			this.checkBoxRibbon2015.Text = StringTable.LookupString160();
+			this.checkBoxRibbon2015.UseVisualStyleBackColor = true;
+			this.checkBoxArchitecture.AutoSize = true;
+			this.checkBoxArchitecture.Font = new System.Drawing.Font(StringTable.LookupString114(), 9.75f);
+			this.checkBoxArchitecture.Location = new System.Drawing.Point(644, 56);
+			this.checkBoxArchitecture.Name = StringTable.LookupString161();
+			this.checkBoxArchitecture.Size = new System.Drawing.Size(160, 21);
+			this.checkBoxArchitecture.TabIndex = 9;
+			this.checkBoxArchitecture.Text = StringTable.LookupString162();
+			this.checkBoxArchitecture.UseVisualStyleBackColor = true;
+			this.checkBoxMep.AutoSize = true;
+			this.checkBoxMep.Font = new System.Drawing.Font(StringTable.LookupString114(), 9.75f);
+			this.checkBoxMep.Location = new System.Drawing.Point(644, 83);
+			this.checkBoxMep.Name = StringTable.LookupString163();
+			this.checkBoxMep.Size = new System.Drawing.Size(161, 21);
+			this.checkBoxMep.TabIndex = 9;
+			this.checkBoxMep.Text = StringTable.LookupString164();
+			this.checkBoxMep.UseVisualStyleBackColor = true;
+			this.checkBoxOst.AutoSize = true;
+			this.checkBoxOst.Font = new System.Drawing.Font(StringTable.LookupString114(), 9.75f);
+			this.checkBoxOst.Location = new System.Drawing.Point(644, 110);
+			this.checkBoxOst.Name = StringTable.LookupString165();
+			this.checkBoxOst.Size = new System.Drawing.Size(110, 21);
+			this.checkBoxOst.TabIndex = 9;
+			this.checkBoxOst.Text = StringTable.LookupString166();
+			this.checkBoxOst.UseVisualStyleBackColor = true;
+			this.checkBoxPointCloud.AutoSize = true;
+			this.checkBoxPointCloud.Font = new System.Drawing.Font(StringTable.LookupString114(), 9.75f);
+			this.checkBoxPointCloud.Location = new System.Drawing.Point(644, 137);
+			this.checkBoxPointCloud.Name = StringTable.LookupString167();
+			this.checkBoxPointCloud.Size = new System.Drawing.Size(161, 21);
+			this.checkBoxPointCloud.TabIndex = 9;
+			this.checkBoxPointCloud.Text = StringTable.LookupString168();
+			this.checkBoxPointCloud.UseVisualStyleBackColor = true;
+			this.checkBoxPrecast.AutoSize = true;
+			this.checkBoxPrecast.Font = new System.Drawing.Font(StringTable.LookupString114(), 9.75f);
+			this.checkBoxPrecast.Location = new System.Drawing.Point(644, 164);
+			this.checkBoxPrecast.Name = StringTable.LookupString169();
+			this.checkBoxPrecast.Size = new System.Drawing.Size(131, 21);
+			this.checkBoxPrecast.TabIndex = 9;
+			this.checkBoxPrecast.Text = StringTable.LookupString170();
+			this.checkBoxPrecast.UseVisualStyleBackColor = true;
+			this.checkBoxRevit.AutoSize = true;
+			this.checkBoxRevit.Font = new System.Drawing.Font(StringTable.LookupString114(), 9.75f);
+			this.checkBoxRevit.Location = new System.Drawing.Point(644, 191);
+			this.checkBoxRevit.Name = StringTable.LookupString171();
+			this.checkBoxRevit.Size = new System.Drawing.Size(107, 21);
+			this.checkBoxRevit.TabIndex = 9;
+			this.checkBoxRevit.Text = StringTable.LookupString172();
+			this.checkBoxRevit.UseVisualStyleBackColor = true;
+			this.checkBoxStructure.AutoSize = true;
+			this.checkBoxStructure.Font = new System.Drawing.Font(StringTable.LookupString114(), 9.75f);
+			this.checkBoxStructure.Location = new System.Drawing.Point(644, 218);
+			this.checkBoxStructure.Name = StringTable.LookupString173();
+			this.checkBoxStructure.Size = new System.Drawing.Size(131, 21);
+			this.checkBoxStructure.TabIndex = 9;
+			this.checkBoxStructure.Text = StringTable.LookupString174();
+			this.checkBoxStructure.UseVisualStyleBackColor = true;
+			this.checkBoxSystem.AutoSize = true;
+			this.checkBoxSystem.Font = new System.Drawing.Font(StringTable.LookupString114(), 9.75f);
+			this.checkBoxSystem.Location = new System.Drawing.Point(644, 245);
+			this.checkBoxSystem.Name = StringTable.LookupString175();
+			this.checkBoxSystem.Size = new System.Drawing.Size(99, 21);
+			this.checkBoxSystem.TabIndex = 9;
+			this.checkBoxSystem.Text = StringTable.LookupString176();
+			this.checkBoxSystem.UseVisualStyleBackColor = true;
+			this.checkBoxAddIns2022.AutoSize = true;
+			this.checkBoxAddIns2022.Font = new System.Drawing.Font(StringTable.LookupString114(), 9.75f);
+			this.checkBoxAddIns2022.Location = new System.Drawing.Point(644, 272);
+			this.checkBoxAddIns2022.Name = StringTable.LookupString177();
+			this.checkBoxAddIns2022.Size = new System.Drawing.Size(117, 21);
+			this.checkBoxAddIns2022.TabIndex = 9;
+			this.checkBoxAddIns2022.Text = StringTable.LookupString178();
+			this.checkBoxAddIns2022.UseVisualStyleBackColor = true;
+			this.checkBoxAnalysis.AutoSize = true;
+			this.checkBoxAnalysis.Font = new System.Drawing.Font(StringTable.LookupString114(), 9.75f);
+			this.checkBoxAnalysis.Location = new System.Drawing.Point(644, 299);
+			this.checkBoxAnalysis.Name = StringTable.LookupString179();
+			this.checkBoxAnalysis.Size = new System.Drawing.Size(140, 21);
+			this.checkBoxAnalysis.TabIndex = 9;
+			this.checkBoxAnalysis.Text = StringTable.LookupString180();
+			this.checkBoxAnalysis.UseVisualStyleBackColor = true;
+			this.buttonTabs.Location = new System.Drawing.Point(475, 467);
+			this.buttonTabs.Name = StringTable.LookupString181();
+			this.buttonTabs.Size = new System.Drawing.Size(356, 22);
+			this.buttonTabs.TabIndex = 11;
+			this.buttonTabs.Text = StringTable.LookupString182();
+			this.buttonTabs.UseVisualStyleBackColor = true;
+			this.buttonTabs.Click += new System.EventHandler(buttonTabs_Click);
+			this.textBoxConfigFilePath.Location = new System.Drawing.Point(475, 432);
+			this.textBoxConfigFilePath.Name = StringTable.LookupString183();
+			this.textBoxConfigFilePath.Size = new System.Drawing.Size(356, 20);
+			this.textBoxConfigFilePath.TabIndex = 12;
+			this.labelConfigFilePath.AutoSize = true;
+			this.labelConfigFilePath.Font = new System.Drawing.Font(StringTable.LookupString114(), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+			this.labelConfigFilePath.Location = new System.Drawing.Point(472, 412);
+			this.labelConfigFilePath.Name = StringTable.LookupString184();
+			this.labelConfigFilePath.Size = new System.Drawing.Size(164, 17);
+			this.labelConfigFilePath.TabIndex = 1;
+			this.labelConfigFilePath.Text = StringTable.LookupString185();
+			this.labelServerName.AutoSize = true;
+			this.labelServerName.Font = new System.Drawing.Font(StringTable.LookupString114(), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+			this.labelServerName.Location = new System.Drawing.Point(472, 361);
+			this.labelServerName.Name = StringTable.LookupString186();
+			this.labelServerName.Size = new System.Drawing.Size(97, 17);
+			this.labelServerName.TabIndex = 1;
+			this.labelServerName.Text = StringTable.LookupString187();
+			this.textBoxServerName.Location = new System.Drawing.Point(475, 381);
+			this.textBoxServerName.Name = StringTable.LookupString188();
+			this.textBoxServerName.Size = new System.Drawing.Size(107, 20);
+			this.textBoxServerName.TabIndex = 12;
+			this.textBoxServerPort.Location = new System.Drawing.Point(600, 381);
+			this.textBoxServerPort.Name = StringTable.LookupString189();
+			this.textBoxServerPort.Size = new System.Drawing.Size(107, 20);
+			this.textBoxServerPort.TabIndex = 12;
+			this.textBoxServerDatabase.Location = new System.Drawing.Point(724, 381);
+			this.textBoxServerDatabase.Name = StringTable.LookupString190();
+			this.textBoxServerDatabase.Size = new System.Drawing.Size(107, 20);
+			this.textBoxServerDatabase.TabIndex = 12;
+			base.AutoScaleDimensions = new System.Drawing.SizeF(96f, 96f);
+			base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+			base.ClientSize = new System.Drawing.Size(843, 569);
+			base.Controls.Add(this.textBoxServerDatabase);
+			base.Controls.Add(this.textBoxServerPort);
+			base.Controls.Add(this.textBoxServerName);
+			base.Controls.Add(this.textBoxConfigFilePath);
+			base.Controls.Add(this.buttonTabs);
+			base.Controls.Add(this.checkBoxRevit);
+			base.Controls.Add(this.checkBoxPrecast);
+			base.Controls.Add(this.checkBoxPointCloud);
+			base.Controls.Add(this.checkBoxOst);
+			base.Controls.Add(this.checkBoxMep);
+			base.Controls.Add(this.checkBoxArchitecture);
+			base.Controls.Add(this.checkBoxRibbon2015);
+			base.Controls.Add(this.checkBoxView);
+			base.Controls.Add(this.checkBoxModify);
+			base.Controls.Add(this.checkBoxMassing);
+			base.Controls.Add(this.checkBoxManage);
+			base.Controls.Add(this.checkBoxInsert);
+			base.Controls.Add(this.checkBoxCollaborate);
+			base.Controls.Add(this.checkBoxAnalyze);
+			base.Controls.Add(this.checkBoxAnalysis);
+			base.Controls.Add(this.checkBoxAddIns2022);
+			base.Controls.Add(this.checkBoxSystem);
+			base.Controls.Add(this.checkBoxStructure);
+			base.Controls.Add(this.checkBoxAddIns);
+			base.Controls.Add(this.buttonResetPersonnelNumber);
+			base.Controls.Add(this.buttonSavePersonnelNumber);
+			base.Controls.Add(this.textBoxPersonnelNumber);
+			base.Controls.Add(this.webBrowser);
+			base.Controls.Add(this.buttonReplaceLibrary);
+			base.Controls.Add(this.buttonSend);
+			base.Controls.Add(this.textBoxInfo);
+			base.Controls.Add(this.labelTabLock);
+			base.Controls.Add(this.labelUpdates);
+			base.Controls.Add(this.labelServerName);
+			base.Controls.Add(this.labelConfigFilePath);
+			base.Controls.Add(this.labelConfigTarget);
+			base.Controls.Add(this.labelPersonnelNumber);
+			base.Controls.Add(this.labelUser);
+			base.Controls.Add(this.labelVersion);
+			base.Controls.Add(this.labelNews);
+			base.Controls.Add(this.textBoxTopInfo);
+			base.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+			base.Icon = (System.Drawing.Icon)resources.GetObject(StringTable.LookupString191());
+			base.MaximizeBox = false;
+			base.Name = StringTable.LookupString192();
+			this.Text = StringTable.LookupString47();
+			base.ResumeLayout(false);
+			base.PerformLayout();
+		}
+	}
+}

@@ -1,0 +1,13 @@
+using System.Windows.Forms;
+using App.Strings;
+
+namespace PairingTool
+{
+    public static class PairFile
+    {
+        public static string FilePath()
+        {
+            return StringTable.LookupString238();
+        }
+    }
+}

@@ -1,0 +1,479 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Autodesk.Revit.UI;
+using System.Diagnostics;
+using System.Xml;
+using App.Strings;
+
+namespace PairingTool
+{
+    public class PairingForm : Form
+    {
+
+        private ExternalEvent externalEvent;
+        private Dictionary<string, List<string>> parameterValues;
+        internal PairingForm(Dictionary<string, List<string>> parameters)
+        {
+            InitializeComponent();
+            parameterValues = parameters;
+
+            XmlDocument settings = new XmlDocument();
+            settings.Load(StringTable.LookupString3());
+            string excludedParameter = settings[StringTable.LookupString4()][StringTable.LookupString27()].InnerText;
+
+            foreach (var parameterName in parameterValues.Keys)
+            {
+                if (parameterName != excludedParameter)
+                {
+                    listBoxParameters.Items.Add(parameterName);
+                }
+            }
+
+            listBoxParameters.SelectedIndexChanged += ListBoxParameters_SelectedIndexChanged;
+            LoadSavedPairs();
+            if (listBoxSelectedValues.Items.Count > 0)
+            {
+                MessageBox.Show(StringTable.LookupString193(), StringTable.LookupString81());
+            }
+            else
+            {
+                MessageBox.Show(StringTable.LookupString194(), StringTable.LookupString81());
+            }
+        }
+
+        private IContainer components;
+        private ListBox listBoxParameters;
+        private ListBox listBoxValues;
+        private ListBox listBoxSelectedValues;
+        private Button buttonAdd;
+        private Button buttonSave;
+        private Button buttonRemoveSelected;
+        private Button buttonLoad;
+
+        private Label label1;
+        private Label label2;
+        private Label label3;
+        private Label label4;
+        private Button buttonImportExcel;
+        private Button buttonOpenExcel;
+        private Label label5;
+        private Label label6;
+        private Label label7;
+        private Label label8;
+
+
+
+        private void LoadSavedPairs()
+        {
+
+            if (File.Exists(PairFile.FilePath()))
+            {
+                try
+                {
+                    foreach (var line in File.ReadAllLines(PairFile.FilePath()).Skip(2))
+                    {
+                        listBoxSelectedValues.Items.Add(line);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(StringTable.LookupString195() + ex.Message, StringTable.LookupString82());
+                }
+            }
+        }
+
+
+        private void ListBoxParameters_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            string parameterName = listBoxParameters.SelectedItem?.ToString();
+            if (parameterName == null) return;
+            listBoxValues.Items.Clear();
+            if (parameterValues.TryGetValue(parameterName, out var values))
+            {
+                foreach (var value in values)
+                {
+                    listBoxValues.Items.Add(value);
+                }
+            }
+
+            List<string> alreadySelected = new List<string>();
+            foreach (var item in listBoxSelectedValues.Items)
+            {
+                string[] parts = item.ToString().Split(new[] { StringTable.LookupString44() }, StringSplitOptions.None);
+                if (parts.Length == 2)
+                {
+                    string pairParameter = parts[0];
+                    string pairValue = parts[1];
+                    if (pairParameter == parameterName && listBoxValues.Items.Contains(pairValue))
+                    {
+                        alreadySelected.Add(pairValue);
+                    }
+                }
+            }
+
+            foreach (var value in alreadySelected)
+            {
+                listBoxValues.Items.Remove(value);
+            }
+        }
+        private void buttonAdd_Click(object sender, EventArgs e)
+        {
+            string value = listBoxValues.SelectedItem?.ToString();
+            string parameterName = listBoxParameters.SelectedItem?.ToString();
+
+            if (value == null)
+            {
+                MessageBox.Show(StringTable.LookupString196(), StringTable.LookupString82());
+                return;
+            }
+
+            string pair = parameterName + StringTable.LookupString44() + value;
+            listBoxSelectedValues.Items.Add(pair);
+
+            listBoxValues.Items.Remove(value);
+
+            if (listBoxValues.Items.Count == 0)
+            {
+                string completedEntry = StringTable.LookupString43() + parameterName;
+                listBoxSelectedValues.Items.Add(completedEntry);
+            }
+        }
+        private void buttonSave_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                string directory = Path.GetDirectoryName(PairFile.FilePath());
+                if (!Directory.Exists(directory))
+                {
+                    Directory.CreateDirectory(directory);
+                }
+
+                using (StreamWriter writer = new StreamWriter(PairFile.FilePath()))
+                {
+                    writer.WriteLine(StringTable.LookupString42());
+                    writer.WriteLine(StringTable.LookupString197());
+                    foreach (var item in listBoxSelectedValues.Items)
+                    {
+                        writer.WriteLine(item.ToString());
+                    }
+                }
+                MessageBox.Show(StringTable.LookupString198());
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(StringTable.LookupString199() + ex.Message, StringTable.LookupString82());
+            }
+        }
+
+        private void buttonRemoveSelected_Click(object sender, EventArgs e)
+        {
+            string selected = listBoxSelectedValues.SelectedItem?.ToString();
+            if (string.IsNullOrEmpty(selected))
+                return;
+
+            if (selected.StartsWith(StringTable.LookupString43()))
+            {
+                MessageBox.Show(StringTable.LookupString200(), StringTable.LookupString82());
+                return;
+            }
+
+            listBoxSelectedValues.Items.Remove(selected);
+
+            string[] parts = selected.Split(new[] { StringTable.LookupString44() }, StringSplitOptions.None);
+            if (parts.Length != 2)
+            {
+                MessageBox.Show(StringTable.LookupString201() + selected, StringTable.LookupString82());
+                return;
+            }
+
+            string pairParameter = parts[0];
+            string pairValue = parts[1];
+
+            string currentParameter = listBoxParameters.SelectedItem?.ToString();
+            if (pairParameter.Equals(currentParameter, StringComparison.OrdinalIgnoreCase))
+            {
+                listBoxValues.Items.Add(pairValue);
+            }
+
+            string completedEntry = StringTable.LookupString43() + pairParameter;
+            if (listBoxSelectedValues.Items.Contains(completedEntry))
+            {
+                listBoxSelectedValues.Items.Remove(completedEntry);
+            }
+        }
+
+        private void LinkLabelGitHub_LinkClicked(object sender, EventArgs e)
+        {
+            Process.Start(StringTable.LookupString202());
+        }
+
+        private void buttonLoad_Click(object sender, EventArgs e)
+        {
+            if (File.Exists(PairFile.FilePath()))
+            {
+                try
+                {
+                    File.Delete(PairFile.FilePath());
+                    MessageBox.Show(StringTable.LookupString203());
+                    listBoxSelectedValues.Items.Clear();
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(StringTable.LookupString199() + ex.Message, StringTable.LookupString82());
+                }
+            }
+            else
+            {
+                MessageBox.Show(StringTable.LookupString204(), StringTable.LookupString82());
+            }
+        }
+
+        private void buttonImportExcel_Click(object sender, EventArgs e)
+        {
+            OpenFileDialog dialog = new OpenFileDialog();
+            dialog.Filter = StringTable.LookupString205();
+            if (dialog.ShowDialog() == DialogResult.OK)
+            {
+                string fileName = dialog.FileName;
+                if (File.Exists(fileName))
+                {
+                    var firstLine = File.ReadLines(fileName).FirstOrDefault();
+                    if (firstLine == StringTable.LookupString42())
+                    {
+                        File.Copy(fileName, PairFile.FilePath(), true);
+                        MessageBox.Show(StringTable.LookupString206());
+                        listBoxSelectedValues.Items.Clear();
+                        LoadSavedPairs();
+                    }
+                    else
+                    {
+                        MessageBox.Show(StringTable.LookupString207(), StringTable.LookupString82());
+                    }
+                }
+            }
+        }
+
+        private void buttonOpenExcel_Click(object sender, EventArgs e)
+        {
+            if (File.Exists(PairFile.FilePath()))
+            {
+                try
+                {
+                    string destination = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), StringTable.LookupString208());
+                    File.Copy(PairFile.FilePath(), destination, true);
+                    MessageBox.Show(StringTable.LookupString209());
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(StringTable.LookupString199() + ex.Message, StringTable.LookupString82());
+                }
+            }
+            else
+            {
+                MessageBox.Show(StringTable.LookupString210(), StringTable.LookupString82());
+            }
+        }
+
+        private void adesk_Click(object sender, EventArgs e)
+        {
+            Process.Start(StringTable.LookupString211());
+        }
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            global::System.ComponentModel.ComponentResourceManager resources = new global::System.ComponentModel.ComponentResourceManager(typeof(PairingForm));
+            listBoxParameters = new ListBox();
+            listBoxValues = new ListBox();
+            listBoxSelectedValues = new ListBox();
+            buttonAdd = new Button();
+            buttonSave = new Button();
+            buttonRemoveSelected = new Button();
+            buttonLoad = new Button();
+            label1 = new Label();
+            label2 = new Label();
+            label3 = new Label();
+            label4 = new Label();
+            buttonImportExcel = new Button();
+            buttonOpenExcel = new Button();
+            label5 = new Label();
+            label6 = new Label();
+            label7 = new Label();
+            label8 = new Label();
+            SuspendLayout();
+            listBoxParameters.FormattingEnabled = true;
+            listBoxParameters.ItemHeight = 17;
+            listBoxParameters.Location = new System.Drawing.Point(11, 94);
+            listBoxParameters.Margin = new Padding(2, 3, 2, 3);
+            listBoxParameters.Name = StringTable.LookupString212();
+            listBoxParameters.Size = new System.Drawing.Size(226, 191);
+            listBoxParameters.TabIndex = 0;
+            listBoxValues.FormattingEnabled = true;
+            listBoxValues.ItemHeight = 17;
+            listBoxValues.Location = new System.Drawing.Point(242, 94);
+            listBoxValues.Margin = new Padding(2, 3, 2, 3);
+            listBoxValues.Name = StringTable.LookupString213();
+            listBoxValues.Size = new System.Drawing.Size(226, 191);
+            listBoxValues.TabIndex = 1;
+            listBoxSelectedValues.FormattingEnabled = true;
+            listBoxSelectedValues.ItemHeight = 17;
+            listBoxSelectedValues.Location = new System.Drawing.Point(472, 94);
+            listBoxSelectedValues.Margin = new Padding(2, 3, 2, 3);
+            listBoxSelectedValues.Name = StringTable.LookupString214();
+            listBoxSelectedValues.Size = new System.Drawing.Size(226, 191);
+            listBoxSelectedValues.TabIndex = 2;
+            buttonAdd.Location = new System.Drawing.Point(242, 295);
+            buttonAdd.Margin = new Padding(2, 3, 2, 3);
+            buttonAdd.Name = StringTable.LookupString215();
+            buttonAdd.Size = new System.Drawing.Size(225, 23);
+            buttonAdd.TabIndex = 3;
+            buttonAdd.Text = StringTable.LookupString216();
+            buttonAdd.UseVisualStyleBackColor = true;
+            buttonAdd.Click += new EventHandler(buttonAdd_Click);
+            buttonSave.Location = new System.Drawing.Point(11, 295);
+            buttonSave.Margin = new Padding(2, 3, 2, 3);
+            buttonSave.Name = StringTable.LookupString217();
+            buttonSave.Size = new System.Drawing.Size(225, 23);
+            buttonSave.TabIndex = 4;
+            buttonSave.Text = StringTable.LookupString218();
+            buttonSave.UseVisualStyleBackColor = true;
+            buttonSave.Click += new EventHandler(buttonSave_Click);
+            buttonRemoveSelected.Location = new System.Drawing.Point(472, 295);
+            buttonRemoveSelected.Margin = new Padding(2, 3, 2, 3);
+            buttonRemoveSelected.Name = StringTable.LookupString219();
+            buttonRemoveSelected.Size = new System.Drawing.Size(225, 23);
+            buttonRemoveSelected.TabIndex = 5;
+            buttonRemoveSelected.Text = StringTable.LookupString220();
+            buttonRemoveSelected.UseVisualStyleBackColor = true;
+            buttonRemoveSelected.Click += new EventHandler(buttonRemoveSelected_Click);
+            buttonLoad.Location = new System.Drawing.Point(11, 325);
+            buttonLoad.Margin = new Padding(2, 3, 2, 3);
+            buttonLoad.Name = StringTable.LookupString221();
+            buttonLoad.Size = new System.Drawing.Size(225, 23);
+            buttonLoad.TabIndex = 7;
+            buttonLoad.Text = StringTable.LookupString222();
+            buttonLoad.UseVisualStyleBackColor = true;
+            buttonLoad.Click += new EventHandler(buttonLoad_Click);
+            label1.AutoSize = true;
+            label1.Location = new System.Drawing.Point(8, 74);
+            label1.Margin = new Padding(2, 0, 2, 0);
+            label1.Name = StringTable.LookupString115();
+            label1.Size = new System.Drawing.Size(142, 17);
+            label1.TabIndex = 8;
+            label1.Text = StringTable.LookupString223();
+            label2.AutoSize = true;
+            label2.Location = new System.Drawing.Point(238, 74);
+            label2.Margin = new Padding(2, 0, 2, 0);
+            label2.Name = StringTable.LookupString127();
+            label2.Size = new System.Drawing.Size(154, 17);
+            label2.TabIndex = 8;
+            label2.Text = StringTable.LookupString224();
+            label3.AutoSize = true;
+            label3.Location = new System.Drawing.Point(469, 74);
+            label3.Margin = new Padding(2, 0, 2, 0);
+            label3.Name = StringTable.LookupString121();
+            label3.Size = new System.Drawing.Size(198, 17);
+            label3.TabIndex = 8;
+            label3.Text = StringTable.LookupString225();
+            label4.AutoSize = true;
+            label4.Cursor = System.Windows.Forms.Cursors.Hand;
+            label4.Font = new System.Drawing.Font(StringTable.LookupString114(), 9F, System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Underline, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            label4.Location = new System.Drawing.Point(535, 25);
+            label4.Margin = new Padding(2, 0, 2, 0);
+            label4.Name = StringTable.LookupString139();
+            label4.Size = new System.Drawing.Size(163, 16);
+            label4.TabIndex = 8;
+            label4.Text = StringTable.LookupString226();
+            label4.TextAlign = System.Drawing.ContentAlignment.TopRight;
+            label4.Click += new EventHandler(LinkLabelGitHub_LinkClicked);
+            buttonImportExcel.Location = new System.Drawing.Point(242, 325);
+            buttonImportExcel.Margin = new Padding(2, 2, 2, 2);
+            buttonImportExcel.Name = StringTable.LookupString227();
+            buttonImportExcel.Size = new System.Drawing.Size(225, 23);
+            buttonImportExcel.TabIndex = 9;
+            buttonImportExcel.Text = StringTable.LookupString228();
+            buttonImportExcel.UseVisualStyleBackColor = true;
+            buttonImportExcel.Click += new EventHandler(buttonImportExcel_Click);
+            buttonOpenExcel.Location = new System.Drawing.Point(472, 324);
+            buttonOpenExcel.Margin = new Padding(2, 2, 2, 2);
+            buttonOpenExcel.Name = StringTable.LookupString229();
+            buttonOpenExcel.Size = new System.Drawing.Size(225, 23);
+            buttonOpenExcel.TabIndex = 10;
+            buttonOpenExcel.Text = StringTable.LookupString230();
+            buttonOpenExcel.UseVisualStyleBackColor = true;
+            buttonOpenExcel.Click += new EventHandler(buttonOpenExcel_Click);
+            label5.AutoSize = true;
+            label5.Location = new System.Drawing.Point(637, 8);
+            label5.Margin = new Padding(2, 0, 2, 0);
+            label5.Name = StringTable.LookupString141();
+            label5.Size = new System.Drawing.Size(60, 17);
+            label5.TabIndex = 8;
+            label5.Text = StringTable.LookupString231();
+            label5.TextAlign = System.Drawing.ContentAlignment.TopRight;
+            label6.AutoSize = true;
+            label6.Location = new System.Drawing.Point(11, 8);
+            label6.Margin = new Padding(2, 0, 2, 0);
+            label6.Name = StringTable.LookupString184();
+            label6.Size = new System.Drawing.Size(86, 17);
+            label6.TabIndex = 8;
+            label6.Text = StringTable.LookupString232();
+            label7.AutoSize = true;
+            label7.Font = new System.Drawing.Font(StringTable.LookupString114(), 9F, System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Underline, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            label7.Location = new System.Drawing.Point(11, 42);
+            label7.Margin = new Padding(2, 0, 2, 0);
+            label7.Name = StringTable.LookupString233();
+            label7.Size = new System.Drawing.Size(182, 16);
+            label7.TabIndex = 11;
+            label7.Text = StringTable.LookupString234();
+            label7.Click += new EventHandler(adesk_Click);
+            label8.AutoSize = true;
+            label8.Location = new System.Drawing.Point(11, 25);
+            label8.Margin = new Padding(2, 0, 2, 0);
+            label8.Name = StringTable.LookupString186();
+            label8.Size = new System.Drawing.Size(109, 17);
+            label8.TabIndex = 8;
+            label8.Text = StringTable.LookupString235();
+            AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+            AutoScaleMode = AutoScaleMode.Dpi;
+            ClientSize = new System.Drawing.Size(708, 359);
+            Controls.Add(label7);
+            Controls.Add(buttonOpenExcel);
+            Controls.Add(buttonImportExcel);
+            Controls.Add(label3);
+            Controls.Add(label2);
+            Controls.Add(label4);
+            Controls.Add(label8);
+            Controls.Add(label6);
+            Controls.Add(label5);
+            Controls.Add(label1);
+            Controls.Add(buttonLoad);
+            Controls.Add(buttonRemoveSelected);
+            Controls.Add(buttonSave);
+            Controls.Add(buttonAdd);
+            Controls.Add(listBoxSelectedValues);
+            Controls.Add(listBoxValues);
+            Controls.Add(listBoxParameters);
+            Font = new System.Drawing.Font(StringTable.LookupString114(), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            FormBorderStyle = FormBorderStyle.FixedSingle;
+            Icon = (System.Drawing.Icon)resources.GetObject(StringTable.LookupString191());
+            Margin = new Padding(2, 3, 2, 3);
+            MaximizeBox = false;
+            Name = StringTable.LookupString236();
+            Text = StringTable.LookupString237();
+            ResumeLayout(false);
+            PerformLayout();
+        }
+
+    }
+}

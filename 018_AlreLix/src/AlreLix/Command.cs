@@ -1,0 +1,32 @@
+using System.Diagnostics;
+using Autodesk.Revit.UI;
+using Autodesk.Revit.Attributes;
+using Autodesk.Windows;
+using Autodesk.Revit.DB;
+using Resources;
+
+namespace AlreLix
+{
+    [Transaction(TransactionMode.Manual)]
+    [Regeneration(RegenerationOption.Manual)]
+    public class Command : Autodesk.Revit.UI.IExternalCommand
+    {        
+        public Autodesk.Revit.UI.Result Execute(
+            ExternalCommandData commandData,
+            ref string message,
+            Autodesk.Revit.DB.ElementSet elements)
+        {
+            UIApplication uiapp = commandData.Application;
+            new UsageTracking.UsageCounter(StringResources.GetProductName(), uiapp.Application.Username);
+            string exePath = StringResources.GetManualPath();
+
+            ProcessStartInfo gotop = new ProcessStartInfo
+            {
+                FileName = exePath,
+                UseShellExecute = true
+            };
+            Process.Start(gotop);
+            return Result.Succeeded;
+        }
+    }
+}
