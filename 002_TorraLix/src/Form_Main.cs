@@ -31,8 +31,8 @@ public class OptionsDialog : Form
             TaskDialog.Show(StringTable.GetString18(), StringTable.GetString49());
             return;
         }
-        this.handler.IncludeDetailCurves(this.detailCurvesCheckBox.Checked);
-        this.handler.IncludeWalls(this.wallsCheckBox.Checked);
+        this.handler.IncludeDetailCurves = this.detailCurvesCheckBox.Checked;
+        this.handler.IncludeWalls = this.wallsCheckBox.Checked;
         this.externalEvent.Raise();
         base.Close();
     }

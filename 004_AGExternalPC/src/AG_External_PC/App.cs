@@ -7,7 +7,6 @@ using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
 using System.Windows.Media.Imaging;
 using UsageTracking;
-using Autodesk.Revit.UI.Events;
 using System.Xml;
 using Autodesk.Windows;
 using Autodesk.Revit.ApplicationServices;

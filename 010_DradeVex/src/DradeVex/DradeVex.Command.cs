@@ -8,7 +8,6 @@ namespace DradeVex
     using Autodesk.Revit.ApplicationServices;
     using Autodesk.Revit.Exceptions;
     using Autodesk.Revit.DB;
-    using Autodesk.Revit.DB.Structure;
     using Autodesk.Revit.UI;
     using Autodesk.Revit.UI.Selection;
     #endregion // Namespaces

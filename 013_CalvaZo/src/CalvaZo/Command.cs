@@ -1,6 +1,5 @@
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
-using Autodesk.Revit.DB.Plumbing;
 using Autodesk.Revit.Attributes;
 using System.Diagnostics;
 using CalvaZo;

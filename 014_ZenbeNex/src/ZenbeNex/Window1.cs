@@ -3,13 +3,11 @@ using System.Windows.Forms;
 using System.Drawing;
 using Autodesk.Revit.DB;
 using System.ComponentModel;
-using Autodesk.Revit.DB.Analysis;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.DB.Architecture;
-using Autodesk.Revit.DB.ExtensibleStorage;
 using System.Xml;
 using ZenbeNex.Common;
 

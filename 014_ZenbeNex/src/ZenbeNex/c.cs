@@ -4,7 +4,6 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
 using System.Linq;
-using Autodesk.Revit.DB.Mechanical;
 using System.Windows.Forms;
 using ZenbeNex.Dialogs;
 using ZenbeNex.Common;

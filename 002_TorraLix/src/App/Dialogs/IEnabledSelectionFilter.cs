@@ -4,9 +4,13 @@ namespace App.Dialogs;
 
 public interface IEnabledSelectionFilter : ISelectionFilter
 {
-    [System.Runtime.CompilerServices.SpecialName]
-    bool AllowsSelection();
+    bool AllowsSelection { get; set; }
+}
 
-    [System.Runtime.CompilerServices.SpecialName]
-    void AllowsSelection(bool value);
+public interface IElementSelectionFilter : ISelectionFilter
+{
+}
+
+public interface IReferenceSelectionFilter : ISelectionFilter
+{
 }

@@ -393,6 +393,8 @@ namespace App.Dialogs
         private sealed partial class DocumentHolder
         {
             public Document document;
+
+            public bool AcceptReference(Reference reference, XYZ position) => document.GetElement( reference ) != null;
         }
     }
 }

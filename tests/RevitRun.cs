@@ -1,0 +1,100 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace AGTools.Tests
+{
+    // One run of the Revit stand-in in a fresh folder laid out as drive C: by the start script's
+    // own copy step; the host loads the add-ins from the tests' folder, as Revit loads manifests.
+    public sealed class RevitRun : IDisposable
+    {
+        public static readonly string Root = FindRoot();
+        private readonly string previousFolder = Environment.CurrentDirectory;
+
+        public RevitRun()
+        {
+            Folder = Path.Combine(Path.GetTempPath(), "agtools-" + Guid.NewGuid().ToString("N"));
+            Bash("\"" + Path.Combine(Root, "stubs", "layout.sh") + "\" \"" + Folder + "\"");
+            Environment.CurrentDirectory = Folder;
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", Desktop);
+            if (!Environment.GetEnvironmentVariable("PATH").StartsWith(StandIns))
+                Environment.SetEnvironmentVariable("PATH", StandIns + ":" + Environment.GetEnvironmentVariable("PATH"));
+        }
+
+        private static string StandIns => Path.Combine(Root, "stubs", "bin");
+
+        public string Folder { get; }
+
+        public string Desktop => Path.Combine(Folder, "home", "Desktop");
+
+        public string Output { get; private set; }
+
+        public XDocument Model { get; private set; }
+
+        // Builds a session from the elements, the queued input and the root's attributes.
+        public static string Session(string elements, string input = "", string attributes = "User=\"tester\" Units=\"IMPERIAL\"") =>
+            "<Session " + attributes + "><Ribbon><Tab Id=\"AG Tools\"><Panel Name=\"Tools\"/></Tab></Ribbon><Elements>"
+            + elements + "</Elements><Input>" + input + "</Input></Session>";
+
+        public string Start(string session, params string[] commands)
+        {
+            File.WriteAllText("session.xml", session);
+            var output = new StringWriter();
+            var console = Console.Out;
+            Console.SetOut(output);
+            try
+            {
+                RevitHost.Host.Run("session.xml", commands, AppDomain.CurrentDomain.BaseDirectory, true);
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            Output = output.ToString();
+            Model = XDocument.Load("session.model.xml");
+            return Output;
+        }
+
+        public XElement Element(long id) => Model.Root.Element("Elements").Elements().SingleOrDefault(e => (long)e.Attribute("Id") == id);
+
+        public string Parameter(long id, string name) =>
+            (string)Element(id).Elements("Parameter").Single(p => (string)p.Attribute("Name") == name).Attribute("Value");
+
+        // A settings file by its Windows name, e.g. C:\AG_Tools\0_Settings\MAIN.XML.
+        public string SettingsFile(string windowsName) => Path.Combine(Folder, windowsName);
+
+        public XDocument Tally(string user = "tester") => XDocument.Parse(File.ReadAllText(SettingsFile(@"C:\AG_Tools\0_Settings\TALLY_" + user + ".XML")));
+
+        public int TallyCount(string tool, string user = "tester") =>
+            Tally(user).Descendants("Tool").Where(t => (string)t.Element("Tool_Name") == tool).Sum(t => (int)t.Element("Count"));
+
+        public static void Bash(string command)
+        {
+            using (var p = Process.Start(new ProcessStartInfo("bash", "-c '" + command.Replace("'", "'\\''") + "'") { UseShellExecute = false }))
+            {
+                p.WaitForExit();
+                if (p.ExitCode != 0)
+                    throw new InvalidOperationException(command + " exited with " + p.ExitCode);
+            }
+        }
+
+        public void Dispose()
+        {
+            Environment.CurrentDirectory = previousFolder;
+            Directory.Delete(Folder, true);
+        }
+
+        private static string FindRoot()
+        {
+            var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!File.Exists(Path.Combine(dir.FullName, "revit.sh")))
+                dir = dir.Parent;
+            return dir.FullName;
+        }
+    }
+}
