@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Xml.Linq;
 using Xunit;
 
@@ -73,6 +74,27 @@ namespace AGTools.Tests
         public int TallyCount(string tool, string user = "tester") =>
             Tally(user).Descendants("Tool").Where(t => (string)t.Element("Tool_Name") == tool).Sum(t => (int)t.Element("Count"));
 
+        // Places a script at a URL's literal relative path (https:/host/path?query), which Mono
+        // runs when the URL is handed to Process.Start; the script writes the file "opened".
+        public void ExpectUrl(string url)
+        {
+            string script = url.Replace("https://", "https:/");
+            Directory.CreateDirectory(Path.GetDirectoryName(script));
+            File.WriteAllText(script, "#!/bin/sh\ntouch opened\n");
+            Bash("chmod +x '" + Path.Combine(Folder, script) + "'");
+        }
+
+        // The lines of the programs started so far (stubs/ag-program.sh), once one has written.
+        public string ProgramsStarted() => WaitFor("ag-programs.log") ? File.ReadAllText("ag-programs.log") : string.Empty;
+
+        // Process.Start does not wait for the program it starts.
+        public static bool WaitFor(string file)
+        {
+            for (int i = 0; i < 100 && !File.Exists(file); i++)
+                Thread.Sleep(50);
+            return File.Exists(file);
+        }
+
         public static void Bash(string command)
         {
             using (var p = Process.Start(new ProcessStartInfo("bash", "-c '" + command.Replace("'", "'\\''") + "'") { UseShellExecute = false }))
@@ -86,7 +108,18 @@ namespace AGTools.Tests
         public void Dispose()
         {
             Environment.CurrentDirectory = previousFolder;
-            Directory.Delete(Folder, true);
+            for (int i = 0; ; i++)
+            {
+                try
+                {
+                    Directory.Delete(Folder, true);
+                    return;
+                }
+                catch (IOException) when (i < 20)
+                {
+                    Thread.Sleep(50); // a started program may still be writing there
+                }
+            }
         }
 
         private static string FindRoot()

@@ -396,8 +396,8 @@ namespace GaldeNia
                             if (document.GetElement(ptId).Name == line)
                             {
                                 document.Delete(el.Id);
+                                errs++;
                             }
-                            errs++;
                         }
                         TaskDialog.Show(StringTable.DecodedString36(), errs.ToString() + StringTable.DecodedString37());
                     }

@@ -423,11 +423,11 @@ namespace PairingTool
 			}
 			if (!checkBoxAnalysis.Checked)
 			{
-				list.Add(StringTable.LookupString88());
+				list.Add(StringTable.LookupString80());
 			}
 			else
 			{
-				list2.Add(StringTable.LookupString88());
+				list2.Add(StringTable.LookupString80());
 			}
 			string text3 = string.Join(StringTable.LookupString20(), list);
 			string text4 = string.Join(StringTable.LookupString20(), list2);

@@ -113,17 +113,26 @@ namespace RevitHost
         private readonly Session session;
         private readonly bool unattended;
         private readonly HashSet<Form> seen = new HashSet<Form>();
-        private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+        private System.Windows.Forms.Timer timer;
 
         public FormDriver(Session session, bool unattended)
         {
             this.session = session;
             this.unattended = unattended;
-            timer.Tick += (s, e) => Step();
-            timer.Start();
+            timer = NewTimer();
         }
 
         public void Dispose() => timer.Dispose();
+
+        // Mono does not fire a timer again while its Tick runs, so each tick hands over to a fresh
+        // timer before acting: a message box or modal dialog that an action opens is still driven.
+        private System.Windows.Forms.Timer NewTimer()
+        {
+            var t = new System.Windows.Forms.Timer { Interval = 50 };
+            t.Tick += (s, e) => { t.Stop(); timer = NewTimer(); Step(); t.Dispose(); };
+            t.Start();
+            return t;
+        }
 
         // Pumps the message loop and runs raised external events until no form is open.
         public void RunUntilIdle()

@@ -75,7 +75,7 @@ namespace AG_External_PC
                     BitmapImage pc_picture = new BitmapImage(new Uri(StringTable.GetString13()));
                     PcBtnData.Image = pc_picture;
                     PcBtnData.ToolTip = StringTable.GetString14();
-                    ContextualHelp Help = new ContextualHelp(ContextualHelpType.ChmFile, StringTable.GetString15());
+                    ContextualHelp Help = new ContextualHelp(ContextualHelpType.Url, StringTable.GetString15());
                     PcBtnData.SetContextualHelp(Help);
                     #endregion
 
@@ -117,7 +117,7 @@ namespace AG_External_PC
         private void OnApplicationInitialized(object sender, ApplicationInitializedEventArgs e)
         {
             string tabId = getXmlData(StringTable.GetString4());
-            string panelName = getXmlData("ribbonPanelName");
+            string panelName = getXmlData(StringTable.GetString24());
           
             MovePanelToTab(StringTable.GetString25(), m_PanelName, tabId, panelName);
         }

@@ -28,7 +28,7 @@ namespace UsageTracking
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.Load(StringTable.GetString0());
 
-            if (xmlDoc[StringTable.GetString1()][StringTable.GetString62()].InnerText == "true")
+            if (xmlDoc[StringTable.GetString1()][StringTable.GetString62()].InnerText == StringTable.GetString63())
             {
                 // date function call
                 int dateFunctionCall = MonthsBetween(

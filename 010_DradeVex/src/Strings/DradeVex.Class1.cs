@@ -8,7 +8,9 @@ namespace DradeVex
     using Autodesk.Revit.Exceptions;
     using Autodesk.Windows;
     using System;
+    using System.Reflection;
     using System.Windows;
+    using System.Windows.Media.Imaging;
     using System.Xml;
     using Strings;
 
@@ -33,9 +35,30 @@ namespace DradeVex
             }
         }
 
+        void AddRibbonPanel(UIControlledApplication application)
+        {
+            bool tabFound = false;
+            string agToolsTab = Provider(StringTable.GetTargetTabKey());
+            foreach (RibbonTab ribbonTab in ComponentManager.Ribbon.Tabs)
+            {
+                if (ribbonTab.Id == agToolsTab)
+                {
+                    tabFound = true;
+                    Autodesk.Revit.UI.RibbonPanel panel = application.CreateRibbonPanel(StringTable.GetSourcePanelName());
+                    PushButtonData buttonData = new PushButtonData(StringTable.GetReservedText1(), StringTable.GetReservedText2(), Assembly.GetExecutingAssembly().Location, typeof(Command).FullName);
+                    buttonData.LargeImage = new BitmapImage(new Uri(StringTable.GetReservedText5()));
+                    buttonData.ToolTip = StringTable.GetReservedText4();
+                    buttonData.SetContextualHelp(new ContextualHelp(ContextualHelpType.Url, StringTable.GetReservedText6()));
+                    panel.AddItem(buttonData);
+                }
+            }
+            if (!tabFound)
+                Autodesk.Revit.UI.TaskDialog.Show(StringTable.GetErrorTitle(), StringTable.GetReservedText7());
+        }
+
         public Result OnStartup(UIControlledApplication application)
         {
-            Provider(StringTable.GetReservedText6());
+            AddRibbonPanel(application);
 
             // Moving panel to new position after Revit has been initialized
 

@@ -27,6 +27,20 @@ namespace Config
 
         public static string SourcePanelName() => CachedStrings[5] ?? Decode(5, 71, 6);
 
+        public static string ButtonName() => CachedStrings[6] ?? Decode(6, 77, 13);
+
+        public static string ButtonText() => CachedStrings[7] ?? Decode(7, 90, 15);
+
+        public static string ButtonClassName() => CachedStrings[8] ?? Decode(8, 105, 21);
+
+        public static string ButtonToolTip() => CachedStrings[9] ?? Decode(9, 126, 40);
+
+        public static string ButtonImagePath() => CachedStrings[10] ?? Decode(10, 166, 34);
+
+        public static string HelpUrl() => CachedStrings[11] ?? Decode(11, 200, 42);
+
+        public static string LibraryMissingMessage() => CachedStrings[12] ?? Decode(12, 242, 24);
+
         public static string TargetPanelKey() => CachedStrings[13] ?? Decode(13, 266, 6);
 
         public static string SourceTabId() => CachedStrings[14] ?? Decode(14, 272, 7);
