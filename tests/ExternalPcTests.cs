@@ -1,6 +1,5 @@
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Xml.Linq;
 using Xunit;
 
@@ -15,14 +14,9 @@ namespace AGTools.Tests
         // Mono runs a bare program name from the current folder first: this explorer.exe records its arguments.
         private static string Explorer(RevitRun run, string session, params string[] commands)
         {
-            string started = Path.Combine(run.Folder, "started.txt");
-            File.Delete(started);
-            File.WriteAllText(Path.Combine(run.Folder, "explorer.exe"), "#!/bin/sh\nprintf '%s\\n' \"$@\" > started.tmp && mv started.tmp started.txt\n");
-            RevitRun.Bash("chmod +x \"" + Path.Combine(run.Folder, "explorer.exe") + "\"");
+            run.Script("explorer.exe", "started.txt");
             Assert.Contains(commands.Last() + ": Succeeded", run.Start(session, commands));
-            for (int i = 0; i < 100 && !File.Exists(started); i++)
-                Thread.Sleep(50);
-            return File.ReadAllText(started);
+            return RevitRun.Ran("started.txt");
         }
 
         private static string[] Entries(RevitRun run) =>

@@ -1,6 +1,5 @@
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Xml.Linq;
 using Xunit;
 
@@ -12,23 +11,6 @@ namespace AGTools.Tests
     {
         private const string Settings = @"C:\AG_Tools\0_Settings\EXTERNAL_URL.XML";
 
-        // An executable at the target's literal relative path in the run folder, writing a marker when run.
-        private static string Target(RevitRun run, string target, string marker)
-        {
-            string path = Path.Combine(run.Folder, target);
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllText(path, "#!/bin/sh\ntouch \"" + Path.Combine(run.Folder, marker) + "\"\n");
-            RevitRun.Bash("chmod +x \"" + path + "\"");
-            return Path.Combine(run.Folder, marker);
-        }
-
-        private static bool Ran(string marker)
-        {
-            for (int i = 0; i < 100 && !File.Exists(marker); i++)
-                Thread.Sleep(50);
-            return File.Exists(marker);
-        }
-
         private static string[] Entries(RevitRun run) =>
             XDocument.Parse(File.ReadAllText(run.SettingsFile(Settings))).Descendants("Button").Select(b => b.Element("Key").Value + "|" + b.Element("Name").Value + "|" + b.Element("Path").Value).ToArray();
 
@@ -37,13 +19,13 @@ namespace AGTools.Tests
         {
             using (var run = new RevitRun())
             {
-                string tools = Target(run, "https:/www.letsbimtogether.com/tools.html", "tools.ran");
-                string donate = Target(run, "https:/letsbimtogether.com/donate.html", "donate.ran");
+                run.Script("https:/www.letsbimtogether.com/tools.html", "tools.ran");
+                run.Script("https:/letsbimtogether.com/donate.html", "donate.ran");
                 Assert.Contains("VelvaLio.Command_URL_1: Succeeded", run.Start(RevitRun.Session(""), "VelvaLio.Command_URL_1"));
-                Assert.True(Ran(tools));
-                Assert.False(File.Exists(donate));
+                Assert.NotNull(RevitRun.Ran("tools.ran"));
+                Assert.False(File.Exists("donate.ran"));
                 Assert.Contains("VelvaLio.Command_URL_2: Succeeded", run.Start(RevitRun.Session(""), "VelvaLio.Command_URL_2"));
-                Assert.True(Ran(donate));
+                Assert.NotNull(RevitRun.Ran("donate.ran"));
                 Assert.Equal(1, run.TallyCount("External URL 2"));
             }
         }
@@ -60,11 +42,11 @@ namespace AGTools.Tests
                 Assert.Contains("TaskDialog [Error] Invalid button name: use only letters, digits, spaces, '-' or '.'", output);
                 Assert.Equal(defaults, Entries(run));
 
-                string calc = Target(run, "calc.exe", "calc.ran");
+                run.Script("calc.exe", "calc.ran");
                 output = run.Start(RevitRun.Session("", "<Set Control=\"textBox4\" Value=\"Calc\"/><Set Control=\"textBox2\" Value=\"calc.exe\"/>"
                     + "<Click Control=\"btn_confirm\"/><Close/>"), "VelvaLio.Command_URL_Settings", "VelvaLio.Command_URL_2");
                 Assert.Contains("VelvaLio.Command_URL_2: Succeeded", output);
-                Assert.True(Ran(calc));
+                Assert.NotNull(RevitRun.Ran("calc.ran"));
                 Assert.Equal(new[] { defaults[0], "2|Calc|calc.exe" }, Entries(run));
                 Assert.Equal(2, run.TallyCount("External URL Settings"));
             }

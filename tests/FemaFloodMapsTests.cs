@@ -1,5 +1,3 @@
-using System.IO;
-using System.Threading;
 using Xunit;
 
 namespace AGTools.Tests
@@ -15,16 +13,10 @@ namespace AGTools.Tests
         {
             using (var run = new RevitRun())
             {
-                string url = "https:/msc.fema.gov/portal/search?AddressQuery=12%20Main%20St%20Springfield";
-                Directory.CreateDirectory(Path.GetDirectoryName(url));
-                File.WriteAllText(url, "#!/bin/sh\ntouch opened\n");
-                RevitRun.Bash("chmod +x '" + Path.Combine(run.Folder, url) + "'");
+                run.Script("https:/msc.fema.gov/portal/search?AddressQuery=12%20Main%20St%20Springfield", "opened");
                 string output = run.Start(Address("12 Main St&#10;Springfield"), "PrivaVio.Command");
                 Assert.Contains("PrivaVio.Command: Succeeded", output);
-                // Process.Start does not wait for the script
-                for (int i = 0; i < 100 && !File.Exists("opened"); i++)
-                    Thread.Sleep(50);
-                Assert.True(File.Exists("opened"));
+                Assert.NotNull(RevitRun.Ran("opened"));
                 Assert.Equal(1, run.TallyCount("FEMA Flood Maps"));
             }
         }

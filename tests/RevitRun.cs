@@ -74,25 +74,24 @@ namespace AGTools.Tests
         public int TallyCount(string tool, string user = "tester") =>
             Tally(user).Descendants("Tool").Where(t => (string)t.Element("Tool_Name") == tool).Sum(t => (int)t.Element("Count"));
 
-        // Places a script at a URL's literal relative path (https:/host/path?query), which Mono
-        // runs when the URL is handed to Process.Start; the script writes the file "opened".
-        public void ExpectUrl(string url)
+        // Places an executable script at a path relative to the run folder (a URL's literal path
+        // such as https:/host/page?query, or a bare program name: Mono runs either from the current
+        // folder); when run, it writes its arguments, a line each, to the file marker.
+        public void Script(string path, string marker)
         {
-            string script = url.Replace("https://", "https:/");
-            Directory.CreateDirectory(Path.GetDirectoryName(script));
-            File.WriteAllText(script, "#!/bin/sh\ntouch opened\n");
-            Bash("chmod +x '" + Path.Combine(Folder, script) + "'");
+            File.Delete(marker);
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(Folder, path)));
+            File.WriteAllText(path, "#!/bin/sh\nprintf '%s\\n' \"$@\" > " + marker + ".tmp && mv " + marker + ".tmp " + marker + "\n");
+            Bash("chmod +x '" + Path.Combine(Folder, path) + "'");
         }
 
-        // The lines of the programs started so far (stubs/ag-program.sh), once one has written.
-        public string ProgramsStarted() => WaitFor("ag-programs.log") ? File.ReadAllText("ag-programs.log") : string.Empty;
-
-        // Process.Start does not wait for the program it starts.
-        public static bool WaitFor(string file)
+        // The file's text once a started program has written it, else null (Process.Start does not
+        // wait for the program).
+        public static string Ran(string file)
         {
             for (int i = 0; i < 100 && !File.Exists(file); i++)
                 Thread.Sleep(50);
-            return File.Exists(file);
+            return File.Exists(file) ? File.ReadAllText(file) : null;
         }
 
         public static void Bash(string command)
