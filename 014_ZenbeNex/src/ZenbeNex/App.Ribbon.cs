@@ -1,0 +1,33 @@
+using Autodesk.Revit.UI;
+using Autodesk.Windows;
+using System;
+using System.Reflection;
+using System.Windows.Media.Imaging;
+using ZenbeNex.Common;
+
+namespace ZenbeNex
+{
+    internal partial class App
+    {
+        private static void CreateRibbon(UIControlledApplication a)
+        {
+            bool tabFound = false;
+            string agToolsTab = GetXmlSettingValue(Strings.TabSettingName());
+            foreach (RibbonTab tab in ComponentManager.Ribbon.Tabs)
+            {
+                if (tab.Id == agToolsTab)
+                {
+                    tabFound = true;
+                    Autodesk.Revit.UI.RibbonPanel panel = a.CreateRibbonPanel(Strings.SourcePanelName());
+                    PushButtonData buttonData = new PushButtonData(Strings.RibbonText1(), Strings.RibbonText2(), Assembly.GetExecutingAssembly().Location, typeof(Command).FullName);
+                    buttonData.LargeImage = new BitmapImage(new Uri(Strings.RibbonText5()));
+                    buttonData.ToolTip = Strings.RibbonText4();
+                    buttonData.SetContextualHelp(new ContextualHelp(ContextualHelpType.Url, Strings.RibbonText6()));
+                    panel.AddItem(buttonData);
+                }
+            }
+            if (!tabFound)
+                TaskDialog.Show(Strings.MessageTitle(), Strings.RibbonText7());
+        }
+    }
+}
