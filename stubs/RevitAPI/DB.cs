@@ -27,8 +27,6 @@ namespace Autodesk.Revit.DB
 
         public long Value { get; }
 
-        public int IntegerValue => (int)Value;
-
         public bool Equals(ElementId other) => !(other is null) && other.Value == Value;
 
         public override bool Equals(object obj) => Equals(obj as ElementId);
@@ -80,25 +78,13 @@ namespace Autodesk.Revit.DB
 
         internal object RawValue => value;
 
-        public bool HasValue => value != null;
-
         public double AsDouble() => value is double d ? d : 0.0;
 
-        public int AsInteger() => value is int i ? i : 0;
-
         public string AsString() => StorageType == StorageType.String ? value as string : null;
-
-        public ElementId AsElementId() => value as ElementId ?? ElementId.InvalidElementId;
-
-        public string AsValueString() => value?.ToString();
-
-        public bool Set(double v) => Store(StorageType.Double, v);
 
         public bool Set(int v) => Store(StorageType.Integer, v);
 
         public bool Set(string v) => Store(StorageType.String, v);
-
-        public bool Set(ElementId v) => Store(StorageType.ElementId, v);
 
         private bool Store(StorageType type, object v)
         {
@@ -164,17 +150,8 @@ namespace Autodesk.Revit.DB
         public ElementId ElementId { get; }
     }
 
-    public class ElementSet : IEnumerable
+    public class ElementSet
     {
-        private readonly List<Element> items = new List<Element>();
-
-        public int Size => items.Count;
-
-        public bool IsEmpty => items.Count == 0;
-
-        public bool Insert(Element e) { items.Add(e); return true; }
-
-        public IEnumerator GetEnumerator() => items.GetEnumerator();
     }
 
     public class Element
@@ -191,13 +168,9 @@ namespace Autodesk.Revit.DB
 
         public ElementId OwnerViewId { get; internal set; } = ElementId.InvalidElementId;
 
-        public bool IsValidObject => Document != null && Document.GetElement(Id) == this;
-
         public Parameter LookupParameter(string name) => parameters.FirstOrDefault(p => p.Definition.Name == name);
 
         public Parameter get_Parameter(BuiltInParameter parameter) => parameters.FirstOrDefault(p => p.BuiltIn == parameter && parameter != BuiltInParameter.INVALID);
-
-        public IList<Parameter> GetParameters(string name) => parameters.Where(p => p.Definition.Name == name).ToList();
 
         // A view-specific element can be hidden only in its own view; a model element in any view
         // but a template.
@@ -205,10 +178,6 @@ namespace Autodesk.Revit.DB
             && (OwnerViewId == ElementId.InvalidElementId || OwnerViewId == view.Id);
 
         public GeometryObject GetGeometryObjectFromReference(Reference reference) => null;
-
-        public ElementId GetTypeId() => TypeId;
-
-        internal ElementId TypeId { get; set; } = ElementId.InvalidElementId;
 
         internal void AddParameter(Parameter p) => parameters.Add(p);
     }
@@ -218,10 +187,6 @@ namespace Autodesk.Revit.DB
     public class ProjectInfo : Element
     {
         public string Address { get; set; } = string.Empty;
-
-        public string ClientName { get; set; } = string.Empty;
-
-        public string Number { get; set; } = string.Empty;
     }
 
     public class Document
@@ -229,10 +194,6 @@ namespace Autodesk.Revit.DB
         internal readonly Dictionary<ElementId, Element> elements = new Dictionary<ElementId, Element>();
         internal readonly Dictionary<ElementId, Category> categories = new Dictionary<ElementId, Category>();
         private long nextId = 1;
-
-        public string Title { get; internal set; } = string.Empty;
-
-        public string PathName { get; internal set; } = string.Empty;
 
         public DisplayUnit DisplayUnitSystem { get; internal set; } = DisplayUnit.IMPERIAL;
 
@@ -242,8 +203,6 @@ namespace Autodesk.Revit.DB
 
         internal Transaction OpenTransaction;
 
-        public bool IsModifiable => OpenTransaction != null;
-
         public Element GetElement(ElementId id) => id != null && elements.TryGetValue(id, out var e) ? e : null;
 
         public Element GetElement(Reference reference) => GetElement(reference?.ElementId);
@@ -252,13 +211,13 @@ namespace Autodesk.Revit.DB
         {
             if (!elements.Remove(id))
                 throw new Autodesk.Revit.Exceptions.ArgumentException("The element " + id + " does not exist in the document.");
+            foreach (var view in elements.Values.OfType<View>())
+                view.hidden.Remove(id);
             var deleted = new List<ElementId> { id };
             foreach (var owned in elements.Values.Where(e => e.OwnerViewId == id).Select(e => e.Id).ToList())
                 deleted.AddRange(Delete(owned));
             return deleted;
         }
-
-        public ICollection<ElementId> Delete(ICollection<ElementId> ids) => ids.SelectMany(Delete).ToList();
 
         // The renderer is not rebuilt: the image is a blank placeholder PNG at the options' path.
         public void ExportImage(ImageExportOptions options)
@@ -302,10 +261,6 @@ namespace Autodesk.Revit.DB
         public Transaction(Document document) { this.document = document; }
 
         public Transaction(Document document, string name) : this(document) { this.name = name; }
-
-        public string GetName() => name;
-
-        public TransactionStatus GetStatus() => status;
 
         public TransactionStatus Start(string name) { this.name = name; return Start(); }
 

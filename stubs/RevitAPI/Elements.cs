@@ -40,8 +40,6 @@ namespace Autodesk.Revit.DB
 
         public Level GenLevel { get; internal set; }
 
-        public int Scale { get; set; } = 100;
-
         public void HideElements(ICollection<ElementId> ids)
         {
             foreach (var id in ids)
@@ -53,8 +51,6 @@ namespace Autodesk.Revit.DB
             foreach (var id in ids)
                 hidden.Remove(id);
         }
-
-        public bool IsElementHidden(ElementId id) => hidden.Contains(id);
 
         // The ids hidden in this view, as the session file writes them.
         internal string Hidden
@@ -68,15 +64,9 @@ namespace Autodesk.Revit.DB
 
     public class ViewPlan : View { }
 
-    public class ViewDrafting : View { }
-
-    public class ViewSection : View { }
-
     public class ViewSheet : View
     {
         public ViewSheet() { ViewType = ViewType.DrawingSheet; }
-
-        public string SheetNumber { get; set; } = string.Empty;
 
         public ISet<ElementId> GetAllViewports() =>
             new HashSet<ElementId>(Document.elements.Values.OfType<Viewport>().Where(v => v.SheetId == Id).Select(v => v.Id));
@@ -97,8 +87,6 @@ namespace Autodesk.Revit.DB
             SectionBoxMin = box.Min;
             SectionBoxMax = box.Max;
         }
-
-        public BoundingBoxXYZ GetSectionBox() => new BoundingBoxXYZ { Min = SectionBoxMin, Max = SectionBoxMax };
 
         public static View3D CreateIsometric(Document document, ElementId viewFamilyTypeId)
         {
@@ -130,9 +118,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class TextElement : Element { }
-
-    public class TextNote : TextElement
+    public class TextNote : Element
     {
         public string Text { get; set; } = string.Empty;
 
@@ -150,39 +136,29 @@ namespace Autodesk.Revit.DB
         public Element LineStyle { get; set; }
     }
 
-    public class DetailCurve : CurveElement { }
+    public class DetailLine : CurveElement { }
 
-    public class DetailLine : DetailCurve { }
+    public class DetailArc : CurveElement { }
 
-    public class DetailArc : DetailCurve { }
+    public class DetailNurbSpline : CurveElement { }
 
-    public class DetailNurbSpline : DetailCurve { }
+    public class DetailEllipse : CurveElement { }
 
-    public class DetailEllipse : DetailCurve { }
+    public class ModelLine : CurveElement { }
 
-    public class ModelCurve : CurveElement { }
+    public class ModelArc : CurveElement { }
 
-    public class ModelLine : ModelCurve { }
+    public class ModelNurbSpline : CurveElement { }
 
-    public class ModelArc : ModelCurve { }
+    public class ModelEllipse : CurveElement { }
 
-    public class ModelNurbSpline : ModelCurve { }
+    public class Wall : Element { }
 
-    public class ModelEllipse : ModelCurve { }
+    public class Floor : Element { }
 
-    public class HostObject : Element { }
-
-    public class Wall : HostObject { }
-
-    public class Floor : HostObject { }
-
-    public class Ceiling : HostObject { }
-
-    public class RoofBase : HostObject { }
+    public class RoofBase : Element { }
 
     public class FootPrintRoof : RoofBase { }
-
-    public class ExtrusionRoof : RoofBase { }
 
     public class SpatialElement : Element { }
 
@@ -246,12 +222,6 @@ namespace Autodesk.Revit.DB
 
         public IList<Element> ToElements() => elements.ToList();
 
-        public ICollection<ElementId> ToElementIds() => elements.Select(e => e.Id).ToList();
-
-        public Element FirstElement() => elements.FirstOrDefault();
-
-        public int GetElementCount() => elements.Count();
-
         public IEnumerator<Element> GetEnumerator() => elements.GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
@@ -300,13 +270,7 @@ namespace Autodesk.Revit.DB
 
     public class Color
     {
-        public Color(byte red, byte green, byte blue) { Red = red; Green = green; Blue = blue; }
-
-        public byte Red { get; }
-
-        public byte Green { get; }
-
-        public byte Blue { get; }
+        public Color(byte red, byte green, byte blue) { }
     }
 
     public class ViewDisplayBackground

@@ -30,10 +30,6 @@ namespace Autodesk.Windows
         public string Text { get; set; }
 
         public object ToolTip { get; set; }
-
-        public bool IsVisible { get; set; } = true;
-
-        public bool IsEnabled { get; set; } = true;
     }
 
     public class RibbonButton : RibbonItem { }
@@ -46,16 +42,12 @@ namespace Autodesk.Windows
 
         public string Title { get; set; }
 
-        public bool IsVisible { get; set; } = true;
-
         public RibbonPanelCollection Panels { get; } = new RibbonPanelCollection();
     }
 
     public class RibbonPanel
     {
         public RibbonPanelSource Source { get; set; } = new RibbonPanelSource();
-
-        public bool IsVisible { get; set; } = true;
     }
 
     public class RibbonPanelSource
@@ -91,13 +83,6 @@ namespace Autodesk.Revit.UI
 
         public ControlledApplication ControlledApplication { get; }
 
-        public void CreateRibbonTab(string tabName)
-        {
-            if (Autodesk.Windows.ComponentManager.Ribbon.FindTab(tabName) != null)
-                throw new Autodesk.Revit.Exceptions.ArgumentException("The tab " + tabName + " already exists.");
-            Autodesk.Windows.ComponentManager.Ribbon.Tabs.Add(new Autodesk.Windows.RibbonTab { Id = tabName, Name = tabName, Title = tabName });
-        }
-
         public RibbonPanel CreateRibbonPanel(string panelName) => CreateRibbonPanel(AddInsTab, panelName);
 
         public RibbonPanel CreateRibbonPanel(string tabName, string panelName)
@@ -109,10 +94,6 @@ namespace Autodesk.Revit.UI
             tab.Panels.Add(panel);
             return new RibbonPanel(panel);
         }
-
-        public List<RibbonPanel> GetRibbonPanels(string tabName) =>
-            (Autodesk.Windows.ComponentManager.Ribbon.FindTab(tabName)?.Panels ?? new Autodesk.Windows.RibbonPanelCollection())
-                .Select(p => new RibbonPanel(p)).ToList();
     }
 
     public class RibbonPanel
@@ -121,28 +102,15 @@ namespace Autodesk.Revit.UI
 
         internal RibbonPanel(Autodesk.Windows.RibbonPanel panel) { this.panel = panel; }
 
-        public string Name => panel.Source.Name;
-
-        public string Title
-        {
-            get => panel.Source.Title;
-            set => panel.Source.Title = value;
-        }
-
         public RibbonItem AddItem(RibbonItemData itemData) => Add(itemData);
-
-        public IList<RibbonItem> AddStackedItems(RibbonItemData item1, RibbonItemData item2) =>
-            new List<RibbonItem> { Add(item1), Add(item2) };
 
         public IList<RibbonItem> AddStackedItems(RibbonItemData item1, RibbonItemData item2, RibbonItemData item3) =>
             new List<RibbonItem> { Add(item1), Add(item2), Add(item3) };
 
-        public void AddSeparator() { }
-
         private RibbonItem Add(RibbonItemData data)
         {
             panel.Source.Items.Add(new Autodesk.Windows.RibbonButton { Id = data.Name, Name = data.Name, Text = data.Text, ToolTip = data.ToolTip });
-            return data is PushButtonData ? new PushButton(data) : new RibbonItem(data);
+            return new RibbonItem();
         }
     }
 
@@ -150,15 +118,7 @@ namespace Autodesk.Revit.UI
 
     public class ContextualHelp
     {
-        public ContextualHelp(ContextualHelpType helpType, string helpPath)
-        {
-            HelpType = helpType;
-            HelpPath = helpPath;
-        }
-
-        public ContextualHelpType HelpType { get; }
-
-        public string HelpPath { get; }
+        public ContextualHelp(ContextualHelpType helpType, string helpPath) { }
     }
 
     public abstract class RibbonItemData
@@ -171,13 +131,7 @@ namespace Autodesk.Revit.UI
 
         public string ToolTip { get; set; }
 
-        public string LongDescription { get; set; }
-
-        public object ToolTipImage { get; set; }
-
-        public ContextualHelp ContextualHelp { get; private set; }
-
-        public void SetContextualHelp(ContextualHelp help) { ContextualHelp = help; }
+        public void SetContextualHelp(ContextualHelp help) { }
     }
 
     public class ButtonData : RibbonItemData
@@ -189,6 +143,7 @@ namespace Autodesk.Revit.UI
         public object LargeImage { get; set; }
     }
 
+    // The button that runs the command className of assemblyName when clicked.
     public class PushButtonData : ButtonData
     {
         public PushButtonData(string name, string text, string assemblyName, string className) : base(name, text)
@@ -200,36 +155,10 @@ namespace Autodesk.Revit.UI
         public string AssemblyName { get; set; }
 
         public string ClassName { get; set; }
-
-        public string AvailabilityClassName { get; set; }
     }
 
     public class RibbonItem
     {
-        internal RibbonItem(RibbonItemData data)
-        {
-            Name = data.Name;
-            ItemText = data.Text;
-            ToolTip = data.ToolTip;
-        }
-
-        public string Name { get; }
-
-        public string ItemText { get; set; }
-
-        public string ToolTip { get; set; }
-
-        public bool Enabled { get; set; } = true;
-
-        public bool Visible { get; set; } = true;
-    }
-
-    public class PushButton : RibbonItem
-    {
-        internal PushButton(RibbonItemData data) : base(data) { }
-
-        public object Image { get; set; }
-
-        public object LargeImage { get; set; }
+        internal RibbonItem() { }
     }
 }

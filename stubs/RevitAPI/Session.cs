@@ -38,7 +38,6 @@ namespace RevitStandIn
             var application = new Application { Username = (string)root.Attribute("User") ?? string.Empty };
             UIApplication = new UIApplication(application, new UIDocument(Document, new Autodesk.Revit.UI.Selection.Selection(Document, Input)));
             ControlledApplication = new UIControlledApplication(new ControlledApplication());
-            Document.Title = (string)root.Attribute("Title") ?? "Project1";
             Document.DisplayUnitSystem = (DisplayUnit)Enum.Parse(typeof(DisplayUnit), (string)root.Attribute("Units") ?? "IMPERIAL");
             ReadRibbon(root.Element("Ribbon"));
             ReadElements(root.Element("Elements"));
@@ -94,8 +93,7 @@ namespace RevitStandIn
         {
             var root = new XElement("Session",
                 new XAttribute("User", UIApplication.Application.Username),
-                new XAttribute("Units", Document.DisplayUnitSystem),
-                new XAttribute("Title", Document.Title));
+                new XAttribute("Units", Document.DisplayUnitSystem));
             if (Document.ActiveView != null)
                 root.Add(new XAttribute("ActiveView", Document.ActiveView.Id));
             root.Add(new XElement("Ribbon", Autodesk.Windows.ComponentManager.Ribbon.Tabs.Select(t =>

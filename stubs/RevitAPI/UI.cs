@@ -17,17 +17,13 @@ namespace Autodesk.Revit.Attributes
     [AttributeUsage(AttributeTargets.Class)]
     public class TransactionAttribute : Attribute
     {
-        public TransactionAttribute(TransactionMode mode) { Mode = mode; }
-
-        public TransactionMode Mode { get; }
+        public TransactionAttribute(TransactionMode mode) { }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
     public class RegenerationAttribute : Attribute
     {
-        public RegenerationAttribute(RegenerationOption option) { Option = option; }
-
-        public RegenerationOption Option { get; }
+        public RegenerationAttribute(RegenerationOption option) { }
     }
 }
 
@@ -107,9 +103,6 @@ namespace Autodesk.Revit.UI
 
         public UIApplication Application { get; }
 
-        public View View => Application.ActiveUIDocument.Document.ActiveView;
-
-        public IDictionary<string, string> JournalData { get; } = new Dictionary<string, string>();
     }
 
     public class UIApplication
@@ -169,17 +162,13 @@ namespace Autodesk.Revit.UI
 
         public static ExternalEvent Create(IExternalEventHandler handler) => new ExternalEvent(handler);
 
-        public bool IsPending => Pending.Contains(handler);
-
         public ExternalEventRequest Raise()
         {
-            if (IsPending)
+            if (Pending.Contains(handler))
                 return ExternalEventRequest.Pending;
             Pending.Enqueue(handler);
             return ExternalEventRequest.Accepted;
         }
-
-        public void Dispose() { }
     }
 }
 
@@ -207,8 +196,6 @@ namespace Autodesk.Revit.UI.Selection
             this.document = document;
             this.input = input;
         }
-
-        public ICollection<ElementId> GetElementIds() => selected.ToList();
 
         public void SetElementIds(ICollection<ElementId> ids) { selected = ids.ToList(); }
 
