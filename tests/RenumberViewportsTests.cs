@@ -8,7 +8,7 @@ namespace AGTools.Tests
     public class RenumberViewportsTests
     {
         private const string Sheet =
-            "<Element Id=\"1\" Class=\"ViewSheet\" SheetNumber=\"A101\"/><Element Id=\"2\" Class=\"ViewPlan\" Name=\"Level 1\"/>"
+            "<Element Id=\"1\" Class=\"ViewSheet\" Name=\"A101\"/><Element Id=\"2\" Class=\"ViewPlan\" Name=\"Level 1\"/>"
             + "<Element Id=\"11\" Class=\"Viewport\" SheetId=\"1\" ViewId=\"2\"><Parameter Name=\"Detail Number\" BuiltIn=\"VIEWPORT_DETAIL_NUMBER\" Value=\"1\"/></Element>"
             + "<Element Id=\"12\" Class=\"Viewport\" SheetId=\"1\" ViewId=\"2\"><Parameter Name=\"Detail Number\" BuiltIn=\"VIEWPORT_DETAIL_NUMBER\" Value=\"2\"/></Element>"
             + "<Element Id=\"13\" Class=\"Viewport\" SheetId=\"1\" ViewId=\"2\"><Parameter Name=\"Detail Number\" BuiltIn=\"VIEWPORT_DETAIL_NUMBER\" Value=\"3\"/></Element>";
