@@ -6,8 +6,10 @@
 set -e
 root=$(cd "$(dirname "$0")" && pwd)
 run=${RUN_DIR:-$root/run}
-if [ ! -f "$root/out/RevitHost.exe" ] || [ -n "$(find "$root" -path "$root/out" -prune -o -path "$root/run" -prune -o \( -name '*.cs' -o -name '*.csproj' -o -name '*.resx' -o -name '*.addin' -o -name '*.props' \) -newer "$root/out/RevitHost.exe" -print -quit)" ]; then
+stamp="$root/out/.built"
+if [ ! -f "$stamp" ] || [ -n "$(find "$root" -path "$root/out" -prune -o -path "$root/run" -prune -o -path "$root/.scratch" -prune -o \( -name '*.cs' -o -name '*.csproj' -o -name '*.resx' -o -name '*.addin' -o -name '*.props' -o -name '*.targets' \) -newer "$stamp" -print -quit)" ]; then
   dotnet build "$root/AGTools.slnx" --nologo -v q >&2
+  touch "$stamp"
 fi
 "$root/stubs/layout.sh" "$run"
 session=$1; shift
