@@ -61,8 +61,6 @@ namespace Autodesk.Revit.ApplicationServices
     {
         public event EventHandler<ApplicationInitializedEventArgs> ApplicationInitialized;
 
-        public string VersionNumber => "2025";
-
         internal void RaiseApplicationInitialized() => ApplicationInitialized?.Invoke(this, new ApplicationInitializedEventArgs());
     }
 
@@ -189,7 +187,6 @@ namespace Autodesk.Revit.UI.Selection
     {
         private readonly Document document;
         private readonly Queue<RevitStandIn.UserInput> input;
-        private ICollection<ElementId> selected = new List<ElementId>();
 
         internal Selection(Document document, Queue<RevitStandIn.UserInput> input)
         {
@@ -197,7 +194,8 @@ namespace Autodesk.Revit.UI.Selection
             this.input = input;
         }
 
-        public void SetElementIds(ICollection<ElementId> ids) { selected = ids.ToList(); }
+        // The UI's highlighted selection: nothing in the stand-in reads it back.
+        public void SetElementIds(ICollection<ElementId> ids) { }
 
         public Reference PickObject(ObjectType objectType) => PickObject(objectType, null, string.Empty);
 
