@@ -66,8 +66,8 @@ namespace AGTools.Tests
             }
         }
 
-        // Function Yes: each command acts in the active view only; Erase deletes that view's own
-        // curves of the style and counts those alone (not line 103 of another style).
+        // Function Yes: each command acts in the active view only; Erase deletes the curves of the
+        // style that the view shows (not line 103 of another style, nor a line it hides).
         [Fact]
         public void FunctionYesTouchesOnlyTheActiveView()
         {
@@ -83,9 +83,12 @@ namespace AGTools.Tests
                 Assert.Equal("103", HiddenIn(run, 1));
                 Assert.Equal("100 102", HiddenIn(run, 2));
 
-                Assert.Contains("TaskDialog [Message] 1 Non Plot lines erased", run.Start(Session(Model), "GaldeNia.Command_Erase"));
-                Assert.Null(run.Element(101));
-                Assert.All(new long[] { 100, 102, 103, 104 }, id => Assert.NotNull(run.Element(id)));
+                Assert.Contains("TaskDialog [Message] 3 Non Plot lines erased", run.Start(Session(Model), "GaldeNia.Command_Erase"));
+                Assert.All(new long[] { 100, 101, 104 }, id => Assert.Null(run.Element(id)));
+                Assert.All(new long[] { 102, 103 }, id => Assert.NotNull(run.Element(id)));
+
+                Assert.Contains("TaskDialog [Message] 1 Non Plot lines erased", run.Start(Session(Hidden), "GaldeNia.Command_Erase"));
+                Assert.Null(run.Element(104));
             }
         }
 

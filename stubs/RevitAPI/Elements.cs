@@ -206,10 +206,14 @@ namespace Autodesk.Revit.DB
             elements = document.elements.Values.ToList();
         }
 
-        // A view's own elements: those it owns (view-specific elements, viewports on a sheet).
+        // The elements visible in a view: those it owns (view-specific elements, viewports on a
+        // sheet) and, unless it is a sheet, the model elements (owned by no view), less those it hides.
         public FilteredElementCollector(Document document, ElementId viewId)
         {
-            elements = document.elements.Values.Where(e => e.OwnerViewId == viewId).ToList();
+            var view = (View)document.GetElement(viewId);
+            elements = document.elements.Values.Where(e => (e.OwnerViewId == viewId
+                || (e.OwnerViewId == ElementId.InvalidElementId && !(view is ViewSheet)))
+                && !view.hidden.Contains(e.Id)).ToList();
         }
 
         public FilteredElementCollector OfClass(Type type) => WherePasses(new ElementClassFilter(type));
