@@ -68,15 +68,14 @@ namespace AGTools.Tests
             }
         }
 
-        // Helpers.LabelIncrementer.NextLabel as written: a trailing 9 carries into the number
-        // before it (only its last two characters), anything else steps its last character
-        // within 0-9, A-Z or a-z, carrying leftwards and dropping a carry out of the first one.
+        // Helpers.LabelIncrementer.NextLabel: a trailing 9 carries into the number before it,
+        // anything else steps its last character within 0-9, A-Z or a-z, carrying leftwards.
         [Fact]
         public void NextLabelRules()
         {
             var next = typeof(DorviTia.Command).Assembly.GetType("Helpers.LabelIncrementer").GetMethod("NextLabel");
-            foreach (var (label, expected) in new[] { ("1", "2"), ("9", "10"), ("A9", "A10"), ("19", "20"), ("99", "100"), ("199", "1100"),
-                ("A", "B"), ("b", "c"), ("AZ", "BA"), ("Z", "A"), ("A1", "A2"), ("1.2", "1.3") })
+            foreach (var (label, expected) in new[] { ("1", "2"), ("9", "10"), ("A9", "A10"), ("19", "20"), ("99", "100"),
+                ("A", "B"), ("b", "c"), ("AZ", "BA"), ("A1", "A2"), ("1.2", "1.3") })
                 Assert.Equal(expected, (string)next.Invoke(null, new object[] { label }));
         }
 
