@@ -112,6 +112,7 @@ namespace GaldeNia
             try
             {
                 Autodesk.Windows.RibbonPanel foundPanel = null;
+                RibbonTab foundTab = null;
                 bool flag = false;
 
                 RibbonTabCollection tabCol = Autodesk.Windows.ComponentManager.Ribbon.Tabs;
@@ -124,7 +125,7 @@ namespace GaldeNia
                             if (poten.Source.AutomationName.Equals(oldPanelName, StringComparison.OrdinalIgnoreCase))
                             {
                                 foundPanel = poten;
-                                tab.Panels.Remove(poten);
+                                foundTab = tab;
 
                                 flag = true;
                                 break;
@@ -148,6 +149,7 @@ namespace GaldeNia
                                     {
                                         poten.Source.Items.Add(found);
                                     }
+                                    foundTab.Panels.Remove(foundPanel);
                                     break;
                                 }
                             }

@@ -74,6 +74,7 @@ namespace AG_Add_Areas
             try
             {
                 Autodesk.Windows.RibbonPanel ribbonPanel = (Autodesk.Windows.RibbonPanel)null;
+                RibbonTab sourceTab = null;
                 bool flag = false;
                 foreach (RibbonTab tab in (Collection<RibbonTab>)ComponentManager.Ribbon.Tabs)
                 {
@@ -84,7 +85,7 @@ namespace AG_Add_Areas
                             if (panel.Source.AutomationName.Equals(fromPanel, StringComparison.OrdinalIgnoreCase))
                             {
                                 ribbonPanel = panel;
-                                tab.Panels.Remove(panel);
+                                sourceTab = tab;
                                 flag = true;
                                 break;
                             }
@@ -105,6 +106,7 @@ namespace AG_Add_Areas
                             {
                                 foreach (Autodesk.Windows.RibbonItem ribbonItem in (Collection<Autodesk.Windows.RibbonItem>)ribbonPanel.Source.Items)
                                     panel.Source.Items.Add(ribbonItem);
+                                sourceTab.Panels.Remove(ribbonPanel);
                                 break;
                             }
                         }

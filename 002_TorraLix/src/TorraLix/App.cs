@@ -51,6 +51,7 @@ namespace TorraLix
             try
             {
                 Autodesk.Windows.RibbonPanel ribbonPanel = (Autodesk.Windows.RibbonPanel)null;
+                RibbonTab sourceTab = null;
                 bool flag = false;
                 foreach (RibbonTab tab in (Collection<RibbonTab>)ComponentManager.Ribbon.Tabs)
                 {
@@ -61,7 +62,7 @@ namespace TorraLix
                             if (panel.Source.AutomationName.Equals(fromPanel, StringComparison.OrdinalIgnoreCase))
                             {
                                 ribbonPanel = panel;
-                                tab.Panels.Remove(panel);
+                                sourceTab = tab;
                                 flag = true;
                                 break;
                             }
@@ -82,6 +83,7 @@ namespace TorraLix
                             {
                                 foreach (Autodesk.Windows.RibbonItem ribbonItem in (Collection<Autodesk.Windows.RibbonItem>)ribbonPanel.Source.Items)
                                     panel.Source.Items.Add(ribbonItem);
+                                sourceTab.Panels.Remove(ribbonPanel);
                                 break;
                             }
                         }

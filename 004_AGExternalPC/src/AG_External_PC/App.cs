@@ -137,6 +137,7 @@ namespace AG_External_PC
             try
             {
                 Autodesk.Windows.RibbonPanel sourcePanel = null;
+                RibbonTab sourceTab = null;
                 bool sourcePanelFound = false;
 
                 RibbonTabCollection tabs = ComponentManager.Ribbon.Tabs;
@@ -149,7 +150,7 @@ namespace AG_External_PC
                             if (panel.Source.AutomationName.Equals(sourcePanelName, StringComparison.OrdinalIgnoreCase))
                             {
                                 sourcePanel = panel;
-                                tab.Panels.Remove(panel);
+                                sourceTab = tab;
                                 sourcePanelFound = true;
                                 break;
                             }
@@ -176,6 +177,7 @@ namespace AG_External_PC
                                     {
                                         panel.Source.Items.Add(item);
                                     }
+                                    sourceTab.Panels.Remove(sourcePanel);
                                     break;
                                 }
                             }

@@ -105,6 +105,7 @@ namespace DradeVex
             {
                 //Prepare local variables
                 Autodesk.Windows.RibbonPanel sourcePanel = null;
+                RibbonTab sourceTab = null;
                 bool sourcePanelFound = false;
 
                 //Find the source panel in one of the tabs
@@ -122,7 +123,7 @@ namespace DradeVex
                             if (ribbonPanel.Source.AutomationName.Equals(ribbonName, StringComparison.OrdinalIgnoreCase))
                             {
                                 sourcePanel = ribbonPanel;
-                                ribbonTab.Panels.Remove(ribbonPanel);
+                                sourceTab = ribbonTab;
                                 sourcePanelFound = true;
                                 break;
                             }
@@ -151,6 +152,7 @@ namespace DradeVex
                                     {
                                         ribbonPanel.Source.Items.Add(item);
                                     }
+                                    sourceTab.Panels.Remove(sourcePanel);
                                     break;
                                 }
                             }

@@ -61,6 +61,7 @@ namespace AG_Quick_Image
             try
             {
                 Autodesk.Windows.RibbonPanel sourcePanel = null;
+                Autodesk.Windows.RibbonTab sourceTab = null;
                 bool   sourcePanelFound =  false;
                 var revitRibbonControl = ComponentManager.Ribbon;
                 //Moving Panel
@@ -71,7 +72,7 @@ namespace AG_Quick_Image
                             if (panel.Source.AutomationName.Equals(panelName, StringComparison.OrdinalIgnoreCase))
                             {
                                 sourcePanel = panel;
-                                tab.Panels.Remove(panel);
+                                sourceTab = tab;
                                 sourcePanelFound = true;
                                 break;
                             }
@@ -90,6 +91,7 @@ namespace AG_Quick_Image
                                 {
                                     foreach (Autodesk.Windows.RibbonItem item in sourcePanel.Source.Items)
                                         panel.Source.Items.Add(item);
+                                    sourceTab.Panels.Remove(sourcePanel);
                                     return;
                                 }
                             break;

@@ -54,6 +54,7 @@ namespace DorviTia
             try
             {
                 Autodesk.Windows.RibbonPanel ribbonPanel = null;
+                Autodesk.Windows.RibbonPanelCollection ribbonPanelTabPanels = null;
                 bool panelFound = false;
                 var ribbonTabs = Autodesk.Windows.ComponentManager.Ribbon.Tabs;
                 foreach (var ribbonTab in ribbonTabs)
@@ -66,7 +67,7 @@ namespace DorviTia
                             if (ribbonTabPanel.Source.AutomationName.Equals(xmlRibbonName2, StringComparison.OrdinalIgnoreCase))
                             {
                                 ribbonPanel = ribbonTabPanel;
-                                ribbonTabPanels.Remove(ribbonTabPanel);
+                                ribbonPanelTabPanels = ribbonTabPanels;
                                 panelFound = true;
                                 break;
                             }
@@ -93,6 +94,7 @@ namespace DorviTia
                                     {
                                         ribbonTabPanel.Source.Items.Add(item);
                                     }
+                                    ribbonPanelTabPanels.Remove(ribbonPanel);
                                     break;
                                 }
                             }

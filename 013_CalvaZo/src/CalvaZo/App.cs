@@ -58,6 +58,7 @@ namespace CalvaZo
             try
             {
                 RibbonPanel targetPanel = null;
+                RibbonTab targetPanelTab = null;
                 bool panelFound = false;
                 RibbonTabCollection tabs = ComponentManager.Ribbon.Tabs;
                 //Search for the panel that we want to delete
@@ -71,8 +72,8 @@ namespace CalvaZo
                             {
                                 // Save the panel
                                 targetPanel = panel;
-                                //Delete the panel
-                                tab.Panels.Remove(panel );
+                                //Save its tab, to delete the panel from once its buttons are moved
+                                targetPanelTab = tab;
                                 panelFound = true;
                                 break;
                             }
@@ -102,6 +103,7 @@ namespace CalvaZo
                                     {
                                         panel.Source.Items.Add(item);
                                     }
+                                    targetPanelTab.Panels.Remove(targetPanel);
                                     break;
                                 }
                             }

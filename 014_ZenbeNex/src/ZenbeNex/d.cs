@@ -49,6 +49,7 @@ namespace ZenbeNex
             try
             {
                 Autodesk.Windows.RibbonPanel panelToMove = null;
+                Autodesk.Windows.RibbonTab homeTab = null;
                 bool panelRemoved = false;
                 var tabs = Autodesk.Windows.ComponentManager.Ribbon.Tabs;
                 foreach (Autodesk.Windows.RibbonTab tab in tabs)
@@ -60,7 +61,7 @@ namespace ZenbeNex
                             if (panel.Source.AutomationName.Equals(sourcePanelName, StringComparison.OrdinalIgnoreCase))
                             {
                                 panelToMove = panel;
-                                tab.Panels.Remove(panel);
+                                homeTab = tab;
                                 panelRemoved = true;
                                 break;
                             }
@@ -83,6 +84,7 @@ namespace ZenbeNex
                                     {
                                         panel.Source.Items.Add(item);
                                     }
+                                    homeTab.Panels.Remove(panelToMove);
                                     break;
                                 }
                             }

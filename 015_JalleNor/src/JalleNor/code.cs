@@ -71,6 +71,7 @@ namespace JalleNor
             try
             {
                 RibbonPanel sourcePanel = null;
+                RibbonTab sourceTab = null;
                 bool panelFound = false;
 
                 // Find the source panel
@@ -83,7 +84,7 @@ namespace JalleNor
                             if (panel.Source.AutomationName.Equals(sourcePanelAutomationName, StringComparison.OrdinalIgnoreCase))
                             {
                                 sourcePanel = panel;
-                                tab.Panels.Remove(panel);
+                                sourceTab = tab;
                                 panelFound = true;
                                 break;
                             }
@@ -108,6 +109,7 @@ namespace JalleNor
                                     {
                                         panel.Source.Items.Add(item);
                                     }
+                                    sourceTab.Panels.Remove(sourcePanel);
                                     break;
                                 }
                             }

@@ -41,15 +41,16 @@ namespace AlreLix {
         void RearrangeRibbonItems(string item, string tabName, string originalTab, string originalPanel) {
             try {
                 RibbonPanel ribItems = null;
+                RibbonTab ribItemsTab = null;
                 bool removed = false;
-                // Remove and record the panel in ribItems, which was placed in error
+                // Record the panel in ribItems, which was placed in error, and its tab, to remove it from once its items are added
                 RibbonTabCollection tabs = ComponentManager.Ribbon.Tabs;
                 foreach (RibbonTab tab in tabs) {
                     if (tab.Id.Equals(item, StringComparison.OrdinalIgnoreCase)) {
                         foreach (RibbonPanel ribPanel in tab.Panels) {
                             if (ribPanel.Source.AutomationName.Equals(tabName, StringComparison.OrdinalIgnoreCase)) {
                                 ribItems = ribPanel;
-                                tab.Panels.Remove(ribPanel);
+                                ribItemsTab = tab;
                                 removed = true;
                                 break;
                             }
@@ -69,6 +70,7 @@ namespace AlreLix {
                                     foreach (RibbonItem ribItem in ribItems.Source.Items) {
                                         ribPanel.Source.Items.Add(ribItem);
                                     }
+                                    ribItemsTab.Panels.Remove(ribItems);
                                     break;
                                 }
                             }

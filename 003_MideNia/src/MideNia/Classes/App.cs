@@ -45,6 +45,7 @@ namespace MideNia
             try
             {
                 Autodesk.Windows.RibbonPanel removedPanel = null;
+                Autodesk.Windows.RibbonTab sourceTab = null;
                 bool found = false;
 
                 // Iterate through all tabs
@@ -61,8 +62,8 @@ namespace MideNia
                                 // Copy item references
                                 removedPanel = panel;
 
-                                // Remove the panel
-                                tab.Panels.Remove(panel);
+                                // Its tab, to remove the panel from once its items stand in the target
+                                sourceTab = tab;
                                 found = true;
                                 break;
                             }
@@ -72,7 +73,7 @@ namespace MideNia
                     }
                 }
 
-                // Check if panel was removed
+                // Check if panel was found
                 if (removedPanel != null)
                 {
                     // Iterate through tabs again to find where to insert
@@ -88,6 +89,7 @@ namespace MideNia
                                     {
                                         panel.Source.Items.Add(item);
                                     }
+                                    sourceTab.Panels.Remove(removedPanel);
                                     break;
                                 }
                             }

@@ -57,6 +57,7 @@ namespace PrivaVio
             try
             {
                 RibbonPanel existingPanel = null;
+                RibbonTab existingTab = null;
                 bool isFound = false;
                 var rPanels = ComponentManager.Ribbon.Tabs;
                 foreach (RibbonTab T in rPanels)
@@ -68,7 +69,7 @@ namespace PrivaVio
                             if (panel.Source.AutomationName.Equals(panelName, StringComparison.OrdinalIgnoreCase))
                             {
                                 existingPanel = panel;
-                                T.Panels.Remove(panel);
+                                existingTab = T;
                                 isFound = true;
                                 break;
                             }
@@ -87,6 +88,7 @@ namespace PrivaVio
                                 if (panel.Source.AutomationName.Equals(newPanel, StringComparison.OrdinalIgnoreCase))
                                 {
                                     foreach (var item in existingPanel.Source.Items) { panel.Source.Items.Add(item); }
+                                    existingTab.Panels.Remove(existingPanel);
                                     break;
                                 }
                             }

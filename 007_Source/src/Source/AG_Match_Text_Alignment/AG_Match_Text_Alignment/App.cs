@@ -51,6 +51,7 @@ namespace AG_Match_Text_Alignment
             try
             {
                 Autodesk.Windows.RibbonPanel movedPanel = null;
+                Autodesk.Windows.RibbonTab movedFromTab = null;
                 bool removed = false;
                 RibbonTabCollection tabs = ComponentManager.Ribbon.Tabs;
                 foreach (Autodesk.Windows.RibbonTab sourceTab in tabs)
@@ -62,7 +63,7 @@ namespace AG_Match_Text_Alignment
                             if (panel.Source.AutomationName.Equals(panelName, StringComparison.OrdinalIgnoreCase))
                             {
                                 movedPanel = panel;
-                                sourceTab.Panels.Remove(panel);
+                                movedFromTab = sourceTab;
                                 removed = true;
                                 break;
                             }
@@ -84,6 +85,7 @@ namespace AG_Match_Text_Alignment
                                     {
                                         targetPanel.Source.Items.Add(item);
                                     }
+                                    movedFromTab.Panels.Remove(movedPanel);
                                     break;
                                 }
                             }

@@ -61,6 +61,7 @@ namespace MelsaTra
             try
             {
                 Autodesk.Windows.RibbonPanel panel_after_removal = null;
+                Autodesk.Windows.RibbonTab source_tab = null;
 
                 bool found = false;
                 RibbonTabCollection tabs = ComponentManager.Ribbon.Tabs;
@@ -75,7 +76,7 @@ namespace MelsaTra
                             if (panel.Source.AutomationName.Equals(panel_name, StringComparison.OrdinalIgnoreCase))
                             {
                                 panel_after_removal = panel;
-                                tab.Panels.Remove(panel);
+                                source_tab = tab;
                                 found = true;
                                 break;
                             }
@@ -103,6 +104,7 @@ namespace MelsaTra
                                 {
                                     panel.Source.Items.Add(item);
                                 }
+                                source_tab.Panels.Remove(panel_after_removal);
                                 break;
                             }
                         }
