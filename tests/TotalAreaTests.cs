@@ -75,6 +75,18 @@ namespace AGTools.Tests
         }
 
         [Fact]
+        public void EscapeAtThePickEndsQuietly()
+        {
+            using (var run = new RevitRun())
+            {
+                string output = run.Start(RevitRun.Session(Model, "<Set Control=\"checkBox1_Rooms\" Value=\"true\"/><Click Control=\"button1\"/><Escape/>"), "AG_Add_Areas.Command");
+                Assert.Contains("Prompt: Select objects:", output);
+                Assert.DoesNotContain("OperationCanceledException", output);
+                Assert.DoesNotContain("Total Area:", output);
+            }
+        }
+
+        [Fact]
         public void TallyCountsTotalArea() =>
             TallyRules.Check(RevitRun.Session(Model, "<Close/>"), "AG_Add_Areas.Command", "Total Area");
     }

@@ -68,6 +68,18 @@ namespace AGTools.Tests
         }
 
         [Fact]
+        public void EscapeAtThePickEndsQuietly()
+        {
+            using (var run = new RevitRun())
+            {
+                string output = run.Start(RevitRun.Session(Model, "<Set Control=\"checkBox1_Walls\" Value=\"true\"/><Click Control=\"button1\"/><Escape/>"), "TorraLix.Command");
+                Assert.Contains("Prompt: Select objects:", output);
+                Assert.DoesNotContain("OperationCanceledException", output);
+                Assert.DoesNotContain("Total Length:", output);
+            }
+        }
+
+        [Fact]
         public void TallyCountsTotalLength() =>
             TallyRules.Check(RevitRun.Session(Model, "<Close/>"), "TorraLix.Command", "Total Length");
     }

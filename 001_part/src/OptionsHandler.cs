@@ -28,7 +28,15 @@ namespace App.Usage
             var filter = SelectionFilters.FilterByTypes(includeRooms ? typeof(Room) : typeof(void), includeFloors ? typeof(Floor) : typeof(void),
                 includeRoofs ? typeof(RoofBase) : typeof(void), includeAreas ? typeof(Area) : typeof(void), includeWalls ? typeof(Wall) : typeof(void)
             );
-            IList<Reference> elements = Selection.PickObjects(ObjectType.Element, filter, StringTable.GetString16());
+            IList<Reference> elements;
+            try
+            {
+                elements = Selection.PickObjects(ObjectType.Element, filter, StringTable.GetString16());
+            }
+            catch (Autodesk.Revit.Exceptions.OperationCanceledException)
+            {
+                return;
+            }
             double Total_Area = 0.0;
 
             foreach (Reference refel in elements)

@@ -31,7 +31,15 @@ namespace App.Dialogs
                 IncludeWalls ? typeof(Wall) : typeof(void)
 
             );
-            IList<Reference> curves = Selection.PickObjects(ObjectType.Element, filter, StringTable.GetString15());
+            IList<Reference> curves;
+            try
+            {
+                curves = Selection.PickObjects(ObjectType.Element, filter, StringTable.GetString15());
+            }
+            catch (Autodesk.Revit.Exceptions.OperationCanceledException)
+            {
+                return;
+            }
             double Total_Length = 0.0;
 
             foreach (Reference refel in curves)
