@@ -54,6 +54,18 @@ namespace AGTools.Tests
         }
 
         [Fact]
+        public void CancelledBrowsingKeepsBothPaths()
+        {
+            using (var run = new RevitRun())
+            {
+                string output = run.Start(RevitRun.Session("", "<Click Control=\"button3\"/><Close/><Click Control=\"button4\"/><Close/><Click Control=\"button2\"/><Close/>"),
+                    "AG_External_PC.Command_PC_Settings");
+                Assert.Contains("Form [Open] shown", output);
+                Assert.Equal(new[] { "1|AG Tools|C:\\AG_Tools", "2|Paramètres|C:\\AG_Tools\\0_Settings" }, Entries(run));
+            }
+        }
+
+        [Fact]
         public void TallyCountsExternalPc() =>
             TallyRules.Check(RevitRun.Session(""), "AG_External_PC.Command_PC_1", "External PC 1");
     }
