@@ -130,14 +130,19 @@ namespace AGTools.Tests
                 File.WriteAllText(Pairs, "AG Tools Tab Pairs\nTab,Panel\npyRevit,Tools\n");
                 File.WriteAllText(Path.Combine(run.Desktop, "bad.csv"), "Tab,Panel\nAdd-Ins,External\n");
                 File.WriteAllText(Path.Combine(run.Desktop, "good.csv"), "AG Tools Tab Pairs\nTab,Panel\nAdd-Ins,External\n");
+                string locked = Path.Combine(run.Desktop, "locked.csv");
+                File.WriteAllText(locked, "AG Tools Tab Pairs\nTab,Panel\npyRevit,Views\n");
                 watch.Files.Enqueue(Path.Combine(run.Desktop, "bad.csv"));
                 watch.Files.Enqueue(Path.Combine(run.Desktop, "good.csv"));
+                watch.Files.Enqueue(locked);
                 string wait = Set("textBoxInfo", "");
-                string output = run.Start(Session(Click("buttonTabs") + Click("buttonImportExcel") + wait + wait + Click("buttonImportExcel") + wait + wait
-                    + Click("buttonSave") + "<Close/><Close/>"), "PairingTool.Command");
+                string output;
+                using (File.Open(locked, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) // still open in a spreadsheet program
+                    output = run.Start(Session(Click("buttonTabs") + Click("buttonImportExcel") + wait + wait + Click("buttonImportExcel") + wait + wait
+                        + Click("buttonImportExcel") + wait + wait + Click("buttonSave") + "<Close/><Close/>"), "PairingTool.Command");
                 Assert.Equal("pyRevit,Tools", watch.Texts("PairingForm", "listBoxSelectedValues"));
                 Assert.Equal(new[] { "MessageBox [Info] Saved pairs loaded.", "MessageBox [Error] Not a pair file: its first line must be \"AG Tools Tab Pairs\".",
-                    "MessageBox [] Pairs imported.", "MessageBox [] Pairs saved." }, Boxes(output));
+                    "MessageBox [] Pairs imported.", "MessageBox [Error] An error occurred: Sharing violation on path " + locked, "MessageBox [] Pairs saved." }, Boxes(output));
                 Assert.Equal("AG Tools Tab Pairs\nTab,Panel\nAdd-Ins,External\n", File.ReadAllText(Pairs).Replace("\r", ""));
             }
         }

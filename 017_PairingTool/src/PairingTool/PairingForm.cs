@@ -234,24 +234,31 @@ namespace PairingTool
 
         private void buttonImportExcel_Click(object sender, EventArgs e)
         {
-            OpenFileDialog dialog = new OpenFileDialog();
+            using OpenFileDialog dialog = new OpenFileDialog();
             dialog.Filter = StringTable.LookupString205();
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 string fileName = dialog.FileName;
                 if (File.Exists(fileName))
                 {
-                    var firstLine = File.ReadLines(fileName).FirstOrDefault();
-                    if (firstLine == StringTable.LookupString42())
+                    try
                     {
-                        File.Copy(fileName, PairFile.FilePath(), true);
-                        MessageBox.Show(StringTable.LookupString206());
-                        listBoxSelectedValues.Items.Clear();
-                        LoadSavedPairs();
+                        var firstLine = File.ReadLines(fileName).FirstOrDefault();
+                        if (firstLine == StringTable.LookupString42())
+                        {
+                            File.Copy(fileName, PairFile.FilePath(), true);
+                            MessageBox.Show(StringTable.LookupString206());
+                            listBoxSelectedValues.Items.Clear();
+                            LoadSavedPairs();
+                        }
+                        else
+                        {
+                            MessageBox.Show(StringTable.LookupString207(), StringTable.LookupString82());
+                        }
                     }
-                    else
+                    catch (Exception ex)
                     {
-                        MessageBox.Show(StringTable.LookupString207(), StringTable.LookupString82());
+                        MessageBox.Show(StringTable.LookupString199() + ex.Message, StringTable.LookupString82());
                     }
                 }
             }
