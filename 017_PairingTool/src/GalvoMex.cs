@@ -515,7 +515,7 @@ namespace PairingTool
 
 		private static bool RunElevated(string path)
 		{
-			Process process = new Process
+			using Process process = new Process
 			{
 				StartInfo = new ProcessStartInfo
 				{
@@ -530,7 +530,7 @@ namespace PairingTool
 			{
 				process.Start();
 				process.WaitForExit();
-				return true;
+				return process.ExitCode == 0;
 			}
 			catch (Win32Exception)
 			{

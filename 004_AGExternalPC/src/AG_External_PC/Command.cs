@@ -36,7 +36,7 @@ namespace AG_External_PC
 
             }
 
-            Process cmd = new Process();
+            using Process cmd = new Process();
             cmd.StartInfo.FileName = StringTable.GetString32();
             cmd.StartInfo.Arguments = StringTable.GetString33() + arg + StringTable.GetString33();
             cmd.Start();
@@ -70,7 +70,7 @@ namespace AG_External_PC
                 }
             }
 
-            Process cmd = new Process();
+            using Process cmd = new Process();
             cmd.StartInfo.FileName = StringTable.GetString32();
             cmd.StartInfo.Arguments = StringTable.GetString33() + arg + StringTable.GetString33();
             cmd.Start();

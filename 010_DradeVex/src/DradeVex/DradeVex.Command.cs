@@ -85,7 +85,7 @@ namespace Licensing
     {
         public bool AllowElement(Element elem)
         {
-            if (elem.Category.Id.Value.Equals(-2000510L))
+            if (elem.Category != null && elem.Category.Id.Value.Equals(-2000510L))
                 return true;
 
 

@@ -53,6 +53,7 @@ namespace ZenbeNex.Dialogs
             {
                 isValid = false;
                 MessageBox.Show(Strings.InvalidNumberMessage(), Strings.MessageTitle(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
             if (soif < 0)
             {

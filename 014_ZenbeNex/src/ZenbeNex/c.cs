@@ -31,7 +31,7 @@ namespace ZenbeNex
             XYZ endPoint = uiDoc.Selection.PickPoint(Strings.SecondPointPrompt());
             Autodesk.Revit.DB.DisplayUnit displayUnit = uiApp.ActiveUIDocument.Document.DisplayUnitSystem;
             // Demande les valeurs de FloorDistance et WallSectionDistance à l'utilisateur
-            Window1 inputForm = new Window1();
+            using Window1 inputForm = new Window1();
 
             var result = inputForm.ShowDialog();
             double floorDistance = 0.0;
@@ -66,7 +66,7 @@ namespace ZenbeNex
                 .Where(vft => vft.ViewFamily == ViewFamily.ThreeDimensional)
                 .First();
             // Commence une transaction dans Revit pour créer la vue 3D
-            Transaction transaction = new Transaction(doc, Strings.TransactionName());
+            using Transaction transaction = new Transaction(doc, Strings.TransactionName());
             transaction.Start();
             //Créer la vue 3D isométrique
             View3D sectionView = View3D.CreateIsometric(doc, viewFamilyTypeSectionBox.Id);

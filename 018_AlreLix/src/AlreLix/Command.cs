@@ -25,7 +25,7 @@ namespace AlreLix
                 FileName = exePath,
                 UseShellExecute = true
             };
-            Process.Start(gotop);
+            Process.Start(gotop)?.Dispose();
             return Result.Succeeded;
         }
     }
