@@ -13,6 +13,7 @@ namespace AlreLix {
             foreach (RibbonTab tab in ComponentManager.Ribbon.Tabs) {
                 if (tab.Id == agToolsTab) {
                     tabFound = true;
+                    // made in Add-Ins on purpose: once Revit is initialized, RearrangeRibbonItems moves its button into this tab's panel named by MAIN.XML's Panel3
                     Autodesk.Revit.UI.RibbonPanel panel = application.CreateRibbonPanel(StringResources.GetDefaultPanelName());
                     PushButtonData buttonData = new PushButtonData(StringResources.GetReserveString6(), StringResources.GetReserveString7(), Assembly.GetExecutingAssembly().Location, typeof(Command).FullName);
                     buttonData.LargeImage = new BitmapImage(new Uri(StringResources.GetReserveString10()));
