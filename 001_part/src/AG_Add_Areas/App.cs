@@ -13,19 +13,19 @@ namespace AG_Add_Areas
 {
     class App : IExternalApplication
     {
-        private string tabName = StringTable.GetString5();
+        private string tabName = StringTable.GetPanelName();
 
         private static string GetTextFromConfig(string field)
         {
             try
             {
                 XmlDocument readDoc = new XmlDocument();
-                readDoc.Load(StringTable.GetString0());
-                return readDoc[StringTable.GetString1()][field].InnerText;
+                readDoc.Load(StringTable.GetMainSettingsPath());
+                return readDoc[StringTable.GetSettingsRoot()][field].InnerText;
             }
             catch (Exception ex)
             {
-                Autodesk.Revit.UI.TaskDialog.Show(StringTable.GetString2(), StringTable.GetString3() + ex.Message);
+                Autodesk.Revit.UI.TaskDialog.Show(StringTable.GetErrorTitle(), StringTable.GetReadErrorPrefix() + ex.Message);
                 return null;
             }
         }
@@ -33,22 +33,22 @@ namespace AG_Add_Areas
         private static void CreateRibbon(UIControlledApplication a)
         {
             bool tabFound = false;
-            string agToolsTab = GetTextFromConfig(StringTable.GetString4());
+            string agToolsTab = GetTextFromConfig(StringTable.GetTabNameKey());
             foreach (RibbonTab tab in ComponentManager.Ribbon.Tabs)
             {
                 if (tab.Id == agToolsTab)
                 {
                     tabFound = true;
-                    Autodesk.Revit.UI.RibbonPanel panel = a.CreateRibbonPanel(StringTable.GetString5());
-                    PushButtonData buttonData = new PushButtonData(StringTable.GetString6(), StringTable.GetString7(), Assembly.GetExecutingAssembly().Location, typeof(Command).FullName);
-                    buttonData.LargeImage = new BitmapImage(new Uri(StringTable.GetString10()));
-                    buttonData.ToolTip = StringTable.GetString9();
-                    buttonData.SetContextualHelp(new ContextualHelp(ContextualHelpType.Url, StringTable.GetString11()));
+                    Autodesk.Revit.UI.RibbonPanel panel = a.CreateRibbonPanel(StringTable.GetPanelName());
+                    PushButtonData buttonData = new PushButtonData(StringTable.GetButtonName(), StringTable.GetButtonText(), Assembly.GetExecutingAssembly().Location, typeof(Command).FullName);
+                    buttonData.LargeImage = new BitmapImage(new Uri(StringTable.GetButtonImage()));
+                    buttonData.ToolTip = StringTable.GetButtonToolTip();
+                    buttonData.SetContextualHelp(new ContextualHelp(ContextualHelpType.Url, StringTable.GetHelpUrl()));
                     panel.AddItem(buttonData);
                 }
             }
             if (!tabFound)
-                TaskDialog.Show(StringTable.GetString2(), StringTable.GetString12());
+                TaskDialog.Show(StringTable.GetErrorTitle(), StringTable.GetLibraryMissing());
         }
 
         public Result OnStartup(UIControlledApplication a)
@@ -56,9 +56,9 @@ namespace AG_Add_Areas
             CreateRibbon(a);
             a.ControlledApplication.ApplicationInitialized += (Object sender, Autodesk.Revit.DB.Events.ApplicationInitializedEventArgs args) =>
             {
-                string str1 = GetTextFromConfig(StringTable.GetString4());
-                string str2 = GetTextFromConfig(StringTable.GetString13());
-                this.DistributeRibbonPanels(StringTable.GetString14(), this.tabName, str1, str2);
+                string str1 = GetTextFromConfig(StringTable.GetTabNameKey());
+                string str2 = GetTextFromConfig(StringTable.GetPanelKey());
+                this.DistributeRibbonPanels(StringTable.GetAddInsTab(), this.tabName, str1, str2);
             };
             return Result.Succeeded;
         }

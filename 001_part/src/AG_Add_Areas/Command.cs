@@ -16,7 +16,7 @@ namespace AG_Add_Areas
       ElementSet element_Set)
         {
             UIApplication uiApplication = commandData.Application;
-            new UsageLogger(StringTable.GetString15(), uiApplication.Application.Username);
+            new UsageLogger(StringTable.GetToolName(), uiApplication.Application.Username);
             new OptionsForm(new OptionsHandler()).Show();
             return Autodesk.Revit.UI.Result.Succeeded;
         }

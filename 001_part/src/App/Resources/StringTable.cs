@@ -95,407 +95,407 @@ namespace App.Resources
             return value;
         }
 
-        public static String GetString0 ()
+        public static String GetMainSettingsPath ()
         {
             return DecodedCache [0] ?? Decode (0, 0, 31);
         }
 
-        public static String GetString1 ()
+        public static String GetSettingsRoot ()
         {
             return DecodedCache [1] ?? Decode (1, 31, 8);
         }
 
-        public static String GetString2 ()
+        public static String GetErrorTitle ()
         {
             return DecodedCache [2] ?? Decode (2, 39, 5);
         }
 
-        public static String GetString3 ()
+        public static String GetReadErrorPrefix ()
         {
             return DecodedCache [3] ?? Decode (3, 44, 19);
         }
 
-        public static String GetString4 ()
+        public static String GetTabNameKey ()
         {
             return DecodedCache [4] ?? Decode (4, 63, 8);
         }
 
-        public static String GetString5 ()
+        public static String GetPanelName ()
         {
             return DecodedCache [5] ?? Decode (5, 71, 6);
         }
 
-        public static String GetString6 ()
+        public static String GetButtonName ()
         {
             return DecodedCache [6] ?? Decode (6, 77, 12);
         }
 
-        public static String GetString7 ()
+        public static String GetButtonText ()
         {
             return DecodedCache [7] ?? Decode (7, 89, 10);
         }
 
-        public static String GetString8 ()
+        public static String GetButtonClassName ()
         {
             return DecodedCache [8] ?? Decode (8, 99, 20);
         }
 
-        public static String GetString9 ()
+        public static String GetButtonToolTip ()
         {
             return DecodedCache [9] ?? Decode (9, 119, 25);
         }
 
-        public static String GetString10 ()
+        public static String GetButtonImage ()
         {
             return DecodedCache [10] ?? Decode (10, 144, 31);
         }
 
-        public static String GetString11 ()
+        public static String GetHelpUrl ()
         {
             return DecodedCache [11] ?? Decode (11, 175, 42);
         }
 
-        public static String GetString12 ()
+        public static String GetLibraryMissing ()
         {
             return DecodedCache [12] ?? Decode (12, 217, 24);
         }
 
-        public static String GetString13 ()
+        public static String GetPanelKey ()
         {
             return DecodedCache [13] ?? Decode (13, 241, 6);
         }
 
-        public static String GetString14 ()
+        public static String GetAddInsTab ()
         {
             return DecodedCache [14] ?? Decode (14, 247, 7);
         }
 
-        public static String GetString15 ()
+        public static String GetToolName ()
         {
             return DecodedCache [15] ?? Decode (15, 254, 10);
         }
 
-        public static String GetString16 ()
+        public static String GetSelectPrompt ()
         {
             return DecodedCache [16] ?? Decode (16, 264, 15);
         }
 
-        public static String GetString17 ()
+        public static String GetAreaNotFound ()
         {
             return DecodedCache [17] ?? Decode (17, 279, 25);
         }
 
-        public static String GetString18 ()
+        public static String GetImperialUnits ()
         {
             return DecodedCache [18] ?? Decode (18, 304, 8);
         }
 
-        public static String GetString19 ()
+        public static String GetMessageTitle ()
         {
             return DecodedCache [19] ?? Decode (19, 312, 7);
         }
 
-        public static String GetString20 ()
+        public static String GetTotalAreaPrefix ()
         {
             return DecodedCache [20] ?? Decode (20, 319, 12);
         }
 
-        public static String GetString21 ()
+        public static String GetAreaFormat ()
         {
             return DecodedCache [21] ?? Decode (21, 331, 4);
         }
 
-        public static String GetString22 ()
+        public static String GetSquareFeetSuffix ()
         {
             return DecodedCache [22] ?? Decode (22, 335, 3);
         }
 
-        public static String GetString23 ()
+        public static String GetSquareMetresSuffix ()
         {
             return DecodedCache [23] ?? Decode (23, 338, 3);
         }
 
-        public static String GetString24 ()
+        public static String GetHandlerName ()
         {
             return DecodedCache [24] ?? Decode (24, 341, 5);
         }
 
-        public static String GetString25 ()
+        public static String GetEngCode ()
         {
             return DecodedCache [25] ?? Decode (25, 346, 3);
         }
 
-        public static String GetString26 ()
+        public static String GetPlainAreaName ()
         {
             return DecodedCache [26] ?? Decode (26, 349, 4);
         }
 
-        public static String GetString27 ()
+        public static String GetDeuCode ()
         {
             return DecodedCache [27] ?? Decode (27, 353, 3);
         }
 
-        public static String GetString28 ()
+        public static String GetDeuAreaName ()
         {
             return DecodedCache [28] ?? Decode (28, 356, 7);
         }
 
-        public static String GetString29 ()
+        public static String GetFraCode ()
         {
             return DecodedCache [29] ?? Decode (29, 363, 3);
         }
 
-        public static String GetString30 ()
+        public static String GetFraAreaName ()
         {
             return DecodedCache [30] ?? Decode (30, 366, 7);
         }
 
-        public static String GetString31 ()
+        public static String GetItaCode ()
         {
             return DecodedCache [31] ?? Decode (31, 373, 3);
         }
 
-        public static String GetString32 ()
+        public static String GetEspCode ()
         {
             return DecodedCache [32] ?? Decode (32, 376, 3);
         }
 
-        public static String GetString33 ()
+        public static String GetAccentedAreaName ()
         {
             return DecodedCache [33] ?? Decode (33, 379, 5);
         }
 
-        public static String GetString34 ()
+        public static String GetJpnCode ()
         {
             return DecodedCache [34] ?? Decode (34, 384, 3);
         }
 
-        public static String GetString35 ()
+        public static String GetTraditionalAreaName ()
         {
             return DecodedCache [35] ?? Decode (35, 387, 6);
         }
 
-        public static String GetString36 ()
+        public static String GetChsCode ()
         {
             return DecodedCache [36] ?? Decode (36, 393, 3);
         }
 
-        public static String GetString37 ()
+        public static String GetChsAreaName ()
         {
             return DecodedCache [37] ?? Decode (37, 396, 6);
         }
 
-        public static String GetString38 ()
+        public static String GetChtCode ()
         {
             return DecodedCache [38] ?? Decode (38, 402, 3);
         }
 
-        public static String GetString39 ()
+        public static String GetKorCode ()
         {
             return DecodedCache [39] ?? Decode (39, 405, 3);
         }
 
-        public static String GetString40 ()
+        public static String GetKorAreaName ()
         {
             return DecodedCache [40] ?? Decode (40, 408, 6);
         }
 
-        public static String GetString41 ()
+        public static String GetCsyCode ()
         {
             return DecodedCache [41] ?? Decode (41, 414, 3);
         }
 
-        public static String GetString42 ()
+        public static String GetCsyAreaName ()
         {
             return DecodedCache [42] ?? Decode (42, 417, 6);
         }
 
-        public static String GetString43 ()
+        public static String GetPolCode ()
         {
             return DecodedCache [43] ?? Decode (43, 423, 3);
         }
 
-        public static String GetString44 ()
+        public static String GetPolAreaName ()
         {
             return DecodedCache [44] ?? Decode (44, 426, 12);
         }
 
-        public static String GetString45 ()
+        public static String GetRusCode ()
         {
             return DecodedCache [45] ?? Decode (45, 438, 3);
         }
 
-        public static String GetString46 ()
+        public static String GetRusAreaName ()
         {
             return DecodedCache [46] ?? Decode (46, 441, 14);
         }
 
-        public static String GetString47 ()
+        public static String GetPtbCode ()
         {
             return DecodedCache [47] ?? Decode (47, 455, 3);
         }
 
-        public static String GetString48 ()
+        public static String GetNoFilterMessage ()
         {
             return DecodedCache [48] ?? Decode (48, 458, 44);
         }
 
-        public static String GetString49 ()
+        public static String GetOkButtonName ()
         {
             return DecodedCache [49] ?? Decode (49, 502, 7);
         }
 
-        public static String GetString50 ()
+        public static String GetAddAreasText ()
         {
             return DecodedCache [50] ?? Decode (50, 509, 9);
         }
 
-        public static String GetString51 ()
+        public static String GetFontName ()
         {
             return DecodedCache [51] ?? Decode (51, 518, 14);
         }
 
-        public static String GetString52 ()
+        public static String GetRoomsCheckBoxName ()
         {
             return DecodedCache [52] ?? Decode (52, 532, 15);
         }
 
-        public static String GetString53 ()
+        public static String GetRoomsText ()
         {
             return DecodedCache [53] ?? Decode (53, 547, 5);
         }
 
-        public static String GetString54 ()
+        public static String GetFloorsCheckBoxName ()
         {
             return DecodedCache [54] ?? Decode (54, 552, 16);
         }
 
-        public static String GetString55 ()
+        public static String GetFloorsText ()
         {
             return DecodedCache [55] ?? Decode (55, 568, 6);
         }
 
-        public static String GetString56 ()
+        public static String GetRoofsCheckBoxName ()
         {
             return DecodedCache [56] ?? Decode (56, 574, 15);
         }
 
-        public static String GetString57 ()
+        public static String GetRoofsText ()
         {
             return DecodedCache [57] ?? Decode (57, 589, 5);
         }
 
-        public static String GetString58 ()
+        public static String GetAreasCheckBoxName ()
         {
             return DecodedCache [58] ?? Decode (58, 594, 15);
         }
 
-        public static String GetString59 ()
+        public static String GetAreasText ()
         {
             return DecodedCache [59] ?? Decode (59, 609, 5);
         }
 
-        public static String GetString60 ()
+        public static String GetWallsCheckBoxName ()
         {
             return DecodedCache [60] ?? Decode (60, 614, 15);
         }
 
-        public static String GetString61 ()
+        public static String GetWallsText ()
         {
             return DecodedCache [61] ?? Decode (61, 629, 5);
         }
 
-        public static String GetString62 ()
+        public static String GetPromptLabelName ()
         {
             return DecodedCache [62] ?? Decode (62, 634, 6);
         }
 
-        public static String GetString63 ()
+        public static String GetPromptText ()
         {
             return DecodedCache [63] ?? Decode (63, 640, 28);
         }
 
-        public static String GetString64 ()
+        public static String GetIconResourceKey ()
         {
             return DecodedCache [64] ?? Decode (64, 668, 10);
         }
 
-        public static String GetString65 ()
+        public static String GetFormName ()
         {
             return DecodedCache [65] ?? Decode (65, 678, 5);
         }
 
-        public static String GetString66 ()
+        public static String GetTallyPathPrefix ()
         {
             return DecodedCache [66] ?? Decode (66, 683, 29);
         }
 
-        public static String GetString67 ()
+        public static String GetTallyPathSuffix ()
         {
             return DecodedCache [67] ?? Decode (67, 712, 4);
         }
 
-        public static String GetString68 ()
+        public static String GetAnalyticsKey ()
         {
             return DecodedCache [68] ?? Decode (68, 716, 9);
         }
 
-        public static String GetString69 ()
+        public static String GetAnalyticsOn ()
         {
             return DecodedCache [69] ?? Decode (69, 725, 2);
         }
 
-        public static String GetString70 ()
+        public static String GetXmlVersion ()
         {
             return DecodedCache [70] ?? Decode (70, 727, 3);
         }
 
-        public static String GetString71 ()
+        public static String GetXmlEncoding ()
         {
             return DecodedCache [71] ?? Decode (71, 730, 5);
         }
 
-        public static String GetString72 ()
+        public static String GetTallyRoot ()
         {
             return DecodedCache [72] ?? Decode (72, 735, 4);
         }
 
-        public static String GetString73 ()
+        public static String GetMonthElement ()
         {
             return DecodedCache [73] ?? Decode (73, 739, 5);
         }
 
-        public static String GetString74 ()
+        public static String GetMonthNumberElement ()
         {
             return DecodedCache [74] ?? Decode (74, 744, 12);
         }
 
-        public static String GetString75 ()
+        public static String GetToolElement ()
         {
             return DecodedCache [75] ?? Decode (75, 756, 4);
         }
 
-        public static String GetString76 ()
+        public static String GetToolNameElement ()
         {
             return DecodedCache [76] ?? Decode (76, 760, 9);
         }
 
-        public static String GetString77 ()
+        public static String GetCountElement ()
         {
             return DecodedCache [77] ?? Decode (77, 769, 5);
         }
 
-        public static String GetString78 ()
+        public static String GetFirstCount ()
         {
             return DecodedCache [78] ?? Decode (78, 774, 1);
         }
 
-        public static String GetString79 ()
+        public static String GetMonthNumberXPath ()
         {
             return DecodedCache [79] ?? Decode (79, 775, 23);
         }
 
-        public static String GetString80 ()
+        public static String GetToolNameXPath ()
         {
             return DecodedCache [80] ?? Decode (80, 798, 14);
         }

@@ -25,7 +25,7 @@ namespace App.Usage
             // Check that at least one checkbox is selected
             if (!optionCheckBox4.Checked && !optionCheckBox2.Checked && !optionCheckBox3.Checked && !optionCheckBox1.Checked && !optionCheckBox5.Checked)
             {
-                TaskDialog.Show(StringTable.GetString19(), StringTable.GetString48());
+                TaskDialog.Show(StringTable.GetMessageTitle(), StringTable.GetNoFilterMessage());
                 return;
             }
 

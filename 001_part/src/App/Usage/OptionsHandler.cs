@@ -31,7 +31,7 @@ namespace App.Usage
             IList<Reference> elements;
             try
             {
-                elements = Selection.PickObjects(ObjectType.Element, filter, StringTable.GetString16());
+                elements = Selection.PickObjects(ObjectType.Element, filter, StringTable.GetSelectPrompt());
             }
             catch (Autodesk.Revit.Exceptions.OperationCanceledException)
             {
@@ -46,19 +46,19 @@ namespace App.Usage
 
                 if (is_area != null && is_area.StorageType == StorageType.Double)
                     Total_Area += is_area.AsDouble();
-                else TaskDialog.Show(StringTable.GetString2(), StringTable.GetString17());
+                else TaskDialog.Show(StringTable.GetErrorTitle(), StringTable.GetAreaNotFound());
             }
             DisplayUnit currentFormatOptions = app.ActiveUIDocument.Document.DisplayUnitSystem;
 
-            if (currentFormatOptions.ToString() == StringTable.GetString18())
-                TaskDialog.Show(StringTable.GetString19(), StringTable.GetString20() + Total_Area.ToString(StringTable.GetString21()) +
-                    StringTable.GetString22());
+            if (currentFormatOptions.ToString() == StringTable.GetImperialUnits())
+                TaskDialog.Show(StringTable.GetMessageTitle(), StringTable.GetTotalAreaPrefix() + Total_Area.ToString(StringTable.GetAreaFormat()) +
+                    StringTable.GetSquareFeetSuffix());
             else
-                TaskDialog.Show(StringTable.GetString19(), StringTable.GetString20() + (Total_Area * 0.09290304).ToString(StringTable.GetString21()) +
-                    StringTable.GetString23());
+                TaskDialog.Show(StringTable.GetMessageTitle(), StringTable.GetTotalAreaPrefix() + (Total_Area * 0.09290304).ToString(StringTable.GetAreaFormat()) +
+                    StringTable.GetSquareMetresSuffix());
         }
 
-        public string GetName() => StringTable.GetString24();
+        public string GetName() => StringTable.GetHandlerName();
 
         private Parameter Method_area(Element elem)
         {
@@ -74,19 +74,19 @@ namespace App.Usage
 
         private Dictionary<string, string> parameters = new Dictionary<string, string>
         {
-            { StringTable.GetString25(), StringTable.GetString26() },
-            { StringTable.GetString27(), StringTable.GetString28() },
-            { StringTable.GetString29(), StringTable.GetString30() },
-            { StringTable.GetString31(), StringTable.GetString26() },
-            { StringTable.GetString32(), StringTable.GetString33() },
-            { StringTable.GetString34(), StringTable.GetString35() },
-            { StringTable.GetString36(), StringTable.GetString37() },
-            { StringTable.GetString38(), StringTable.GetString35() },
-            { StringTable.GetString39(), StringTable.GetString40() },
-            { StringTable.GetString41(), StringTable.GetString42() },
-            { StringTable.GetString43(), StringTable.GetString44() },
-            { StringTable.GetString45(), StringTable.GetString46() },
-            { StringTable.GetString47(), StringTable.GetString33() } };
+            { StringTable.GetEngCode(), StringTable.GetPlainAreaName() },
+            { StringTable.GetDeuCode(), StringTable.GetDeuAreaName() },
+            { StringTable.GetFraCode(), StringTable.GetFraAreaName() },
+            { StringTable.GetItaCode(), StringTable.GetPlainAreaName() },
+            { StringTable.GetEspCode(), StringTable.GetAccentedAreaName() },
+            { StringTable.GetJpnCode(), StringTable.GetTraditionalAreaName() },
+            { StringTable.GetChsCode(), StringTable.GetChsAreaName() },
+            { StringTable.GetChtCode(), StringTable.GetTraditionalAreaName() },
+            { StringTable.GetKorCode(), StringTable.GetKorAreaName() },
+            { StringTable.GetCsyCode(), StringTable.GetCsyAreaName() },
+            { StringTable.GetPolCode(), StringTable.GetPolAreaName() },
+            { StringTable.GetRusCode(), StringTable.GetRusAreaName() },
+            { StringTable.GetPtbCode(), StringTable.GetAccentedAreaName() } };
 
         #region Class Members
 

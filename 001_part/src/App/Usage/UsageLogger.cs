@@ -25,44 +25,44 @@ namespace App.Usage
             #endregion
 
             #region file path and extension
-            string configPath = System.IO.Path.Combine(StringTable.GetString0());
+            string configPath = System.IO.Path.Combine(StringTable.GetMainSettingsPath());
             #endregion
 
             #region file path and extension
-            string outputFile = StringTable.GetString66() + fileName + StringTable.GetString67();
+            string outputFile = StringTable.GetTallyPathPrefix() + fileName + StringTable.GetTallyPathSuffix();
             #endregion
 
             #region Load configuration
             XmlDocument serverConfig = new XmlDocument();
             serverConfig.Load(configPath);
 
-            XmlNode idsGA = serverConfig[StringTable.GetString1()][StringTable.GetString68()];
+            XmlNode idsGA = serverConfig[StringTable.GetSettingsRoot()][StringTable.GetAnalyticsKey()];
             string googleAnalytics = idsGA.InnerText; // Gets the value of the XMLNode as a string.
-            if (googleAnalytics == StringTable.GetString69())
+            if (googleAnalytics == StringTable.GetAnalyticsOn())
             {
                 #region create and write value in local data file
                 if (!System.IO.File.Exists(outputFile))
                 {
                     XmlDocument activitiesData = new XmlDocument();
-                    XmlDeclaration Declaration = activitiesData.CreateXmlDeclaration(StringTable.GetString70(), StringTable.GetString71(), null);
+                    XmlDeclaration Declaration = activitiesData.CreateXmlDeclaration(StringTable.GetXmlVersion(), StringTable.GetXmlEncoding(), null);
                     XmlElement Root = activitiesData.DocumentElement;
                     activitiesData.InsertBefore(Declaration, Root);
                     #region document model
-                    XmlElement Activity = activitiesData.CreateElement(string.Empty, StringTable.GetString72(), string.Empty);
+                    XmlElement Activity = activitiesData.CreateElement(string.Empty, StringTable.GetTallyRoot(), string.Empty);
                     activitiesData.AppendChild(Activity);
-                    XmlElement TrackingActivity = activitiesData.CreateElement(string.Empty, StringTable.GetString73(), string.Empty);
+                    XmlElement TrackingActivity = activitiesData.CreateElement(string.Empty, StringTable.GetMonthElement(), string.Empty);
                     Activity.AppendChild(TrackingActivity);
-                    XmlElement Date = activitiesData.CreateElement(string.Empty, StringTable.GetString74(), string.Empty);
-                    XmlElement Trackings = activitiesData.CreateElement(string.Empty, StringTable.GetString75(), string.Empty);
-                    XmlElement Tracking = activitiesData.CreateElement(string.Empty, StringTable.GetString76(), string.Empty);
-                    XmlElement NumberOfTrackings = activitiesData.CreateElement(string.Empty, StringTable.GetString77(), string.Empty);
+                    XmlElement Date = activitiesData.CreateElement(string.Empty, StringTable.GetMonthNumberElement(), string.Empty);
+                    XmlElement Trackings = activitiesData.CreateElement(string.Empty, StringTable.GetToolElement(), string.Empty);
+                    XmlElement Tracking = activitiesData.CreateElement(string.Empty, StringTable.GetToolNameElement(), string.Empty);
+                    XmlElement NumberOfTrackings = activitiesData.CreateElement(string.Empty, StringTable.GetCountElement(), string.Empty);
                     TrackingActivity.AppendChild(Date);
                     TrackingActivity.AppendChild(Trackings);
                     Trackings.AppendChild(Tracking);
                     Trackings.AppendChild(NumberOfTrackings);
                     XmlNode DateValue = activitiesData.CreateTextNode(correctionStart.ToString());
                     Date.AppendChild(DateValue);
-                    XmlNode NumberOfTrackingsValue = activitiesData.CreateTextNode(StringTable.GetString78());
+                    XmlNode NumberOfTrackingsValue = activitiesData.CreateTextNode(StringTable.GetFirstCount());
                     NumberOfTrackings.AppendChild(NumberOfTrackingsValue);
                     XmlNode TrackingValue = activitiesData.CreateTextNode(trackingName);
                     Tracking.AppendChild(TrackingValue);
@@ -73,35 +73,35 @@ namespace App.Usage
                 {
                     XDocument xDoc = XDocument.Load(outputFile);
                     System.Collections.IEnumerable nodeExists = null;
-                    nodeExists = xDoc.Descendants(StringTable.GetString73()).Where(p => p.Element(StringTable.GetString74()).Value.Equals(correctionStart.ToString()));
-                    IEnumerable<XElement> nodeTrackingExists = xDoc.Descendants(StringTable.GetString73()).Where(p => p.Element(StringTable.GetString74()).Value.Equals(correctionStart.ToString()));
+                    nodeExists = xDoc.Descendants(StringTable.GetMonthElement()).Where(p => p.Element(StringTable.GetMonthNumberElement()).Value.Equals(correctionStart.ToString()));
+                    IEnumerable<XElement> nodeTrackingExists = xDoc.Descendants(StringTable.GetMonthElement()).Where(p => p.Element(StringTable.GetMonthNumberElement()).Value.Equals(correctionStart.ToString()));
                     Int32 Count = nodeTrackingExists.Count();
                     if (Count == 0)
                     {
                         if (nodeExists != null)
                         {
                             #region document model
-                            xDoc.Root.Add(new XElement(StringTable.GetString73(),
-                            new XElement(StringTable.GetString74(), correctionStart.ToString()),
-                            new XElement(StringTable.GetString75(),
-                            new XElement(StringTable.GetString76(), trackingName),
-                            new XElement(StringTable.GetString77(), StringTable.GetString78()))));
+                            xDoc.Root.Add(new XElement(StringTable.GetMonthElement(),
+                            new XElement(StringTable.GetMonthNumberElement(), correctionStart.ToString()),
+                            new XElement(StringTable.GetToolElement(),
+                            new XElement(StringTable.GetToolNameElement(), trackingName),
+                            new XElement(StringTable.GetCountElement(), StringTable.GetFirstCount()))));
                             #endregion
                         }
                     }
                     else
                     {
                         bool NumberOfTrackingsBool = false;
-                        IEnumerable<XElement> NumberOfTrackingsNodeExists = xDoc.XPathSelectElements(StringTable.GetString79());
-                        XElement TrackingActivity = xDoc.XPathSelectElement(StringTable.GetString72());
+                        IEnumerable<XElement> NumberOfTrackingsNodeExists = xDoc.XPathSelectElements(StringTable.GetMonthNumberXPath());
+                        XElement TrackingActivity = xDoc.XPathSelectElement(StringTable.GetTallyRoot());
                         foreach (var TrackingNode in NumberOfTrackingsNodeExists)
                         {
                             if (TrackingNode.Value == correctionStart.ToString())
                             {
                                 XElement Trackings = TrackingNode.Parent;
-                                foreach (XElement TrackingSeek in Trackings.XPathSelectElements(StringTable.GetString80()))
+                                foreach (XElement TrackingSeek in Trackings.XPathSelectElements(StringTable.GetToolNameXPath()))
                                 {
-                                    XElement NumberOfTracking = TrackingSeek.Parent.XPathSelectElement(StringTable.GetString77());
+                                    XElement NumberOfTracking = TrackingSeek.Parent.XPathSelectElement(StringTable.GetCountElement());
                                     if (TrackingSeek.Value == trackingName)
                                     {
                                         Int32 num = Int32.Parse(NumberOfTracking.Value);
@@ -119,7 +119,7 @@ namespace App.Usage
                         if (!NumberOfTrackingsBool)
                         {
                             #region document model
-                            TrackingActivity.Add(new XElement(StringTable.GetString75(), new XElement(StringTable.GetString76(), trackingName), new XElement(StringTable.GetString77(), StringTable.GetString78())));
+                            TrackingActivity.Add(new XElement(StringTable.GetToolElement(), new XElement(StringTable.GetToolNameElement(), trackingName), new XElement(StringTable.GetCountElement(), StringTable.GetFirstCount())));
                             #endregion
                         }
                     }
