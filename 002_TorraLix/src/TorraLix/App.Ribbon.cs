@@ -12,22 +12,22 @@ namespace TorraLix
         private static void CreateRibbon(UIControlledApplication a)
         {
             bool tabFound = false;
-            string agToolsTab = GetTextFromConfig(StringTable.GetString4());
+            string agToolsTab = GetTextFromConfig(StringTable.GetTabNameKey());
             foreach (RibbonTab tab in ComponentManager.Ribbon.Tabs)
             {
                 if (tab.Id == agToolsTab)
                 {
                     tabFound = true;
-                    Autodesk.Revit.UI.RibbonPanel panel = a.CreateRibbonPanel(StringTable.GetString5());
-                    PushButtonData buttonData = new PushButtonData(StringTable.GetString5(), StringTable.GetString6(), Assembly.GetExecutingAssembly().Location, typeof(Command).FullName);
-                    buttonData.LargeImage = new BitmapImage(new Uri(StringTable.GetString9()));
-                    buttonData.ToolTip = StringTable.GetString8();
-                    buttonData.SetContextualHelp(new ContextualHelp(ContextualHelpType.Url, StringTable.GetString10()));
+                    Autodesk.Revit.UI.RibbonPanel panel = a.CreateRibbonPanel(StringTable.GetInternalName());
+                    PushButtonData buttonData = new PushButtonData(StringTable.GetInternalName(), StringTable.GetButtonText(), Assembly.GetExecutingAssembly().Location, typeof(Command).FullName);
+                    buttonData.LargeImage = new BitmapImage(new Uri(StringTable.GetButtonImage()));
+                    buttonData.ToolTip = StringTable.GetButtonToolTip();
+                    buttonData.SetContextualHelp(new ContextualHelp(ContextualHelpType.Url, StringTable.GetHelpUrl()));
                     panel.AddItem(buttonData);
                 }
             }
             if (!tabFound)
-                TaskDialog.Show(StringTable.GetString2(), StringTable.GetString11());
+                TaskDialog.Show(StringTable.GetErrorTitle(), StringTable.GetLibraryMissing());
         }
     }
 }

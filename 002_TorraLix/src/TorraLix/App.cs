@@ -11,19 +11,19 @@ namespace TorraLix
 {
     partial class App : IExternalApplication
     {
-        private string tabName = StringTable.GetString5();
+        private string tabName = StringTable.GetInternalName();
 
         private static string GetTextFromConfig(string field)
         {
             try
             {
                 XmlDocument readDoc = new XmlDocument();
-                readDoc.Load(StringTable.GetString0());
-                return readDoc[StringTable.GetString1()][field].InnerText;
+                readDoc.Load(StringTable.GetMainSettingsPath());
+                return readDoc[StringTable.GetSettingsRoot()][field].InnerText;
             }
             catch (Exception ex)
             {
-                Autodesk.Revit.UI.TaskDialog.Show(StringTable.GetString2(), StringTable.GetString3() + ex.Message);
+                Autodesk.Revit.UI.TaskDialog.Show(StringTable.GetErrorTitle(), StringTable.GetReadErrorPrefix() + ex.Message);
                 return null;
             }
         }
@@ -33,9 +33,9 @@ namespace TorraLix
             CreateRibbon(a);
             a.ControlledApplication.ApplicationInitialized += (Object sender, Autodesk.Revit.DB.Events.ApplicationInitializedEventArgs args) =>
             {
-                string str1 = GetTextFromConfig(StringTable.GetString4());
-                string str2 = GetTextFromConfig(StringTable.GetString12());
-                this.DistributeRibbonPanels(StringTable.GetString13(), this.tabName, str1, str2);
+                string str1 = GetTextFromConfig(StringTable.GetTabNameKey());
+                string str2 = GetTextFromConfig(StringTable.GetPanelKey());
+                this.DistributeRibbonPanels(StringTable.GetAddInsTab(), this.tabName, str1, str2);
             };
             return Result.Succeeded;
         }

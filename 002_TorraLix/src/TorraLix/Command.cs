@@ -18,7 +18,7 @@ namespace TorraLix
       ElementSet element_Set)
         {
             UIApplication uiApplication = commandData.Application;
-            new UsageLogger(StringTable.GetString14(), uiApplication.Application.Username);
+            new UsageLogger(StringTable.GetToolName(), uiApplication.Application.Username);
             new OptionsDialog(new LengthSumHandler()).Show();
             return Autodesk.Revit.UI.Result.Succeeded;
         }

@@ -34,7 +34,7 @@ namespace App.Dialogs
             IList<Reference> curves;
             try
             {
-                curves = Selection.PickObjects(ObjectType.Element, filter, StringTable.GetString15());
+                curves = Selection.PickObjects(ObjectType.Element, filter, StringTable.GetSelectPrompt());
             }
             catch (Autodesk.Revit.Exceptions.OperationCanceledException)
             {
@@ -49,19 +49,19 @@ namespace App.Dialogs
 
                 if (is_length != null && is_length.StorageType == StorageType.Double)
                     Total_Length += is_length.AsDouble();
-                else TaskDialog.Show(StringTable.GetString2(), StringTable.GetString16());
+                else TaskDialog.Show(StringTable.GetErrorTitle(), StringTable.GetLengthNotFound());
             }
             DisplayUnit currentFormatOptions = app.ActiveUIDocument.Document.DisplayUnitSystem;
 
-            if (currentFormatOptions.ToString() == StringTable.GetString17())
-                TaskDialog.Show(StringTable.GetString18(), StringTable.GetString19() + Math.Round(Total_Length, 2).ToString() +
-                    StringTable.GetString20());
+            if (currentFormatOptions.ToString() == StringTable.GetImperialUnits())
+                TaskDialog.Show(StringTable.GetMessageTitle(), StringTable.GetTotalLengthPrefix() + Math.Round(Total_Length, 2).ToString() +
+                    StringTable.GetFeetSuffix());
             else 
-                TaskDialog.Show(StringTable.GetString18(), StringTable.GetString19() + Math.Round(Total_Length * 304.8, 0).ToString() +
-                    StringTable.GetString21());
+                TaskDialog.Show(StringTable.GetMessageTitle(), StringTable.GetTotalLengthPrefix() + Math.Round(Total_Length * 304.8, 0).ToString() +
+                    StringTable.GetMillimetresSuffix());
         }
 
-        public string GetName() => StringTable.GetString22();
+        public string GetName() => StringTable.GetHandlerName();
 
         private Parameter Method_length(Element elem)
         {
@@ -77,19 +77,19 @@ namespace App.Dialogs
 
         private Dictionary<string, string> parameters = new Dictionary<string, string>
         {
-            { StringTable.GetString23(), StringTable.GetString24() },
-            { StringTable.GetString25(), StringTable.GetString26() },
-            { StringTable.GetString27(), StringTable.GetString28() },
-            { StringTable.GetString29(), StringTable.GetString30() },
-            { StringTable.GetString31(), StringTable.GetString32() },
-            { StringTable.GetString33(), StringTable.GetString34() },
-            { StringTable.GetString35(), StringTable.GetString36() },
-            { StringTable.GetString37(), StringTable.GetString38() },
-            { StringTable.GetString39(), StringTable.GetString40() },
-            { StringTable.GetString41(), StringTable.GetString42() },
-            { StringTable.GetString43(), StringTable.GetString44() },
-            { StringTable.GetString45(), StringTable.GetString46() },
-            { StringTable.GetString47(), StringTable.GetString48() } };
+            { StringTable.GetEnuCode(), StringTable.GetEnuLengthName() },
+            { StringTable.GetDeuCode(), StringTable.GetDeuLengthName() },
+            { StringTable.GetFraCode(), StringTable.GetFraLengthName() },
+            { StringTable.GetItaCode(), StringTable.GetItaLengthName() },
+            { StringTable.GetEspCode(), StringTable.GetEspLengthName() },
+            { StringTable.GetJpnCode(), StringTable.GetJpnLengthName() },
+            { StringTable.GetChsCode(), StringTable.GetChsLengthName() },
+            { StringTable.GetChtCode(), StringTable.GetChtLengthName() },
+            { StringTable.GetKorCode(), StringTable.GetKorLengthName() },
+            { StringTable.GetCsyCode(), StringTable.GetCsyLengthName() },
+            { StringTable.GetPolCode(), StringTable.GetPolLengthName() },
+            { StringTable.GetRusCode(), StringTable.GetRusLengthName() },
+            { StringTable.GetPtbCode(), StringTable.GetPtbLengthName() } };
 
         #region Class Members
 

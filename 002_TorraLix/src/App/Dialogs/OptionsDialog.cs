@@ -28,7 +28,7 @@ public class OptionsDialog : Form
     {
         if (!this.detailCurvesCheckBox.Checked && !this.wallsCheckBox.Checked)
         {
-            TaskDialog.Show(StringTable.GetString18(), StringTable.GetString49());
+            TaskDialog.Show(StringTable.GetMessageTitle(), StringTable.GetNoFilterMessage());
             return;
         }
         this.handler.IncludeDetailCurves = this.detailCurvesCheckBox.Checked;
@@ -55,35 +55,35 @@ public class OptionsDialog : Form
         this.promptLabel = new Label();
         base.SuspendLayout();
         this.runButton.Location = new Point(12, 57);
-        this.runButton.Name = StringTable.GetString50();
+        this.runButton.Name = StringTable.GetRunButtonName();
         this.runButton.Size = new Size(342, 31);
         this.runButton.TabIndex = 0;
-        this.runButton.Text = StringTable.GetString51();
+        this.runButton.Text = StringTable.GetAddLengthsText();
         this.runButton.UseVisualStyleBackColor = true;
         this.runButton.Click += new EventHandler(this.RunButton_Click);
         this.detailCurvesCheckBox.AutoSize = true;
-        this.detailCurvesCheckBox.Font = new Font(StringTable.GetString52(), 9.75f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+        this.detailCurvesCheckBox.Font = new Font(StringTable.GetFontName(), 9.75f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
         this.detailCurvesCheckBox.Location = new Point(12, 30);
-        this.detailCurvesCheckBox.Name = StringTable.GetString53();
+        this.detailCurvesCheckBox.Name = StringTable.GetLinesCheckBoxName();
         this.detailCurvesCheckBox.Size = new Size(57, 21);
         this.detailCurvesCheckBox.TabIndex = 2;
-        this.detailCurvesCheckBox.Text = StringTable.GetString54();
+        this.detailCurvesCheckBox.Text = StringTable.GetLinesText();
         this.detailCurvesCheckBox.UseVisualStyleBackColor = true;
         this.wallsCheckBox.AutoSize = true;
-        this.wallsCheckBox.Font = new Font(StringTable.GetString52(), 9.75f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+        this.wallsCheckBox.Font = new Font(StringTable.GetFontName(), 9.75f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
         this.wallsCheckBox.Location = new Point(81, 30);
-        this.wallsCheckBox.Name = StringTable.GetString55();
+        this.wallsCheckBox.Name = StringTable.GetWallsCheckBoxName();
         this.wallsCheckBox.Size = new Size(60, 21);
         this.wallsCheckBox.TabIndex = 5;
-        this.wallsCheckBox.Text = StringTable.GetString56();
+        this.wallsCheckBox.Text = StringTable.GetWallsText();
         this.wallsCheckBox.UseVisualStyleBackColor = true;
         this.promptLabel.AutoSize = true;
-        this.promptLabel.Font = new Font(StringTable.GetString52(), 9.75f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+        this.promptLabel.Font = new Font(StringTable.GetFontName(), 9.75f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
         this.promptLabel.Location = new Point(9, 9);
-        this.promptLabel.Name = StringTable.GetString57();
+        this.promptLabel.Name = StringTable.GetPromptLabelName();
         this.promptLabel.Size = new Size(178, 17);
         this.promptLabel.TabIndex = 6;
-        this.promptLabel.Text = StringTable.GetString58();
+        this.promptLabel.Text = StringTable.GetPromptText();
         base.AutoScaleDimensions = new SizeF(96f, 96f);
         base.AutoScaleMode = AutoScaleMode.Dpi;
         base.ClientSize = new Size(365, 101);
@@ -92,10 +92,10 @@ public class OptionsDialog : Form
         base.Controls.Add(this.detailCurvesCheckBox);
         base.Controls.Add(this.runButton);
         base.FormBorderStyle = FormBorderStyle.FixedSingle;
-        base.Icon = (Icon)resources.GetObject(StringTable.GetString59());
+        base.Icon = (Icon)resources.GetObject(StringTable.GetIconResourceKey());
         base.MaximizeBox = false;
-        base.Name = StringTable.GetString60();
-        this.Text = StringTable.GetString51();
+        base.Name = StringTable.GetFormName();
+        this.Text = StringTable.GetAddLengthsText();
         base.TopMost = true;
         base.ResumeLayout(false);
         base.PerformLayout();

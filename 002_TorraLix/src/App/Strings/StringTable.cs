@@ -17,157 +17,157 @@ internal class StringTable
         return str;
     }
 
-    public static string GetString0() => StringTable.StringCache[0] ?? StringTable.Decode(0, 0, 31);
+    public static string GetMainSettingsPath() => StringTable.StringCache[0] ?? StringTable.Decode(0, 0, 31);
 
-    public static string GetString1() => StringTable.StringCache[1] ?? StringTable.Decode(1, 31, 8);
+    public static string GetSettingsRoot() => StringTable.StringCache[1] ?? StringTable.Decode(1, 31, 8);
 
-    public static string GetString2() => StringTable.StringCache[2] ?? StringTable.Decode(2, 39, 5);
+    public static string GetErrorTitle() => StringTable.StringCache[2] ?? StringTable.Decode(2, 39, 5);
 
-    public static string GetString3() => StringTable.StringCache[3] ?? StringTable.Decode(3, 44, 19);
+    public static string GetReadErrorPrefix() => StringTable.StringCache[3] ?? StringTable.Decode(3, 44, 19);
 
-    public static string GetString4() => StringTable.StringCache[4] ?? StringTable.Decode(4, 63, 8);
+    public static string GetTabNameKey() => StringTable.StringCache[4] ?? StringTable.Decode(4, 63, 8);
 
-    public static string GetString5() => StringTable.StringCache[5] ?? StringTable.Decode(5, 71, 14);
+    public static string GetInternalName() => StringTable.StringCache[5] ?? StringTable.Decode(5, 71, 14);
 
-    public static string GetString6() => StringTable.StringCache[6] ?? StringTable.Decode(6, 85, 12);
+    public static string GetButtonText() => StringTable.StringCache[6] ?? StringTable.Decode(6, 85, 12);
 
-    public static string GetString7() => StringTable.StringCache[7] ?? StringTable.Decode(7, 97, 22);
+    public static string GetButtonClassName() => StringTable.StringCache[7] ?? StringTable.Decode(7, 97, 22);
 
-    public static string GetString8() => StringTable.StringCache[8] ?? StringTable.Decode(8, 119, 27);
+    public static string GetButtonToolTip() => StringTable.StringCache[8] ?? StringTable.Decode(8, 119, 27);
 
-    public static string GetString9() => StringTable.StringCache[9] ?? StringTable.Decode(9, 146, 33);
+    public static string GetButtonImage() => StringTable.StringCache[9] ?? StringTable.Decode(9, 146, 33);
 
-    public static string GetString10() => StringTable.StringCache[10] ?? StringTable.Decode(10, 179, 42);
+    public static string GetHelpUrl() => StringTable.StringCache[10] ?? StringTable.Decode(10, 179, 42);
 
-    public static string GetString11() => StringTable.StringCache[11] ?? StringTable.Decode(11, 221, 24);
+    public static string GetLibraryMissing() => StringTable.StringCache[11] ?? StringTable.Decode(11, 221, 24);
 
-    public static string GetString12() => StringTable.StringCache[12] ?? StringTable.Decode(12, 245, 6);
+    public static string GetPanelKey() => StringTable.StringCache[12] ?? StringTable.Decode(12, 245, 6);
 
-    public static string GetString13() => StringTable.StringCache[13] ?? StringTable.Decode(13, 251, 7);
+    public static string GetAddInsTab() => StringTable.StringCache[13] ?? StringTable.Decode(13, 251, 7);
 
-    public static string GetString14() => StringTable.StringCache[14] ?? StringTable.Decode(14, 258, 12);
+    public static string GetToolName() => StringTable.StringCache[14] ?? StringTable.Decode(14, 258, 12);
 
-    public static string GetString15() => StringTable.StringCache[15] ?? StringTable.Decode(15, 270, 15);
+    public static string GetSelectPrompt() => StringTable.StringCache[15] ?? StringTable.Decode(15, 270, 15);
 
-    public static string GetString16() => StringTable.StringCache[16] ?? StringTable.Decode(16, 285, 27);
+    public static string GetLengthNotFound() => StringTable.StringCache[16] ?? StringTable.Decode(16, 285, 27);
 
-    public static string GetString17() => StringTable.StringCache[17] ?? StringTable.Decode(17, 312, 8);
+    public static string GetImperialUnits() => StringTable.StringCache[17] ?? StringTable.Decode(17, 312, 8);
 
-    public static string GetString18() => StringTable.StringCache[18] ?? StringTable.Decode(18, 320, 7);
+    public static string GetMessageTitle() => StringTable.StringCache[18] ?? StringTable.Decode(18, 320, 7);
 
-    public static string GetString19() => StringTable.StringCache[19] ?? StringTable.Decode(19, 327, 14);
+    public static string GetTotalLengthPrefix() => StringTable.StringCache[19] ?? StringTable.Decode(19, 327, 14);
 
-    public static string GetString20() => StringTable.StringCache[20] ?? StringTable.Decode(20, 341, 3);
+    public static string GetFeetSuffix() => StringTable.StringCache[20] ?? StringTable.Decode(20, 341, 3);
 
-    public static string GetString21() => StringTable.StringCache[21] ?? StringTable.Decode(21, 344, 3);
+    public static string GetMillimetresSuffix() => StringTable.StringCache[21] ?? StringTable.Decode(21, 344, 3);
 
-    public static string GetString22() => StringTable.StringCache[22] ?? StringTable.Decode(22, 347, 5);
+    public static string GetHandlerName() => StringTable.StringCache[22] ?? StringTable.Decode(22, 347, 5);
 
-    public static string GetString23() => StringTable.StringCache[23] ?? StringTable.Decode(23, 352, 3);
+    public static string GetEnuCode() => StringTable.StringCache[23] ?? StringTable.Decode(23, 352, 3);
 
-    public static string GetString24() => StringTable.StringCache[24] ?? StringTable.Decode(24, 355, 6);
+    public static string GetEnuLengthName() => StringTable.StringCache[24] ?? StringTable.Decode(24, 355, 6);
 
-    public static string GetString25() => StringTable.StringCache[25] ?? StringTable.Decode(25, 361, 3);
+    public static string GetDeuCode() => StringTable.StringCache[25] ?? StringTable.Decode(25, 361, 3);
 
-    public static string GetString26() => StringTable.StringCache[26] ?? StringTable.Decode(26, 364, 6);
+    public static string GetDeuLengthName() => StringTable.StringCache[26] ?? StringTable.Decode(26, 364, 6);
 
-    public static string GetString27() => StringTable.StringCache[27] ?? StringTable.Decode(27, 370, 3);
+    public static string GetFraCode() => StringTable.StringCache[27] ?? StringTable.Decode(27, 370, 3);
 
-    public static string GetString28() => StringTable.StringCache[28] ?? StringTable.Decode(28, 373, 8);
+    public static string GetFraLengthName() => StringTable.StringCache[28] ?? StringTable.Decode(28, 373, 8);
 
-    public static string GetString29() => StringTable.StringCache[29] ?? StringTable.Decode(29, 381, 3);
+    public static string GetItaCode() => StringTable.StringCache[29] ?? StringTable.Decode(29, 381, 3);
 
-    public static string GetString30() => StringTable.StringCache[30] ?? StringTable.Decode(30, 384, 9);
+    public static string GetItaLengthName() => StringTable.StringCache[30] ?? StringTable.Decode(30, 384, 9);
 
-    public static string GetString31() => StringTable.StringCache[31] ?? StringTable.Decode(31, 393, 3);
+    public static string GetEspCode() => StringTable.StringCache[31] ?? StringTable.Decode(31, 393, 3);
 
-    public static string GetString32() => StringTable.StringCache[32] ?? StringTable.Decode(32, 396, 8);
+    public static string GetEspLengthName() => StringTable.StringCache[32] ?? StringTable.Decode(32, 396, 8);
 
-    public static string GetString33() => StringTable.StringCache[33] ?? StringTable.Decode(33, 404, 3);
+    public static string GetJpnCode() => StringTable.StringCache[33] ?? StringTable.Decode(33, 404, 3);
 
-    public static string GetString34() => StringTable.StringCache[34] ?? StringTable.Decode(34, 407, 6);
+    public static string GetJpnLengthName() => StringTable.StringCache[34] ?? StringTable.Decode(34, 407, 6);
 
-    public static string GetString35() => StringTable.StringCache[35] ?? StringTable.Decode(35, 413, 3);
+    public static string GetChsCode() => StringTable.StringCache[35] ?? StringTable.Decode(35, 413, 3);
 
-    public static string GetString36() => StringTable.StringCache[36] ?? StringTable.Decode(36, 416, 6);
+    public static string GetChsLengthName() => StringTable.StringCache[36] ?? StringTable.Decode(36, 416, 6);
 
-    public static string GetString37() => StringTable.StringCache[37] ?? StringTable.Decode(37, 422, 3);
+    public static string GetChtCode() => StringTable.StringCache[37] ?? StringTable.Decode(37, 422, 3);
 
-    public static string GetString38() => StringTable.StringCache[38] ?? StringTable.Decode(38, 425, 6);
+    public static string GetChtLengthName() => StringTable.StringCache[38] ?? StringTable.Decode(38, 425, 6);
 
-    public static string GetString39() => StringTable.StringCache[39] ?? StringTable.Decode(39, 431, 3);
+    public static string GetKorCode() => StringTable.StringCache[39] ?? StringTable.Decode(39, 431, 3);
 
-    public static string GetString40() => StringTable.StringCache[40] ?? StringTable.Decode(40, 434, 6);
+    public static string GetKorLengthName() => StringTable.StringCache[40] ?? StringTable.Decode(40, 434, 6);
 
-    public static string GetString41() => StringTable.StringCache[41] ?? StringTable.Decode(41, 440, 3);
+    public static string GetCsyCode() => StringTable.StringCache[41] ?? StringTable.Decode(41, 440, 3);
 
-    public static string GetString42() => StringTable.StringCache[42] ?? StringTable.Decode(42, 443, 6);
+    public static string GetCsyLengthName() => StringTable.StringCache[42] ?? StringTable.Decode(42, 443, 6);
 
-    public static string GetString43() => StringTable.StringCache[43] ?? StringTable.Decode(43, 449, 3);
+    public static string GetPolCode() => StringTable.StringCache[43] ?? StringTable.Decode(43, 449, 3);
 
-    public static string GetString44() => StringTable.StringCache[44] ?? StringTable.Decode(44, 452, 10);
+    public static string GetPolLengthName() => StringTable.StringCache[44] ?? StringTable.Decode(44, 452, 10);
 
-    public static string GetString45() => StringTable.StringCache[45] ?? StringTable.Decode(45, 462, 3);
+    public static string GetRusCode() => StringTable.StringCache[45] ?? StringTable.Decode(45, 462, 3);
 
-    public static string GetString46() => StringTable.StringCache[46] ?? StringTable.Decode(46, 465, 10);
+    public static string GetRusLengthName() => StringTable.StringCache[46] ?? StringTable.Decode(46, 465, 10);
 
-    public static string GetString47() => StringTable.StringCache[47] ?? StringTable.Decode(47, 475, 3);
+    public static string GetPtbCode() => StringTable.StringCache[47] ?? StringTable.Decode(47, 475, 3);
 
-    public static string GetString48() => StringTable.StringCache[48] ?? StringTable.Decode(48, 478, 11);
+    public static string GetPtbLengthName() => StringTable.StringCache[48] ?? StringTable.Decode(48, 478, 11);
 
-    public static string GetString49() => StringTable.StringCache[49] ?? StringTable.Decode(49, 489, 44);
+    public static string GetNoFilterMessage() => StringTable.StringCache[49] ?? StringTable.Decode(49, 489, 44);
 
-    public static string GetString50() => StringTable.StringCache[50] ?? StringTable.Decode(50, 533, 7);
+    public static string GetRunButtonName() => StringTable.StringCache[50] ?? StringTable.Decode(50, 533, 7);
 
-    public static string GetString51() => StringTable.StringCache[51] ?? StringTable.Decode(51, 540, 11);
+    public static string GetAddLengthsText() => StringTable.StringCache[51] ?? StringTable.Decode(51, 540, 11);
 
-    public static string GetString52() => StringTable.StringCache[52] ?? StringTable.Decode(52, 551, 14);
+    public static string GetFontName() => StringTable.StringCache[52] ?? StringTable.Decode(52, 551, 14);
 
-    public static string GetString53() => StringTable.StringCache[53] ?? StringTable.Decode(53, 565, 15);
+    public static string GetLinesCheckBoxName() => StringTable.StringCache[53] ?? StringTable.Decode(53, 565, 15);
 
-    public static string GetString54() => StringTable.StringCache[54] ?? StringTable.Decode(54, 580, 5);
+    public static string GetLinesText() => StringTable.StringCache[54] ?? StringTable.Decode(54, 580, 5);
 
-    public static string GetString55() => StringTable.StringCache[55] ?? StringTable.Decode(55, 585, 15);
+    public static string GetWallsCheckBoxName() => StringTable.StringCache[55] ?? StringTable.Decode(55, 585, 15);
 
-    public static string GetString56() => StringTable.StringCache[56] ?? StringTable.Decode(56, 600, 5);
+    public static string GetWallsText() => StringTable.StringCache[56] ?? StringTable.Decode(56, 600, 5);
 
-    public static string GetString57() => StringTable.StringCache[57] ?? StringTable.Decode(57, 605, 6);
+    public static string GetPromptLabelName() => StringTable.StringCache[57] ?? StringTable.Decode(57, 605, 6);
 
-    public static string GetString58() => StringTable.StringCache[58] ?? StringTable.Decode(58, 611, 28);
+    public static string GetPromptText() => StringTable.StringCache[58] ?? StringTable.Decode(58, 611, 28);
 
-    public static string GetString59() => StringTable.StringCache[59] ?? StringTable.Decode(59, 639, 10);
+    public static string GetIconResourceKey() => StringTable.StringCache[59] ?? StringTable.Decode(59, 639, 10);
 
-    public static string GetString60() => StringTable.StringCache[60] ?? StringTable.Decode(60, 649, 5);
+    public static string GetFormName() => StringTable.StringCache[60] ?? StringTable.Decode(60, 649, 5);
 
-    public static string GetString61() => StringTable.StringCache[61] ?? StringTable.Decode(61, 654, 29);
+    public static string GetTallyPathPrefix() => StringTable.StringCache[61] ?? StringTable.Decode(61, 654, 29);
 
-    public static string GetString62() => StringTable.StringCache[62] ?? StringTable.Decode(62, 683, 4);
+    public static string GetTallyPathSuffix() => StringTable.StringCache[62] ?? StringTable.Decode(62, 683, 4);
 
-    public static string GetString63() => StringTable.StringCache[63] ?? StringTable.Decode(63, 687, 9);
+    public static string GetAnalyticsKey() => StringTable.StringCache[63] ?? StringTable.Decode(63, 687, 9);
 
-    public static string GetString64() => StringTable.StringCache[64] ?? StringTable.Decode(64, 696, 2);
+    public static string GetAnalyticsOn() => StringTable.StringCache[64] ?? StringTable.Decode(64, 696, 2);
 
-    public static string GetString65() => StringTable.StringCache[65] ?? StringTable.Decode(65, 698, 3);
+    public static string GetXmlVersion() => StringTable.StringCache[65] ?? StringTable.Decode(65, 698, 3);
 
-    public static string GetString66() => StringTable.StringCache[66] ?? StringTable.Decode(66, 701, 5);
+    public static string GetXmlEncoding() => StringTable.StringCache[66] ?? StringTable.Decode(66, 701, 5);
 
-    public static string GetString67() => StringTable.StringCache[67] ?? StringTable.Decode(67, 706, 4);
+    public static string GetTallyRoot() => StringTable.StringCache[67] ?? StringTable.Decode(67, 706, 4);
 
-    public static string GetString68() => StringTable.StringCache[68] ?? StringTable.Decode(68, 710, 5);
+    public static string GetMonthElement() => StringTable.StringCache[68] ?? StringTable.Decode(68, 710, 5);
 
-    public static string GetString69() => StringTable.StringCache[69] ?? StringTable.Decode(69, 715, 12);
+    public static string GetMonthNumberElement() => StringTable.StringCache[69] ?? StringTable.Decode(69, 715, 12);
 
-    public static string GetString70() => StringTable.StringCache[70] ?? StringTable.Decode(70, 727, 4);
+    public static string GetToolElement() => StringTable.StringCache[70] ?? StringTable.Decode(70, 727, 4);
 
-    public static string GetString71() => StringTable.StringCache[71] ?? StringTable.Decode(71, 731, 9);
+    public static string GetToolNameElement() => StringTable.StringCache[71] ?? StringTable.Decode(71, 731, 9);
 
-    public static string GetString72() => StringTable.StringCache[72] ?? StringTable.Decode(72, 740, 5);
+    public static string GetCountElement() => StringTable.StringCache[72] ?? StringTable.Decode(72, 740, 5);
 
-    public static string GetString73() => StringTable.StringCache[73] ?? StringTable.Decode(73, 745, 1);
+    public static string GetFirstCount() => StringTable.StringCache[73] ?? StringTable.Decode(73, 745, 1);
 
-    public static string GetString74() => StringTable.StringCache[74] ?? StringTable.Decode(74, 746, 23);
+    public static string GetMonthNumberXPath() => StringTable.StringCache[74] ?? StringTable.Decode(74, 746, 23);
 
-    public static string GetString75() => StringTable.StringCache[75] ?? StringTable.Decode(75, 769, 14);
+    public static string GetToolNameXPath() => StringTable.StringCache[75] ?? StringTable.Decode(75, 769, 14);
 
     static StringTable()
     {
