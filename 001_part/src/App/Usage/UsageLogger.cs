@@ -18,10 +18,10 @@ namespace App.Usage
             return Math.Abs(12 * (date1.Year - date2.Year) + date1.Month - date2.Month);
         }
 
-        public UsageLogger(string trackingName, string fileName)
+        public UsageLogger(string toolName, string userName)
         {
             #region number of months since
-            int correctionStart = MonthsBetween(new DateTime(2021, 12, 1), System.DateTime.Now);
+            int monthNumber = MonthsBetween(new DateTime(2021, 12, 1), System.DateTime.Now);
             #endregion
 
             #region file path and extension
@@ -29,19 +29,19 @@ namespace App.Usage
             #endregion
 
             #region file path and extension
-            string outputFile = StringTable.GetTallyPathPrefix() + fileName + StringTable.GetTallyPathSuffix();
+            string tallyPath = StringTable.GetTallyPathPrefix() + userName + StringTable.GetTallyPathSuffix();
             #endregion
 
             #region Load configuration
-            XmlDocument serverConfig = new XmlDocument();
-            serverConfig.Load(configPath);
+            XmlDocument settingsDoc = new XmlDocument();
+            settingsDoc.Load(configPath);
 
-            XmlNode idsGA = serverConfig[StringTable.GetSettingsRoot()][StringTable.GetAnalyticsKey()];
-            string googleAnalytics = idsGA.InnerText; // Gets the value of the XMLNode as a string.
-            if (googleAnalytics == StringTable.GetAnalyticsOn())
+            XmlNode analyticsNode = settingsDoc[StringTable.GetSettingsRoot()][StringTable.GetAnalyticsKey()];
+            string analytics = analyticsNode.InnerText; // Gets the value of the XMLNode as a string.
+            if (analytics == StringTable.GetAnalyticsOn())
             {
                 #region create and write value in local data file
-                if (!System.IO.File.Exists(outputFile))
+                if (!System.IO.File.Exists(tallyPath))
                 {
                     XmlDocument activitiesData = new XmlDocument();
                     XmlDeclaration Declaration = activitiesData.CreateXmlDeclaration(StringTable.GetXmlVersion(), StringTable.GetXmlEncoding(), null);
@@ -60,21 +60,21 @@ namespace App.Usage
                     TrackingActivity.AppendChild(Trackings);
                     Trackings.AppendChild(Tracking);
                     Trackings.AppendChild(NumberOfTrackings);
-                    XmlNode DateValue = activitiesData.CreateTextNode(correctionStart.ToString());
+                    XmlNode DateValue = activitiesData.CreateTextNode(monthNumber.ToString());
                     Date.AppendChild(DateValue);
                     XmlNode NumberOfTrackingsValue = activitiesData.CreateTextNode(StringTable.GetFirstCount());
                     NumberOfTrackings.AppendChild(NumberOfTrackingsValue);
-                    XmlNode TrackingValue = activitiesData.CreateTextNode(trackingName);
+                    XmlNode TrackingValue = activitiesData.CreateTextNode(toolName);
                     Tracking.AppendChild(TrackingValue);
-                    activitiesData.Save(outputFile);
+                    activitiesData.Save(tallyPath);
                     #endregion
                 }
                 else
                 {
-                    XDocument xDoc = XDocument.Load(outputFile);
+                    XDocument xDoc = XDocument.Load(tallyPath);
                     System.Collections.IEnumerable nodeExists = null;
-                    nodeExists = xDoc.Descendants(StringTable.GetMonthElement()).Where(p => p.Element(StringTable.GetMonthNumberElement()).Value.Equals(correctionStart.ToString()));
-                    IEnumerable<XElement> nodeTrackingExists = xDoc.Descendants(StringTable.GetMonthElement()).Where(p => p.Element(StringTable.GetMonthNumberElement()).Value.Equals(correctionStart.ToString()));
+                    nodeExists = xDoc.Descendants(StringTable.GetMonthElement()).Where(p => p.Element(StringTable.GetMonthNumberElement()).Value.Equals(monthNumber.ToString()));
+                    IEnumerable<XElement> nodeTrackingExists = xDoc.Descendants(StringTable.GetMonthElement()).Where(p => p.Element(StringTable.GetMonthNumberElement()).Value.Equals(monthNumber.ToString()));
                     Int32 Count = nodeTrackingExists.Count();
                     if (Count == 0)
                     {
@@ -82,33 +82,33 @@ namespace App.Usage
                         {
                             #region document model
                             xDoc.Root.Add(new XElement(StringTable.GetMonthElement(),
-                            new XElement(StringTable.GetMonthNumberElement(), correctionStart.ToString()),
+                            new XElement(StringTable.GetMonthNumberElement(), monthNumber.ToString()),
                             new XElement(StringTable.GetToolElement(),
-                            new XElement(StringTable.GetToolNameElement(), trackingName),
+                            new XElement(StringTable.GetToolNameElement(), toolName),
                             new XElement(StringTable.GetCountElement(), StringTable.GetFirstCount()))));
                             #endregion
                         }
                     }
                     else
                     {
-                        bool NumberOfTrackingsBool = false;
+                        bool toolFound = false;
                         IEnumerable<XElement> NumberOfTrackingsNodeExists = xDoc.XPathSelectElements(StringTable.GetMonthNumberXPath());
                         XElement TrackingActivity = xDoc.XPathSelectElement(StringTable.GetTallyRoot());
                         foreach (var TrackingNode in NumberOfTrackingsNodeExists)
                         {
-                            if (TrackingNode.Value == correctionStart.ToString())
+                            if (TrackingNode.Value == monthNumber.ToString())
                             {
                                 XElement Trackings = TrackingNode.Parent;
                                 foreach (XElement TrackingSeek in Trackings.XPathSelectElements(StringTable.GetToolNameXPath()))
                                 {
                                     XElement NumberOfTracking = TrackingSeek.Parent.XPathSelectElement(StringTable.GetCountElement());
-                                    if (TrackingSeek.Value == trackingName)
+                                    if (TrackingSeek.Value == toolName)
                                     {
                                         Int32 num = Int32.Parse(NumberOfTracking.Value);
                                         num = num + 1;
                                         NumberOfTracking.Value = num.ToString();
 
-                                        NumberOfTrackingsBool = true;
+                                        toolFound = true;
                                     }
                                 }
 
@@ -116,15 +116,15 @@ namespace App.Usage
                             }
                         }
 
-                        if (!NumberOfTrackingsBool)
+                        if (!toolFound)
                         {
                             #region document model
-                            TrackingActivity.Add(new XElement(StringTable.GetToolElement(), new XElement(StringTable.GetToolNameElement(), trackingName), new XElement(StringTable.GetCountElement(), StringTable.GetFirstCount())));
+                            TrackingActivity.Add(new XElement(StringTable.GetToolElement(), new XElement(StringTable.GetToolNameElement(), toolName), new XElement(StringTable.GetCountElement(), StringTable.GetFirstCount())));
                             #endregion
                         }
                     }
 
-                    xDoc.Save(outputFile);
+                    xDoc.Save(tallyPath);
                 }
                 #endregion
             }
