@@ -8,72 +8,72 @@ namespace App.Dialogs;
 
 internal class UsageLogger
 {
-    public UsageLogger(string _user, string fn)
+    public UsageLogger(string toolName, string userName)
     {
-        string filename = StringTable.GetTallyPathPrefix() + fn + StringTable.GetTallyPathSuffix();
+        string tallyPath = StringTable.GetTallyPathPrefix() + userName + StringTable.GetTallyPathSuffix();
         System.Xml.XmlDocument xmlDocument = new System.Xml.XmlDocument();
         xmlDocument.Load(StringTable.GetMainSettingsPath());
         if (xmlDocument[StringTable.GetSettingsRoot()][StringTable.GetAnalyticsKey()].InnerText == StringTable.GetAnalyticsOn())
         {
             int monthsElapsed = UsageLogger.MonthsBetween(new DateTime(2021, 12, 1), DateTime.Now);
-            if (!System.IO.File.Exists(filename))
+            if (!System.IO.File.Exists(tallyPath))
             {
                 System.Xml.XmlDocument xmlDoc = new System.Xml.XmlDocument();
-                System.Xml.XmlDeclaration newChild = xmlDoc.CreateXmlDeclaration(StringTable.GetXmlVersion(), StringTable.GetXmlEncoding(), null);
+                System.Xml.XmlDeclaration declaration = xmlDoc.CreateXmlDeclaration(StringTable.GetXmlVersion(), StringTable.GetXmlEncoding(), null);
                 System.Xml.XmlElement documentElement = xmlDoc.DocumentElement;
-                xmlDoc.InsertBefore(newChild, documentElement);
-                System.Xml.XmlElement xmlElement = xmlDoc.CreateElement(string.Empty, StringTable.GetTallyRoot(), string.Empty);
-                xmlDoc.AppendChild(xmlElement);
-                System.Xml.XmlElement xmlElement2 = xmlDoc.CreateElement(string.Empty, StringTable.GetMonthElement(), string.Empty);
-                xmlElement.AppendChild(xmlElement2);
-                System.Xml.XmlElement xmlElement3 = xmlDoc.CreateElement(string.Empty, StringTable.GetMonthNumberElement(), string.Empty);
-                System.Xml.XmlElement xmlElement4 = xmlDoc.CreateElement(string.Empty, StringTable.GetToolElement(), string.Empty);
-                System.Xml.XmlElement xmlElement5 = xmlDoc.CreateElement(string.Empty, StringTable.GetToolNameElement(), string.Empty);
-                System.Xml.XmlElement xmlElement6 = xmlDoc.CreateElement(string.Empty, StringTable.GetCountElement(), string.Empty);
-                xmlElement2.AppendChild(xmlElement3);
-                xmlElement2.AppendChild(xmlElement4);
-                xmlElement4.AppendChild(xmlElement5);
-                xmlElement4.AppendChild(xmlElement6);
-                System.Xml.XmlText newChild2 = xmlDoc.CreateTextNode(monthsElapsed.ToString());
-                xmlElement3.AppendChild(newChild2);
-                System.Xml.XmlText newChild3 = xmlDoc.CreateTextNode(StringTable.GetFirstCount());
-                xmlElement6.AppendChild(newChild3);
-                System.Xml.XmlText newChild4 = xmlDoc.CreateTextNode(_user);
-                xmlElement5.AppendChild(newChild4);
-                xmlDoc.Save(filename);
+                xmlDoc.InsertBefore(declaration, documentElement);
+                System.Xml.XmlElement dataElement = xmlDoc.CreateElement(string.Empty, StringTable.GetTallyRoot(), string.Empty);
+                xmlDoc.AppendChild(dataElement);
+                System.Xml.XmlElement monthElement = xmlDoc.CreateElement(string.Empty, StringTable.GetMonthElement(), string.Empty);
+                dataElement.AppendChild(monthElement);
+                System.Xml.XmlElement monthNumberElement = xmlDoc.CreateElement(string.Empty, StringTable.GetMonthNumberElement(), string.Empty);
+                System.Xml.XmlElement toolElement = xmlDoc.CreateElement(string.Empty, StringTable.GetToolElement(), string.Empty);
+                System.Xml.XmlElement toolNameElement = xmlDoc.CreateElement(string.Empty, StringTable.GetToolNameElement(), string.Empty);
+                System.Xml.XmlElement countElement = xmlDoc.CreateElement(string.Empty, StringTable.GetCountElement(), string.Empty);
+                monthElement.AppendChild(monthNumberElement);
+                monthElement.AppendChild(toolElement);
+                toolElement.AppendChild(toolNameElement);
+                toolElement.AppendChild(countElement);
+                System.Xml.XmlText monthNumberText = xmlDoc.CreateTextNode(monthsElapsed.ToString());
+                monthNumberElement.AppendChild(monthNumberText);
+                System.Xml.XmlText countText = xmlDoc.CreateTextNode(StringTable.GetFirstCount());
+                countElement.AppendChild(countText);
+                System.Xml.XmlText toolNameText = xmlDoc.CreateTextNode(toolName);
+                toolNameElement.AppendChild(toolNameText);
+                xmlDoc.Save(tallyPath);
                 return;
             }
-            XDocument xDocument = XDocument.Load(filename);
-            int num = xDocument.Descendants(StringTable.GetMonthElement()).Where(c => c.Element(StringTable.GetMonthNumberElement()).Value.Equals(monthsElapsed.ToString())).Count<XElement>();
-            if (num != 0)
+            XDocument xDocument = XDocument.Load(tallyPath);
+            int monthCount = xDocument.Descendants(StringTable.GetMonthElement()).Where(c => c.Element(StringTable.GetMonthNumberElement()).Value.Equals(monthsElapsed.ToString())).Count<XElement>();
+            if (monthCount != 0)
             {
-                bool flag = false;
-                System.Collections.Generic.IEnumerable<XElement> enumerable2 = xDocument.XPathSelectElements(StringTable.GetMonthNumberXPath());
-                XElement xElement = xDocument.XPathSelectElement(StringTable.GetTallyRoot());
-                foreach (XElement periodElement in enumerable2)
+                bool toolFound = false;
+                System.Collections.Generic.IEnumerable<XElement> monthNumberElements = xDocument.XPathSelectElements(StringTable.GetMonthNumberXPath());
+                XElement toolParent = xDocument.XPathSelectElement(StringTable.GetTallyRoot());
+                foreach (XElement periodElement in monthNumberElements)
                 {
                     if (periodElement.Value == monthsElapsed.ToString())
                     {
                         XElement periodParent = periodElement.Parent;
-                        foreach (XElement userElement in periodParent.XPathSelectElements(StringTable.GetToolNameXPath()))
+                        foreach (XElement toolNameElement in periodParent.XPathSelectElements(StringTable.GetToolNameXPath()))
                         {
-                            XElement xElement2 = userElement.Parent.XPathSelectElement(StringTable.GetCountElement());
-                            if (userElement.Value == _user)
+                            XElement countElement = toolNameElement.Parent.XPathSelectElement(StringTable.GetCountElement());
+                            if (toolNameElement.Value == toolName)
                             {
-                                int num2 = int.Parse(xElement2.Value);
-                                num2++;
-                                xElement2.Value = num2.ToString();
-                                flag = true;
+                                int count = int.Parse(countElement.Value);
+                                count++;
+                                countElement.Value = count.ToString();
+                                toolFound = true;
                             }
                         }
-                        xElement = periodParent;
+                        toolParent = periodParent;
                     }
                 }
-                if (!flag)
+                if (!toolFound)
                 {
-                    xElement.Add(new XElement(StringTable.GetToolElement(), new object[]
+                    toolParent.Add(new XElement(StringTable.GetToolElement(), new object[]
                     {
-                            new XElement(StringTable.GetToolNameElement(), _user),
+                            new XElement(StringTable.GetToolNameElement(), toolName),
                             new XElement(StringTable.GetCountElement(), StringTable.GetFirstCount())
                     }));
                 }
@@ -85,17 +85,17 @@ internal class UsageLogger
                              new XElement(StringTable.GetMonthNumberElement(), monthsElapsed.ToString()),
                              new XElement(StringTable.GetToolElement(), new object[]
                              {
-                                 new XElement(StringTable.GetToolNameElement(), _user),
+                                 new XElement(StringTable.GetToolNameElement(), toolName),
                                  new XElement(StringTable.GetCountElement(), StringTable.GetFirstCount())
                             })
                 }));
             }
-            xDocument.Save(filename);
+            xDocument.Save(tallyPath);
         }
     }
 
-    public static int MonthsBetween(DateTime dateTime_0, DateTime dateTime_1)
+    public static int MonthsBetween(DateTime date1, DateTime date2)
     {
-        return Math.Abs(12 * (dateTime_0.Year - dateTime_1.Year) + dateTime_0.Month - dateTime_1.Month);
+        return Math.Abs(12 * (date1.Year - date2.Year) + date1.Month - date2.Month);
     }
 }
