@@ -4,11 +4,11 @@ namespace App.Usage
     {
         private System.ComponentModel.IContainer components;
         private global::System.Windows.Forms.Button okButton;
-        private global::System.Windows.Forms.CheckBox optionCheckBox1;
-        private global::System.Windows.Forms.CheckBox optionCheckBox2;
-        private global::System.Windows.Forms.CheckBox optionCheckBox3;
-        private global::System.Windows.Forms.CheckBox optionCheckBox4;
-        private global::System.Windows.Forms.CheckBox optionCheckBox5;
+        private global::System.Windows.Forms.CheckBox roomsCheckBox;
+        private global::System.Windows.Forms.CheckBox floorsCheckBox;
+        private global::System.Windows.Forms.CheckBox roofsCheckBox;
+        private global::System.Windows.Forms.CheckBox areasCheckBox;
+        private global::System.Windows.Forms.CheckBox wallsCheckBox;
         private global::System.Windows.Forms.Label promptLabel;
         protected override void Dispose (global::System.Boolean disposing)
         {
@@ -23,11 +23,11 @@ namespace App.Usage
         {
             global::System.ComponentModel.ComponentResourceManager resources = new global::System.ComponentModel.ComponentResourceManager (typeof (OptionsForm));
             okButton = new global::System.Windows.Forms.Button ();
-            optionCheckBox1 = new global::System.Windows.Forms.CheckBox ();
-            optionCheckBox2 = new global::System.Windows.Forms.CheckBox ();
-            optionCheckBox3 = new global::System.Windows.Forms.CheckBox ();
-            optionCheckBox4 = new global::System.Windows.Forms.CheckBox ();
-            optionCheckBox5 = new global::System.Windows.Forms.CheckBox ();
+            roomsCheckBox = new global::System.Windows.Forms.CheckBox ();
+            floorsCheckBox = new global::System.Windows.Forms.CheckBox ();
+            roofsCheckBox = new global::System.Windows.Forms.CheckBox ();
+            areasCheckBox = new global::System.Windows.Forms.CheckBox ();
+            wallsCheckBox = new global::System.Windows.Forms.CheckBox ();
             promptLabel = new global::System.Windows.Forms.Label ();
             SuspendLayout ();
             // 
@@ -41,60 +41,60 @@ namespace App.Usage
             okButton.UseVisualStyleBackColor = true;
             okButton.Click += OkButton_Click;
             // 
-            // optionCheckBox1
+            // roomsCheckBox
             // 
-            optionCheckBox1.AutoSize = true;
-            optionCheckBox1.Font = new global::System.Drawing.Font (global::App.Resources.StringTable.GetFontName (), 9.75F, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point, ((byte) (0)));
-            optionCheckBox1.Location = new global::System.Drawing.Point (215, 30);
-            optionCheckBox1.Name = global::App.Resources.StringTable.GetRoomsCheckBoxName ();
-            optionCheckBox1.Size = new global::System.Drawing.Size (71, 21);
-            optionCheckBox1.TabIndex = 1;
-            optionCheckBox1.Text = global::App.Resources.StringTable.GetRoomsText ();
-            optionCheckBox1.UseVisualStyleBackColor = true;
+            roomsCheckBox.AutoSize = true;
+            roomsCheckBox.Font = new global::System.Drawing.Font (global::App.Resources.StringTable.GetFontName (), 9.75F, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point, ((byte) (0)));
+            roomsCheckBox.Location = new global::System.Drawing.Point (215, 30);
+            roomsCheckBox.Name = global::App.Resources.StringTable.GetRoomsCheckBoxName ();
+            roomsCheckBox.Size = new global::System.Drawing.Size (71, 21);
+            roomsCheckBox.TabIndex = 1;
+            roomsCheckBox.Text = global::App.Resources.StringTable.GetRoomsText ();
+            roomsCheckBox.UseVisualStyleBackColor = true;
             // 
-            // optionCheckBox2
+            // floorsCheckBox
             // 
-            optionCheckBox2.AutoSize = true;
-            optionCheckBox2.Font = new global::System.Drawing.Font (global::App.Resources.StringTable.GetFontName (), 9.75F, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point, ((byte) (0)));
-            optionCheckBox2.Location = new global::System.Drawing.Point (12, 30);
-            optionCheckBox2.Name = global::App.Resources.StringTable.GetFloorsCheckBoxName ();
-            optionCheckBox2.Size = new global::System.Drawing.Size (63, 21);
-            optionCheckBox2.TabIndex = 2;
-            optionCheckBox2.Text = global::App.Resources.StringTable.GetFloorsText ();
-            optionCheckBox2.UseVisualStyleBackColor = true;
+            floorsCheckBox.AutoSize = true;
+            floorsCheckBox.Font = new global::System.Drawing.Font (global::App.Resources.StringTable.GetFontName (), 9.75F, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point, ((byte) (0)));
+            floorsCheckBox.Location = new global::System.Drawing.Point (12, 30);
+            floorsCheckBox.Name = global::App.Resources.StringTable.GetFloorsCheckBoxName ();
+            floorsCheckBox.Size = new global::System.Drawing.Size (63, 21);
+            floorsCheckBox.TabIndex = 2;
+            floorsCheckBox.Text = global::App.Resources.StringTable.GetFloorsText ();
+            floorsCheckBox.UseVisualStyleBackColor = true;
             // 
-            // optionCheckBox3
+            // roofsCheckBox
             // 
-            optionCheckBox3.AutoSize = true;
-            optionCheckBox3.Font = new global::System.Drawing.Font (global::App.Resources.StringTable.GetFontName (), 9.75F, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point, ((byte) (0)));
-            optionCheckBox3.Location = new global::System.Drawing.Point (147, 30);
-            optionCheckBox3.Name = global::App.Resources.StringTable.GetRoofsCheckBoxName ();
-            optionCheckBox3.Size = new global::System.Drawing.Size (62, 21);
-            optionCheckBox3.TabIndex = 3;
-            optionCheckBox3.Text = global::App.Resources.StringTable.GetRoofsText ();
-            optionCheckBox3.UseVisualStyleBackColor = true;
+            roofsCheckBox.AutoSize = true;
+            roofsCheckBox.Font = new global::System.Drawing.Font (global::App.Resources.StringTable.GetFontName (), 9.75F, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point, ((byte) (0)));
+            roofsCheckBox.Location = new global::System.Drawing.Point (147, 30);
+            roofsCheckBox.Name = global::App.Resources.StringTable.GetRoofsCheckBoxName ();
+            roofsCheckBox.Size = new global::System.Drawing.Size (62, 21);
+            roofsCheckBox.TabIndex = 3;
+            roofsCheckBox.Text = global::App.Resources.StringTable.GetRoofsText ();
+            roofsCheckBox.UseVisualStyleBackColor = true;
             // 
-            // optionCheckBox4
+            // areasCheckBox
             // 
-            optionCheckBox4.AutoSize = true;
-            optionCheckBox4.Font = new global::System.Drawing.Font (global::App.Resources.StringTable.GetFontName (), 9.75F, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point, ((byte) (0)));
-            optionCheckBox4.Location = new global::System.Drawing.Point (292, 30);
-            optionCheckBox4.Name = global::App.Resources.StringTable.GetAreasCheckBoxName ();
-            optionCheckBox4.Size = new global::System.Drawing.Size (62, 21);
-            optionCheckBox4.TabIndex = 4;
-            optionCheckBox4.Text = global::App.Resources.StringTable.GetAreasText ();
-            optionCheckBox4.UseVisualStyleBackColor = true;
+            areasCheckBox.AutoSize = true;
+            areasCheckBox.Font = new global::System.Drawing.Font (global::App.Resources.StringTable.GetFontName (), 9.75F, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point, ((byte) (0)));
+            areasCheckBox.Location = new global::System.Drawing.Point (292, 30);
+            areasCheckBox.Name = global::App.Resources.StringTable.GetAreasCheckBoxName ();
+            areasCheckBox.Size = new global::System.Drawing.Size (62, 21);
+            areasCheckBox.TabIndex = 4;
+            areasCheckBox.Text = global::App.Resources.StringTable.GetAreasText ();
+            areasCheckBox.UseVisualStyleBackColor = true;
             // 
-            // optionCheckBox5
+            // wallsCheckBox
             // 
-            optionCheckBox5.AutoSize = true;
-            optionCheckBox5.Font = new global::System.Drawing.Font (global::App.Resources.StringTable.GetFontName (), 9.75F, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point, ((byte) (0)));
-            optionCheckBox5.Location = new global::System.Drawing.Point (81, 30);
-            optionCheckBox5.Name = global::App.Resources.StringTable.GetWallsCheckBoxName ();
-            optionCheckBox5.Size = new global::System.Drawing.Size (60, 21);
-            optionCheckBox5.TabIndex = 5;
-            optionCheckBox5.Text = global::App.Resources.StringTable.GetWallsText ();
-            optionCheckBox5.UseVisualStyleBackColor = true;
+            wallsCheckBox.AutoSize = true;
+            wallsCheckBox.Font = new global::System.Drawing.Font (global::App.Resources.StringTable.GetFontName (), 9.75F, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point, ((byte) (0)));
+            wallsCheckBox.Location = new global::System.Drawing.Point (81, 30);
+            wallsCheckBox.Name = global::App.Resources.StringTable.GetWallsCheckBoxName ();
+            wallsCheckBox.Size = new global::System.Drawing.Size (60, 21);
+            wallsCheckBox.TabIndex = 5;
+            wallsCheckBox.Text = global::App.Resources.StringTable.GetWallsText ();
+            wallsCheckBox.UseVisualStyleBackColor = true;
             // 
             // promptLabel
             // 
@@ -112,11 +112,11 @@ namespace App.Usage
             AutoScaleMode = global::System.Windows.Forms.AutoScaleMode.Dpi;
             ClientSize = new global::System.Drawing.Size (365, 101);
             Controls.Add (promptLabel);
-            Controls.Add (optionCheckBox5);
-            Controls.Add (optionCheckBox4);
-            Controls.Add (optionCheckBox3);
-            Controls.Add (optionCheckBox2);
-            Controls.Add (optionCheckBox1);
+            Controls.Add (wallsCheckBox);
+            Controls.Add (areasCheckBox);
+            Controls.Add (roofsCheckBox);
+            Controls.Add (floorsCheckBox);
+            Controls.Add (roomsCheckBox);
             Controls.Add (okButton);
             FormBorderStyle = global::System.Windows.Forms.FormBorderStyle.FixedSingle;
             Icon = (global::System.Drawing.Icon) resources.GetObject (global::App.Resources.StringTable.GetIconResourceKey ());

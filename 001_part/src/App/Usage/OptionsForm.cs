@@ -12,10 +12,10 @@ namespace App.Usage
 
         private OptionsHandler defaultHandler = new OptionsHandler();
 
-        public OptionsForm(OptionsHandler e)
+        public OptionsForm(OptionsHandler optionsHandler)
         {
             InitializeComponent();
-            handler = e;
+            handler = optionsHandler;
 
             externalEvent = ExternalEvent.Create(handler);
         }
@@ -23,17 +23,17 @@ namespace App.Usage
         private void OkButton_Click(object sender, EventArgs args)
         {
             // Check that at least one checkbox is selected
-            if (!optionCheckBox4.Checked && !optionCheckBox2.Checked && !optionCheckBox3.Checked && !optionCheckBox1.Checked && !optionCheckBox5.Checked)
+            if (!areasCheckBox.Checked && !floorsCheckBox.Checked && !roofsCheckBox.Checked && !roomsCheckBox.Checked && !wallsCheckBox.Checked)
             {
                 TaskDialog.Show(StringTable.GetMessageTitle(), StringTable.GetNoFilterMessage());
                 return;
             }
 
-            handler.SetOption4(optionCheckBox4.Checked);
-            handler.SetOption2(optionCheckBox2.Checked);
-            handler.SetOption3(optionCheckBox3.Checked);
-            handler.SetOption1(optionCheckBox1.Checked);
-            handler.SetOption5(optionCheckBox5.Checked);
+            handler.SetIncludeAreas(areasCheckBox.Checked);
+            handler.SetIncludeFloors(floorsCheckBox.Checked);
+            handler.SetIncludeRoofs(roofsCheckBox.Checked);
+            handler.SetIncludeRooms(roomsCheckBox.Checked);
+            handler.SetIncludeWalls(wallsCheckBox.Checked);
 
             externalEvent.Raise();
 

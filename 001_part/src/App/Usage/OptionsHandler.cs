@@ -11,15 +11,15 @@ namespace App.Usage
 {
     public class OptionsHandler : IExternalEventHandler
     {
-        public void SetOption1(bool value) => includeRooms = value;
+        public void SetIncludeRooms(bool value) => includeRooms = value;
 
-        public void SetOption2(bool value) => includeFloors = value;
+        public void SetIncludeFloors(bool value) => includeFloors = value;
 
-        public void SetOption3(bool value) => includeRoofs = value;
+        public void SetIncludeRoofs(bool value) => includeRoofs = value;
 
-        public void SetOption4(bool value) => includeAreas = value;
+        public void SetIncludeAreas(bool value) => includeAreas = value;
 
-        public void SetOption5(bool value) => includeWalls = value;
+        public void SetIncludeWalls(bool value) => includeWalls = value;
 
         public void Execute(UIApplication app)
         {
@@ -39,18 +39,18 @@ namespace App.Usage
             }
             double Total_Area = 0.0;
 
-            foreach (Reference refel in elements)
+            foreach (Reference reference in elements)
             {
-                var el = Document.GetElement(refel.ElementId);
-                Parameter is_area = Method_area(el);
+                var element = Document.GetElement(reference.ElementId);
+                Parameter areaParameter = FindAreaParameter(element);
 
-                if (is_area != null && is_area.StorageType == StorageType.Double)
-                    Total_Area += is_area.AsDouble();
+                if (areaParameter != null && areaParameter.StorageType == StorageType.Double)
+                    Total_Area += areaParameter.AsDouble();
                 else TaskDialog.Show(StringTable.GetErrorTitle(), StringTable.GetAreaNotFound());
             }
-            DisplayUnit currentFormatOptions = app.ActiveUIDocument.Document.DisplayUnitSystem;
+            DisplayUnit displayUnitSystem = app.ActiveUIDocument.Document.DisplayUnitSystem;
 
-            if (currentFormatOptions.ToString() == StringTable.GetImperialUnits())
+            if (displayUnitSystem.ToString() == StringTable.GetImperialUnits())
                 TaskDialog.Show(StringTable.GetMessageTitle(), StringTable.GetTotalAreaPrefix() + Total_Area.ToString(StringTable.GetAreaFormat()) +
                     StringTable.GetSquareFeetSuffix());
             else
@@ -60,14 +60,14 @@ namespace App.Usage
 
         public string GetName() => StringTable.GetHandlerName();
 
-        private Parameter Method_area(Element elem)
+        private Parameter FindAreaParameter(Element elem)
         {
-            foreach (String plabel in parameters.Values)
+            foreach (String parameterName in parameters.Values)
             {
-                Parameter paramy = elem.LookupParameter(plabel);
+                Parameter parameter = elem.LookupParameter(parameterName);
 
-                if (paramy != null)
-                    return paramy;
+                if (parameter != null)
+                    return parameter;
             }
             return null;
         }
