@@ -42,18 +42,18 @@ namespace App.Dialogs
             }
             double Total_Length = 0.0;
 
-            foreach (Reference refel in curves)
+            foreach (Reference reference in curves)
             {
-                var el = Document.GetElement(refel.ElementId);
-                Parameter is_length = Method_length(el);
+                var element = Document.GetElement(reference.ElementId);
+                Parameter lengthParameter = FindLengthParameter(element);
 
-                if (is_length != null && is_length.StorageType == StorageType.Double)
-                    Total_Length += is_length.AsDouble();
+                if (lengthParameter != null && lengthParameter.StorageType == StorageType.Double)
+                    Total_Length += lengthParameter.AsDouble();
                 else TaskDialog.Show(StringTable.GetErrorTitle(), StringTable.GetLengthNotFound());
             }
-            DisplayUnit currentFormatOptions = app.ActiveUIDocument.Document.DisplayUnitSystem;
+            DisplayUnit displayUnitSystem = app.ActiveUIDocument.Document.DisplayUnitSystem;
 
-            if (currentFormatOptions.ToString() == StringTable.GetImperialUnits())
+            if (displayUnitSystem.ToString() == StringTable.GetImperialUnits())
                 TaskDialog.Show(StringTable.GetMessageTitle(), StringTable.GetTotalLengthPrefix() + Math.Round(Total_Length, 2).ToString() +
                     StringTable.GetFeetSuffix());
             else 
@@ -63,14 +63,14 @@ namespace App.Dialogs
 
         public string GetName() => StringTable.GetHandlerName();
 
-        private Parameter Method_length(Element elem)
+        private Parameter FindLengthParameter(Element elem)
         {
-            foreach (String plabel in parameters.Values)
+            foreach (String parameterName in parameters.Values)
             {
-                Parameter paramy = elem.LookupParameter(plabel);
+                Parameter parameter = elem.LookupParameter(parameterName);
 
-                if (paramy != null)
-                    return paramy;
+                if (parameter != null)
+                    return parameter;
             }
             return null;
         }
