@@ -13,7 +13,7 @@ namespace AG_Add_Areas
 {
     class App : IExternalApplication
     {
-        private string tabName = StringTable.GetPanelName();
+        private string panelName = StringTable.GetPanelName();
 
         private static string GetTextFromConfig(string field)
         {
@@ -56,9 +56,9 @@ namespace AG_Add_Areas
             CreateRibbon(a);
             a.ControlledApplication.ApplicationInitialized += (Object sender, Autodesk.Revit.DB.Events.ApplicationInitializedEventArgs args) =>
             {
-                string str1 = GetTextFromConfig(StringTable.GetTabNameKey());
-                string str2 = GetTextFromConfig(StringTable.GetPanelKey());
-                this.DistributeRibbonPanels(StringTable.GetAddInsTab(), this.tabName, str1, str2);
+                string targetTab = GetTextFromConfig(StringTable.GetTabNameKey());
+                string targetPanel = GetTextFromConfig(StringTable.GetPanelKey());
+                this.DistributeRibbonPanels(StringTable.GetAddInsTab(), this.panelName, targetTab, targetPanel);
             };
             return Result.Succeeded;
         }
@@ -75,7 +75,7 @@ namespace AG_Add_Areas
             {
                 Autodesk.Windows.RibbonPanel ribbonPanel = (Autodesk.Windows.RibbonPanel)null;
                 RibbonTab sourceTab = null;
-                bool flag = false;
+                bool panelFound = false;
                 foreach (RibbonTab tab in (Collection<RibbonTab>)ComponentManager.Ribbon.Tabs)
                 {
                     if (tab.Id.Equals(fromTab, StringComparison.OrdinalIgnoreCase))
@@ -86,11 +86,11 @@ namespace AG_Add_Areas
                             {
                                 ribbonPanel = panel;
                                 sourceTab = tab;
-                                flag = true;
+                                panelFound = true;
                                 break;
                             }
                         }
-                        if (flag)
+                        if (panelFound)
                             break;
                     }
                 }
