@@ -11,7 +11,7 @@ namespace TorraLix
 {
     partial class App : IExternalApplication
     {
-        private string tabName = StringTable.GetInternalName();
+        private string panelName = StringTable.GetInternalName();
 
         private static string GetTextFromConfig(string field)
         {
@@ -33,9 +33,9 @@ namespace TorraLix
             CreateRibbon(a);
             a.ControlledApplication.ApplicationInitialized += (Object sender, Autodesk.Revit.DB.Events.ApplicationInitializedEventArgs args) =>
             {
-                string str1 = GetTextFromConfig(StringTable.GetTabNameKey());
-                string str2 = GetTextFromConfig(StringTable.GetPanelKey());
-                this.DistributeRibbonPanels(StringTable.GetAddInsTab(), this.tabName, str1, str2);
+                string targetTab = GetTextFromConfig(StringTable.GetTabNameKey());
+                string targetPanel = GetTextFromConfig(StringTable.GetPanelKey());
+                this.DistributeRibbonPanels(StringTable.GetAddInsTab(), this.panelName, targetTab, targetPanel);
             };
             return Result.Succeeded;
         }
@@ -52,7 +52,7 @@ namespace TorraLix
             {
                 Autodesk.Windows.RibbonPanel ribbonPanel = (Autodesk.Windows.RibbonPanel)null;
                 RibbonTab sourceTab = null;
-                bool flag = false;
+                bool panelFound = false;
                 foreach (RibbonTab tab in (Collection<RibbonTab>)ComponentManager.Ribbon.Tabs)
                 {
                     if (tab.Id.Equals(fromTab, StringComparison.OrdinalIgnoreCase))
@@ -63,11 +63,11 @@ namespace TorraLix
                             {
                                 ribbonPanel = panel;
                                 sourceTab = tab;
-                                flag = true;
+                                panelFound = true;
                                 break;
                             }
                         }
-                        if (flag)
+                        if (panelFound)
                             break;
                     }
                 }
