@@ -47,7 +47,7 @@ namespace App.Dialogs
        =>
             new DelegateSelectionFilter(
               predicate.Invoke,
-              ( e, p ) => true
+              ( reference, position ) => true
             );
 
         #endregion

@@ -10,10 +10,10 @@ internal class StringTable
     internal static byte[] EncodedData;
     internal static string[] StringCache;
 
-    private static string Decode(int _indx, int _start, int _length)
+    private static string Decode(int index, int offset, int length)
     {
-        string str = Encoding.UTF8.GetString(StringTable.EncodedData, _start, _length);
-        StringTable.StringCache[_indx] = str;
+        string str = Encoding.UTF8.GetString(StringTable.EncodedData, offset, length);
+        StringTable.StringCache[index] = str;
         return str;
     }
 
