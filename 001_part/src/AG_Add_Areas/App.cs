@@ -73,7 +73,7 @@ namespace AG_Add_Areas
         {
             try
             {
-                Autodesk.Windows.RibbonPanel ribbonPanel = (Autodesk.Windows.RibbonPanel)null;
+                Autodesk.Windows.RibbonPanel ribbonPanel = null;
                 RibbonTab sourceTab = null;
                 bool panelFound = false;
                 foreach (RibbonTab tab in (Collection<RibbonTab>)ComponentManager.Ribbon.Tabs)

@@ -72,8 +72,7 @@ namespace App.Usage
                 else
                 {
                     XDocument xDoc = XDocument.Load(tallyPath);
-                    System.Collections.IEnumerable nodeExists = null;
-                    nodeExists = xDoc.Descendants(StringTable.GetMonthElement()).Where(p => p.Element(StringTable.GetMonthNumberElement()).Value.Equals(monthNumber.ToString()));
+                    System.Collections.IEnumerable nodeExists = xDoc.Descendants(StringTable.GetMonthElement()).Where(p => p.Element(StringTable.GetMonthNumberElement()).Value.Equals(monthNumber.ToString()));
                     IEnumerable<XElement> nodeTrackingExists = xDoc.Descendants(StringTable.GetMonthElement()).Where(p => p.Element(StringTable.GetMonthNumberElement()).Value.Equals(monthNumber.ToString()));
                     Int32 Count = nodeTrackingExists.Count();
                     if (Count == 0)
