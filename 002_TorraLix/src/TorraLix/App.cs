@@ -50,7 +50,7 @@ namespace TorraLix
         {
             try
             {
-                Autodesk.Windows.RibbonPanel ribbonPanel = (Autodesk.Windows.RibbonPanel)null;
+                Autodesk.Windows.RibbonPanel ribbonPanel = null;
                 RibbonTab sourceTab = null;
                 bool panelFound = false;
                 foreach (RibbonTab tab in (Collection<RibbonTab>)ComponentManager.Ribbon.Tabs)
