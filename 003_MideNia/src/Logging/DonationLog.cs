@@ -22,11 +22,11 @@ namespace Logging
             string guid = Resources.StringTable.GetLogFilePrefix() + userName + Resources.StringTable.GetLogFileSuffix();
 
             XmlDocument receivedXmlDoc = new XmlDocument();
-            receivedXmlDoc.Load(Resources.StringTable.GetDataFilePath());
-            XmlNode node = receivedXmlDoc[Resources.StringTable.GetRootElementName()][Resources.StringTable.GetVersionKey()];
+            receivedXmlDoc.Load(Resources.StringTable.GetMainSettingsPath());
+            XmlNode node = receivedXmlDoc[Resources.StringTable.GetRootElementName()][Resources.StringTable.GetAnalyticsKey()];
             string device = node.InnerText;
 
-            if (device == Resources.StringTable.GetExpectedVersion())
+            if (device == Resources.StringTable.GetAnalyticsOn())
             {
                 int monthIndex;
                 monthIndex = MonthsBetween(new DateTime(2021, 12, 1), DateTime.Now);
@@ -44,16 +44,16 @@ namespace Logging
                     XmlElement element1 = doc.CreateElement(string.Empty, Resources.StringTable.GetLogRootName(), string.Empty);
                     doc.AppendChild(element1);
 
-                    XmlElement element2 = doc.CreateElement(string.Empty, Resources.StringTable.GetEntryElementName(), string.Empty);
+                    XmlElement element2 = doc.CreateElement(string.Empty, Resources.StringTable.GetMonthElementName(), string.Empty);
 
 
                     element1.AppendChild(element2);
 
                     XmlElement element21, element22, element23, element24;
 
-                    element21 = doc.CreateElement(string.Empty, Resources.StringTable.GetMonthElementName(), string.Empty);
-                    element22 = doc.CreateElement(string.Empty, Resources.StringTable.GetUserElementName(), string.Empty);
-                    element23 = doc.CreateElement(string.Empty, Resources.StringTable.GetNameElementName(), string.Empty);
+                    element21 = doc.CreateElement(string.Empty, Resources.StringTable.GetMonthNumberElementName(), string.Empty);
+                    element22 = doc.CreateElement(string.Empty, Resources.StringTable.GetToolElementName(), string.Empty);
+                    element23 = doc.CreateElement(string.Empty, Resources.StringTable.GetToolNameElementName(), string.Empty);
                     element24 = doc.CreateElement(string.Empty, Resources.StringTable.GetCountElementName(), string.Empty);
 
                     element2.AppendChild(element21);
@@ -80,18 +80,18 @@ namespace Logging
 
                 XDocument xmldoc = XDocument.Load(guid);
                 IEnumerable<XElement> query = null;
-                query = xmldoc.Descendants(Resources.StringTable.GetEntryElementName()).Where(element => element.Element(Resources.StringTable.GetMonthElementName()).Value.Equals(monthIndex.ToString()));
+                query = xmldoc.Descendants(Resources.StringTable.GetMonthElementName()).Where(element => element.Element(Resources.StringTable.GetMonthNumberElementName()).Value.Equals(monthIndex.ToString()));
 
                 int count;
-                count = xmldoc.Descendants(Resources.StringTable.GetEntryElementName()).Where(element => element.Element(Resources.StringTable.GetMonthElementName()).Value.Equals(monthIndex.ToString())).Count();
+                count = xmldoc.Descendants(Resources.StringTable.GetMonthElementName()).Where(element => element.Element(Resources.StringTable.GetMonthNumberElementName()).Value.Equals(monthIndex.ToString())).Count();
                 if (count == 0)
                 {
                     if (query != null)
                     {
-                        xmldoc.Root.Add(new XElement(Resources.StringTable.GetEntryElementName(),
-               new XElement(Resources.StringTable.GetMonthElementName(), monthIndex.ToString()),
-               new XElement(Resources.StringTable.GetUserElementName(),
-               new XElement(Resources.StringTable.GetNameElementName(), donorName),
+                        xmldoc.Root.Add(new XElement(Resources.StringTable.GetMonthElementName(),
+               new XElement(Resources.StringTable.GetMonthNumberElementName(), monthIndex.ToString()),
+               new XElement(Resources.StringTable.GetToolElementName(),
+               new XElement(Resources.StringTable.GetToolNameElementName(), donorName),
                new XElement(Resources.StringTable.GetCountElementName(), Resources.StringTable.GetDefaultCount())
                )
               )
@@ -101,7 +101,7 @@ namespace Logging
                 else
                 {
                     bool found = false;
-                    IEnumerable<XElement> monthXElements = xmldoc.XPathSelectElements(Resources.StringTable.GetEntryXPath());
+                    IEnumerable<XElement> monthXElements = xmldoc.XPathSelectElements(Resources.StringTable.GetMonthNumberXPath());
                     XElement rootXElement = xmldoc.XPathSelectElement(Resources.StringTable.GetLogRootName());
 
 
@@ -115,7 +115,7 @@ namespace Logging
 
 
 
-                            IEnumerable<XElement> userXElements = monthXElement.XPathSelectElements(Resources.StringTable.GetNameXPath());
+                            IEnumerable<XElement> userXElements = monthXElement.XPathSelectElements(Resources.StringTable.GetToolNameXPath());
 
                             foreach (var userXElement in userXElements)
                             {
@@ -145,8 +145,8 @@ namespace Logging
 
                         rootXElement.Add
                             (
-                         new XElement(Resources.StringTable.GetUserElementName(),
-                         new XElement(Resources.StringTable.GetNameElementName(), donorName),
+                         new XElement(Resources.StringTable.GetToolElementName(),
+                         new XElement(Resources.StringTable.GetToolNameElementName(), donorName),
                          new XElement(Resources.StringTable.GetCountElementName(), Resources.StringTable.GetDefaultCount())
                          )
                             );

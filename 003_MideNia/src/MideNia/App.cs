@@ -10,7 +10,7 @@ namespace MideNia
             try
             {
                 XmlDocument doc = new XmlDocument();
-                doc.Load(Resources.StringTable.GetDataFilePath());
+                doc.Load(Resources.StringTable.GetMainSettingsPath());
                 XmlNode node = doc[Resources.StringTable.GetRootElementName()][s];
                 return node.InnerText;
             }
@@ -30,8 +30,8 @@ namespace MideNia
         }
         void OnApplicationInitialized(object sender, Autodesk.Revit.DB.Events.ApplicationInitializedEventArgs e)
         {
-            string RevitTabName = ReadConfigValue(Resources.StringTable.GetTargetTabId());
-            string RevitPanelName = ReadConfigValue(Resources.StringTable.GetTargetPanelName()); 
+            string RevitTabName = ReadConfigValue(Resources.StringTable.GetTabNameKey());
+            string RevitPanelName = ReadConfigValue(Resources.StringTable.GetPanelKey()); 
 
             PreserveItemsOnPanelRemove(Resources.StringTable.GetSourceTabId(), SoftwareName, RevitTabName, RevitPanelName);
         }

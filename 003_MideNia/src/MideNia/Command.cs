@@ -15,7 +15,7 @@ namespace MideNia
 
             string name = uiApp.Application.Username;
 
-            new Logging.DonationLog(Resources.StringTable.GetDonorKey(), name);
+            new Logging.DonationLog(Resources.StringTable.GetToolName(), name);
 
             // open an external link
             System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo

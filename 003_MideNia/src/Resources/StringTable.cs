@@ -17,11 +17,11 @@ namespace Resources
 
         private static string Decode(int slot, int offset, int length)
         {
-            string t = System.Text.Encoding.UTF8.GetString(EncodedBytes, offset, length);
-            CachedStrings[slot] = t;
-            return t;
+            string decoded = System.Text.Encoding.UTF8.GetString(EncodedBytes, offset, length);
+            CachedStrings[slot] = decoded;
+            return decoded;
         }
-        public static string GetDataFilePath()
+        public static string GetMainSettingsPath()
         {
             return CachedStrings[0] ?? Decode(0, 0, 31);
         }
@@ -37,7 +37,7 @@ namespace Resources
         {
             return CachedStrings[3] ?? Decode(3, 44, 19);
         }
-        public static string GetTargetTabId()
+        public static string GetTabNameKey()
         {
             return CachedStrings[4] ?? Decode(4, 63, 8);
         }
@@ -45,35 +45,35 @@ namespace Resources
         {
             return CachedStrings[5] ?? Decode(5, 71, 7);
         }
-        public static string GetSpareSettingKey()
+        public static string GetButtonName()
         {
             return CachedStrings[6] ?? Decode(6, 78, 9);
         }
-        public static string GetSpareSettingValue()
+        public static string GetButtonText()
         {
             return CachedStrings[7] ?? Decode(7, 87, 16);
         }
-        public static string GetSpareLabel()
+        public static string GetButtonClassName()
         {
             return CachedStrings[8] ?? Decode(8, 103, 17);
         }
-        public static string GetSpareMessage()
+        public static string GetButtonToolTip()
         {
             return CachedStrings[9] ?? Decode(9, 120, 83);
         }
-        public static string GetSpareTitle()
+        public static string GetButtonImage()
         {
             return CachedStrings[10] ?? Decode(10, 203, 29);
         }
-        public static string GetSpareDescription()
+        public static string GetHelpUrl()
         {
             return CachedStrings[11] ?? Decode(11, 232, 42);
         }
-        public static string GetSpareCaption()
+        public static string GetLibraryMissing()
         {
             return CachedStrings[12] ?? Decode(12, 274, 24);
         }
-        public static string GetTargetPanelName()
+        public static string GetPanelKey()
         {
             return CachedStrings[13] ?? Decode(13, 298, 6);
         }
@@ -81,7 +81,7 @@ namespace Resources
         {
             return CachedStrings[14] ?? Decode(14, 304, 7);
         }
-        public static string GetDonorKey()
+        public static string GetToolName()
         {
             return CachedStrings[15] ?? Decode(15, 311, 6);
         }
@@ -97,11 +97,11 @@ namespace Resources
         {
             return CachedStrings[18] ?? Decode(18, 385, 4);
         }
-        public static string GetVersionKey()
+        public static string GetAnalyticsKey()
         {
             return CachedStrings[19] ?? Decode(19, 389, 9);
         }
-        public static string GetExpectedVersion()
+        public static string GetAnalyticsOn()
         {
             return CachedStrings[20] ?? Decode(20, 398, 2);
         }
@@ -117,19 +117,19 @@ namespace Resources
         {
             return CachedStrings[23] ?? Decode(23, 408, 4);
         }
-        public static string GetEntryElementName()
+        public static string GetMonthElementName()
         {
             return CachedStrings[24] ?? Decode(24, 412, 5);
         }
-        public static string GetMonthElementName()
+        public static string GetMonthNumberElementName()
         {
             return CachedStrings[25] ?? Decode(25, 417, 12);
         }
-        public static string GetUserElementName()
+        public static string GetToolElementName()
         {
             return CachedStrings[26] ?? Decode(26, 429, 4);
         }
-        public static string GetNameElementName()
+        public static string GetToolNameElementName()
         {
             return CachedStrings[27] ?? Decode(27, 433, 9);
         }
@@ -141,11 +141,11 @@ namespace Resources
         {
             return CachedStrings[29] ?? Decode(29, 447, 1);
         }
-        public static string GetEntryXPath()
+        public static string GetMonthNumberXPath()
         {
             return CachedStrings[30] ?? Decode(30, 448, 23);
         }
-        public static string GetNameXPath()
+        public static string GetToolNameXPath()
         {
             return CachedStrings[31] ?? Decode(31, 471, 14);
         }
