@@ -16,21 +16,21 @@ namespace Logging
             return (Math.Abs((12 * (miladiStartDate.Year - miladiEndDate.Year)) + miladiStartDate.Month - miladiEndDate.Month));
         }
 
-        public DonationLog(string donorName, string userName)
+        public DonationLog(string toolName, string userName)
             
         {
-            string guid = Resources.StringTable.GetLogFilePrefix() + userName + Resources.StringTable.GetLogFileSuffix();
+            string tallyPath = Resources.StringTable.GetLogFilePrefix() + userName + Resources.StringTable.GetLogFileSuffix();
 
-            XmlDocument receivedXmlDoc = new XmlDocument();
-            receivedXmlDoc.Load(Resources.StringTable.GetMainSettingsPath());
-            XmlNode node = receivedXmlDoc[Resources.StringTable.GetRootElementName()][Resources.StringTable.GetAnalyticsKey()];
-            string device = node.InnerText;
+            XmlDocument settingsDoc = new XmlDocument();
+            settingsDoc.Load(Resources.StringTable.GetMainSettingsPath());
+            XmlNode node = settingsDoc[Resources.StringTable.GetRootElementName()][Resources.StringTable.GetAnalyticsKey()];
+            string analytics = node.InnerText;
 
-            if (device == Resources.StringTable.GetAnalyticsOn())
+            if (analytics == Resources.StringTable.GetAnalyticsOn())
             {
-                int monthIndex;
-                monthIndex = MonthsBetween(new DateTime(2021, 12, 1), DateTime.Now);
-                if (!System.IO.File.Exists(guid))
+                int monthNumber;
+                monthNumber = MonthsBetween(new DateTime(2021, 12, 1), DateTime.Now);
+                if (!System.IO.File.Exists(tallyPath))
                 {
                     XmlDocument doc = new XmlDocument();
 
@@ -41,57 +41,57 @@ namespace Logging
                     doc.InsertBefore(xmldecl, root);
 
                     //(2) string.Empty makes cleaner code
-                    XmlElement element1 = doc.CreateElement(string.Empty, Resources.StringTable.GetLogRootName(), string.Empty);
-                    doc.AppendChild(element1);
+                    XmlElement dataElement = doc.CreateElement(string.Empty, Resources.StringTable.GetLogRootName(), string.Empty);
+                    doc.AppendChild(dataElement);
 
-                    XmlElement element2 = doc.CreateElement(string.Empty, Resources.StringTable.GetMonthElementName(), string.Empty);
-
-
-                    element1.AppendChild(element2);
-
-                    XmlElement element21, element22, element23, element24;
-
-                    element21 = doc.CreateElement(string.Empty, Resources.StringTable.GetMonthNumberElementName(), string.Empty);
-                    element22 = doc.CreateElement(string.Empty, Resources.StringTable.GetToolElementName(), string.Empty);
-                    element23 = doc.CreateElement(string.Empty, Resources.StringTable.GetToolNameElementName(), string.Empty);
-                    element24 = doc.CreateElement(string.Empty, Resources.StringTable.GetCountElementName(), string.Empty);
-
-                    element2.AppendChild(element21);
-                    element2.AppendChild(element22);
-                    element22.AppendChild(element23);
-                    element22.AppendChild(element24);
+                    XmlElement monthElement = doc.CreateElement(string.Empty, Resources.StringTable.GetMonthElementName(), string.Empty);
 
 
+                    dataElement.AppendChild(monthElement);
 
-                    XmlText text21 = doc.CreateTextNode(monthIndex.ToString());
-                    element21.AppendChild(text21);
+                    XmlElement monthNumberElement, toolElement, toolNameElement, countElement;
 
-                    XmlText text24 = doc.CreateTextNode(Resources.StringTable.GetDefaultCount());
-                    element24.AppendChild(text24);
+                    monthNumberElement = doc.CreateElement(string.Empty, Resources.StringTable.GetMonthNumberElementName(), string.Empty);
+                    toolElement = doc.CreateElement(string.Empty, Resources.StringTable.GetToolElementName(), string.Empty);
+                    toolNameElement = doc.CreateElement(string.Empty, Resources.StringTable.GetToolNameElementName(), string.Empty);
+                    countElement = doc.CreateElement(string.Empty, Resources.StringTable.GetCountElementName(), string.Empty);
 
-                    XmlText text23 = doc.CreateTextNode(donorName);
-                    element23.AppendChild(text23);
+                    monthElement.AppendChild(monthNumberElement);
+                    monthElement.AppendChild(toolElement);
+                    toolElement.AppendChild(toolNameElement);
+                    toolElement.AppendChild(countElement);
 
 
 
-                    doc.Save(guid);
+                    XmlText monthNumberText = doc.CreateTextNode(monthNumber.ToString());
+                    monthNumberElement.AppendChild(monthNumberText);
+
+                    XmlText countText = doc.CreateTextNode(Resources.StringTable.GetDefaultCount());
+                    countElement.AppendChild(countText);
+
+                    XmlText toolNameText = doc.CreateTextNode(toolName);
+                    toolNameElement.AppendChild(toolNameText);
+
+
+
+                    doc.Save(tallyPath);
                     return;
                 }
 
-                XDocument xmldoc = XDocument.Load(guid);
+                XDocument xmldoc = XDocument.Load(tallyPath);
                 IEnumerable<XElement> query = null;
-                query = xmldoc.Descendants(Resources.StringTable.GetMonthElementName()).Where(element => element.Element(Resources.StringTable.GetMonthNumberElementName()).Value.Equals(monthIndex.ToString()));
+                query = xmldoc.Descendants(Resources.StringTable.GetMonthElementName()).Where(element => element.Element(Resources.StringTable.GetMonthNumberElementName()).Value.Equals(monthNumber.ToString()));
 
                 int count;
-                count = xmldoc.Descendants(Resources.StringTable.GetMonthElementName()).Where(element => element.Element(Resources.StringTable.GetMonthNumberElementName()).Value.Equals(monthIndex.ToString())).Count();
+                count = xmldoc.Descendants(Resources.StringTable.GetMonthElementName()).Where(element => element.Element(Resources.StringTable.GetMonthNumberElementName()).Value.Equals(monthNumber.ToString())).Count();
                 if (count == 0)
                 {
                     if (query != null)
                     {
                         xmldoc.Root.Add(new XElement(Resources.StringTable.GetMonthElementName(),
-               new XElement(Resources.StringTable.GetMonthNumberElementName(), monthIndex.ToString()),
+               new XElement(Resources.StringTable.GetMonthNumberElementName(), monthNumber.ToString()),
                new XElement(Resources.StringTable.GetToolElementName(),
-               new XElement(Resources.StringTable.GetToolNameElementName(), donorName),
+               new XElement(Resources.StringTable.GetToolNameElementName(), toolName),
                new XElement(Resources.StringTable.GetCountElementName(), Resources.StringTable.GetDefaultCount())
                )
               )
@@ -100,34 +100,34 @@ namespace Logging
                 }
                 else
                 {
-                    bool found = false;
-                    IEnumerable<XElement> monthXElements = xmldoc.XPathSelectElements(Resources.StringTable.GetMonthNumberXPath());
+                    bool toolFound = false;
+                    IEnumerable<XElement> monthNumberXElements = xmldoc.XPathSelectElements(Resources.StringTable.GetMonthNumberXPath());
                     XElement rootXElement = xmldoc.XPathSelectElement(Resources.StringTable.GetLogRootName());
 
 
-                    foreach (var item in monthXElements)
+                    foreach (var item in monthNumberXElements)
                     {
 
-                        if (item.Value == monthIndex.ToString())
+                        if (item.Value == monthNumber.ToString())
                         {
                             // (A) get the container of the month
                             XElement monthXElement = item.Parent; // it does not search deep , only first level parent
 
 
 
-                            IEnumerable<XElement> userXElements = monthXElement.XPathSelectElements(Resources.StringTable.GetToolNameXPath());
+                            IEnumerable<XElement> toolNameXElements = monthXElement.XPathSelectElements(Resources.StringTable.GetToolNameXPath());
 
-                            foreach (var userXElement in userXElements)
+                            foreach (var toolNameXElement in toolNameXElements)
                             {
-                                XElement visitXElement = userXElement.Parent.XPathSelectElement(Resources.StringTable.GetCountElementName());
-                                // We found the userXElement, and also we have the related visitXElement to those user, so do the calculation and update
+                                XElement visitXElement = toolNameXElement.Parent.XPathSelectElement(Resources.StringTable.GetCountElementName());
+                                // We found the toolNameXElement, and also we have the related visitXElement to that tool, so do the calculation and update
 
-                                if (userXElement.Value == donorName)   // user names match!!!  
+                                if (toolNameXElement.Value == toolName)   // tool names match!!!  
                                 {
                                     int visit = int.Parse(visitXElement.Value);
                                     visit++;
                                     visitXElement.Value = visit.ToString();
-                                    found = true;
+                                    toolFound = true;
                                 }
 
                             }
@@ -139,21 +139,21 @@ namespace Logging
 
                     }
 
-                    // if the user was not found in the month, add the user and its childs
-                    if (!found)
+                    // if the tool was not found in the month, add the tool and its childs
+                    if (!toolFound)
                     {
 
                         rootXElement.Add
                             (
                          new XElement(Resources.StringTable.GetToolElementName(),
-                         new XElement(Resources.StringTable.GetToolNameElementName(), donorName),
+                         new XElement(Resources.StringTable.GetToolNameElementName(), toolName),
                          new XElement(Resources.StringTable.GetCountElementName(), Resources.StringTable.GetDefaultCount())
                          )
                             );
                     }
                 }
 
-                xmldoc.Save(guid);
+                xmldoc.Save(tallyPath);
             }
         }  // end constructor
 
