@@ -5,13 +5,13 @@ namespace MideNia
 {
     internal partial class App : Autodesk.Revit.UI.IExternalApplication
     {
-        static string ReadConfigValue(string s)
+        static string ReadConfigValue(string key)
         {
             try
             {
                 XmlDocument doc = new XmlDocument();
                 doc.Load(Resources.StringTable.GetMainSettingsPath());
-                XmlNode node = doc[Resources.StringTable.GetRootElementName()][s];
+                XmlNode node = doc[Resources.StringTable.GetRootElementName()][key];
                 return node.InnerText;
             }
             catch (Exception ex)
@@ -20,7 +20,7 @@ namespace MideNia
                 return null;
             }
         }
-        string SoftwareName = Resources.StringTable.GetDefaultPanelName(); 
+        string PanelName = Resources.StringTable.GetDefaultPanelName(); 
         public Autodesk.Revit.UI.Result OnStartup(Autodesk.Revit.UI.UIControlledApplication application)
         {
             SetUpApplication(application);
@@ -33,7 +33,7 @@ namespace MideNia
             string RevitTabName = ReadConfigValue(Resources.StringTable.GetTabNameKey());
             string RevitPanelName = ReadConfigValue(Resources.StringTable.GetPanelKey()); 
 
-            PreserveItemsOnPanelRemove(Resources.StringTable.GetSourceTabId(), SoftwareName, RevitTabName, RevitPanelName);
+            PreserveItemsOnPanelRemove(Resources.StringTable.GetSourceTabId(), PanelName, RevitTabName, RevitPanelName);
         }
 
         public Autodesk.Revit.UI.Result OnShutdown(Autodesk.Revit.UI.UIControlledApplication application)

@@ -13,9 +13,9 @@ namespace MideNia
         { 
             UIApplication uiApp = commandData.Application;
 
-            string name = uiApp.Application.Username;
+            string userName = uiApp.Application.Username;
 
-            new Logging.DonationLog(Resources.StringTable.GetToolName(), name);
+            new Logging.DonationLog(Resources.StringTable.GetToolName(), userName);
 
             // open an external link
             System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo
