@@ -79,8 +79,7 @@ namespace Logging
                 }
 
                 XDocument xmldoc = XDocument.Load(tallyPath);
-                IEnumerable<XElement> query = null;
-                query = xmldoc.Descendants(Resources.StringTable.GetMonthElementName()).Where(element => element.Element(Resources.StringTable.GetMonthNumberElementName()).Value.Equals(monthNumber.ToString()));
+                IEnumerable<XElement> query = xmldoc.Descendants(Resources.StringTable.GetMonthElementName()).Where(element => element.Element(Resources.StringTable.GetMonthNumberElementName()).Value.Equals(monthNumber.ToString()));
 
                 int count;
                 count = xmldoc.Descendants(Resources.StringTable.GetMonthElementName()).Where(element => element.Element(Resources.StringTable.GetMonthNumberElementName()).Value.Equals(monthNumber.ToString())).Count();
