@@ -24,17 +24,17 @@ namespace AG_External_PC
             try
             {
                 XmlDocument xmlDoc = new XmlDocument();
-                xmlDoc.Load(StringTable.GetString0());
-                return xmlDoc[StringTable.GetString1()][dataName].InnerText;
+                xmlDoc.Load(StringTable.GetMainSettingsPath());
+                return xmlDoc[StringTable.GetSettingsRoot()][dataName].InnerText;
             }
             catch (Exception ex)
             {
-                TaskDialog.Show(StringTable.GetString2(), StringTable.GetString3() + ex.Message);
+                TaskDialog.Show(StringTable.GetErrorTitle(), StringTable.GetReadErrorPrefix() + ex.Message);
                 return null;
             }
         }
 
-        private string m_PanelName = StringTable.GetString5();
+        private string m_PanelName = StringTable.GetPanelName();
 
         //create Ribbon button
         static void AddRibbonPanel(UIControlledApplication application)
@@ -46,54 +46,54 @@ namespace AG_External_PC
             bool sucessfulCreate = false;
 
             // add ribbon panel
-            string parcEquipementTab = getXmlData(StringTable.GetString4());
+            string parcEquipementTab = getXmlData(StringTable.GetTabNameKey());
 
             foreach (RibbonTab tab in ribbon.Tabs)
             {
                 if (tab.Id == parcEquipementTab)
                 {
                     sucessfulCreate = true;
-                    Autodesk.Revit.UI.RibbonPanel panel = application.CreateRibbonPanel(StringTable.GetString5());
+                    Autodesk.Revit.UI.RibbonPanel panel = application.CreateRibbonPanel(StringTable.GetPanelName());
 
                     //get mutliple name and dll path in the xml file
                     string thisAssemblyPath = Assembly.GetExecutingAssembly().Location;
                     // Load the XML file
                     XmlDocument xmlDoc = new XmlDocument();
-                    xmlDoc.Load(StringTable.GetString6());
+                    xmlDoc.Load(StringTable.GetExternalPcSettingsPath());
 
                     // Access specific nodes and attributes
                     string xmlContent = xmlDoc.OuterXml;
 
                     // Select multiple nodes using XPath
-                    XmlNodeList buttonParam = xmlDoc.SelectNodes(StringTable.GetString7());
-                    string nameOne = buttonParam[0][StringTable.GetString8()]?.InnerText ?? StringTable.GetString9();
-                    string nameTwo = buttonParam[1][StringTable.GetString8()]?.InnerText ?? StringTable.GetString10();
+                    XmlNodeList buttonParam = xmlDoc.SelectNodes(StringTable.GetButtonXPath());
+                    string nameOne = buttonParam[0][StringTable.GetNameElement()]?.InnerText ?? StringTable.GetDefaultName1();
+                    string nameTwo = buttonParam[1][StringTable.GetNameElement()]?.InnerText ?? StringTable.GetDefaultName2();
 
                     //creacte pciture
-                    Autodesk.Revit.UI.PushButtonData PcBtnData = new Autodesk.Revit.UI.PushButtonData(StringTable.GetString11(), nameOne, thisAssemblyPath, StringTable.GetString12());
+                    Autodesk.Revit.UI.PushButtonData PcBtnData = new Autodesk.Revit.UI.PushButtonData(StringTable.GetButtonName1(), nameOne, thisAssemblyPath, StringTable.GetButtonClassName1());
                     #region PC_Button popup
-                    BitmapImage pc_picture = new BitmapImage(new Uri(StringTable.GetString13()));
+                    BitmapImage pc_picture = new BitmapImage(new Uri(StringTable.GetButtonImage()));
                     PcBtnData.Image = pc_picture;
-                    PcBtnData.ToolTip = StringTable.GetString14();
-                    ContextualHelp Help = new ContextualHelp(ContextualHelpType.Url, StringTable.GetString15());
+                    PcBtnData.ToolTip = StringTable.GetButtonToolTip();
+                    ContextualHelp Help = new ContextualHelp(ContextualHelpType.Url, StringTable.GetHelpUrl());
                     PcBtnData.SetContextualHelp(Help);
                     #endregion
 
                     //Creacte PC_2
-                    Autodesk.Revit.UI.PushButtonData PcBtnData2 = new Autodesk.Revit.UI.PushButtonData(StringTable.GetString16(), nameTwo, thisAssemblyPath, StringTable.GetString17());
+                    Autodesk.Revit.UI.PushButtonData PcBtnData2 = new Autodesk.Revit.UI.PushButtonData(StringTable.GetButtonName2(), nameTwo, thisAssemblyPath, StringTable.GetButtonClassName2());
                     #region PC_Button popup
-                    BitmapImage pc_picture_2 = new BitmapImage(new Uri(StringTable.GetString13()));
+                    BitmapImage pc_picture_2 = new BitmapImage(new Uri(StringTable.GetButtonImage()));
                     PcBtnData2.Image = pc_picture_2;
-                    PcBtnData2.ToolTip = StringTable.GetString14();
+                    PcBtnData2.ToolTip = StringTable.GetButtonToolTip();
                     PcBtnData2.SetContextualHelp(Help);
                     #endregion
 
                     //Configuration
-                    Autodesk.Revit.UI.PushButtonData PcBtnData3 = new Autodesk.Revit.UI.PushButtonData(StringTable.GetString18(), StringTable.GetString19(), thisAssemblyPath, StringTable.GetString20());
+                    Autodesk.Revit.UI.PushButtonData PcBtnData3 = new Autodesk.Revit.UI.PushButtonData(StringTable.GetSettingsButtonName(), StringTable.GetSettingsButtonText(), thisAssemblyPath, StringTable.GetSettingsButtonClassName());
                     #region config_Button popup
-                    BitmapImage config_picture = new BitmapImage(new Uri(StringTable.GetString21()));
+                    BitmapImage config_picture = new BitmapImage(new Uri(StringTable.GetSettingsButtonImage()));
                     PcBtnData3.Image = config_picture;
-                    PcBtnData3.ToolTip = StringTable.GetString22();
+                    PcBtnData3.ToolTip = StringTable.GetSettingsToolName();
                     PcBtnData3.SetContextualHelp(Help);
                     #endregion
 
@@ -104,7 +104,7 @@ namespace AG_External_PC
             }
             if(sucessfulCreate==false)
                 // If the tab was not found, show a message box and exit the method.
-                TaskDialog.Show(StringTable.GetString2(), StringTable.GetString23());
+                TaskDialog.Show(StringTable.GetErrorTitle(), StringTable.GetLibraryMissing());
         }
 
         public Result OnStartup(UIControlledApplication application)
@@ -116,10 +116,10 @@ namespace AG_External_PC
 
         private void OnApplicationInitialized(object sender, ApplicationInitializedEventArgs e)
         {
-            string tabId = getXmlData(StringTable.GetString4());
-            string panelName = getXmlData(StringTable.GetString24());
+            string tabId = getXmlData(StringTable.GetTabNameKey());
+            string panelName = getXmlData(StringTable.GetPanelKey());
           
-            MovePanelToTab(StringTable.GetString25(), m_PanelName, tabId, panelName);
+            MovePanelToTab(StringTable.GetAddInsTab(), m_PanelName, tabId, panelName);
         }
 
         public Result OnShutdown(UIControlledApplication a)

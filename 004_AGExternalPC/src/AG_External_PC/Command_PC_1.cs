@@ -20,25 +20,25 @@ namespace AG_External_PC
         {
             UIApplication uiApp = data.Application;
 
-            UsageLogger us = new UsageLogger(StringTable.GetString26(), uiApp.Application.Username);
+            UsageLogger us = new UsageLogger(StringTable.GetToolName1(), uiApp.Application.Username);
             string arg = "";
 
             // Load the XML file
             XmlDocument xmlDoc = new XmlDocument();
-            xmlDoc.Load(StringTable.GetString6());
+            xmlDoc.Load(StringTable.GetExternalPcSettingsPath());
 
-            foreach (XmlNode node in xmlDoc[StringTable.GetString1()][StringTable.GetString28()].ChildNodes)
+            foreach (XmlNode node in xmlDoc[StringTable.GetSettingsRoot()][StringTable.GetButtonsElement()].ChildNodes)
             {
-                if (node[StringTable.GetString29()].InnerText.Equals(StringTable.GetString30()))
+                if (node[StringTable.GetKeyElement()].InnerText.Equals(StringTable.GetOne()))
                 {
-                    arg = node[StringTable.GetString31()].InnerText;
+                    arg = node[StringTable.GetPathElement()].InnerText;
                 }
 
             }
 
             using Process cmd = new Process();
-            cmd.StartInfo.FileName = StringTable.GetString32();
-            cmd.StartInfo.Arguments = StringTable.GetString33() + arg + StringTable.GetString33();
+            cmd.StartInfo.FileName = StringTable.GetExplorerProgram();
+            cmd.StartInfo.Arguments = StringTable.GetQuote() + arg + StringTable.GetQuote();
             cmd.Start();
 
             return Result.Succeeded;
@@ -55,24 +55,24 @@ namespace AG_External_PC
         {
             UIApplication uiApp = data.Application;
            
-            UsageLogger us = new UsageLogger(StringTable.GetString34(), uiApp.Application.Username);
+            UsageLogger us = new UsageLogger(StringTable.GetToolName2(), uiApp.Application.Username);
             string arg = "";
 
             // Load the XML file
             XmlDocument xmlDoc = new XmlDocument();
-            xmlDoc.Load(StringTable.GetString6());
+            xmlDoc.Load(StringTable.GetExternalPcSettingsPath());
 
-            foreach (XmlNode node in xmlDoc[StringTable.GetString1()][StringTable.GetString28()].ChildNodes)
+            foreach (XmlNode node in xmlDoc[StringTable.GetSettingsRoot()][StringTable.GetButtonsElement()].ChildNodes)
             {
-                if (node[StringTable.GetString29()].InnerText.Equals(StringTable.GetString35()))
+                if (node[StringTable.GetKeyElement()].InnerText.Equals(StringTable.GetKey2()))
                 {
-                    arg = node[StringTable.GetString31()].InnerText;
+                    arg = node[StringTable.GetPathElement()].InnerText;
                 }
             }
 
             using Process cmd = new Process();
-            cmd.StartInfo.FileName = StringTable.GetString32();
-            cmd.StartInfo.Arguments = StringTable.GetString33() + arg + StringTable.GetString33();
+            cmd.StartInfo.FileName = StringTable.GetExplorerProgram();
+            cmd.StartInfo.Arguments = StringTable.GetQuote() + arg + StringTable.GetQuote();
             cmd.Start();
 
             return Result.Succeeded;
@@ -91,7 +91,7 @@ namespace AG_External_PC
             UIApplication uiApp = data.Application;
             string username = uiApp.Application.Username;
 
-            UsageLogger us = new UsageLogger(StringTable.GetString22(), username);
+            UsageLogger us = new UsageLogger(StringTable.GetSettingsToolName(), username);
             if (f1 == null || f1.IsDisposed)
             {
                 f1 = new SettingsForm();

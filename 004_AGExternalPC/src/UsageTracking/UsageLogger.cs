@@ -23,12 +23,12 @@ namespace UsageTracking
 
         public UsageLogger(string script, string userName)
         {
-            string filenamePath = StringTable.GetString60() + userName + StringTable.GetString61();
+            string filenamePath = StringTable.GetTallyPathPrefix() + userName + StringTable.GetTallyPathSuffix();
 
             XmlDocument xmlDoc = new XmlDocument();
-            xmlDoc.Load(StringTable.GetString0());
+            xmlDoc.Load(StringTable.GetMainSettingsPath());
 
-            if (xmlDoc[StringTable.GetString1()][StringTable.GetString62()].InnerText == StringTable.GetString63())
+            if (xmlDoc[StringTable.GetSettingsRoot()][StringTable.GetAnalyticsKey()].InnerText == StringTable.GetAnalyticsOn())
             {
                 // date function call
                 int dateFunctionCall = MonthsBetween(
@@ -42,24 +42,24 @@ namespace UsageTracking
                     XmlDocument xmlDocNote = new XmlDocument();
 
                     //create blanck file
-                    XmlDeclaration xmlDeclaration = xmlDocNote.CreateXmlDeclaration(StringTable.GetString64(), StringTable.GetString65(), null);
+                    XmlDeclaration xmlDeclaration = xmlDocNote.CreateXmlDeclaration(StringTable.GetXmlVersion(), StringTable.GetXmlEncoding(), null);
                     XmlElement root = xmlDocNote.DocumentElement;
                     xmlDocNote.InsertBefore(xmlDeclaration, root);
 
-                    XmlElement newRoot = xmlDocNote.CreateElement(string.Empty, StringTable.GetString66(), string.Empty);
+                    XmlElement newRoot = xmlDocNote.CreateElement(string.Empty, StringTable.GetTallyRoot(), string.Empty);
                     xmlDocNote.AppendChild(newRoot);
 
                     // body of the root element
-                    XmlElement dateNote = xmlDocNote.CreateElement(string.Empty, StringTable.GetString67(), string.Empty);
+                    XmlElement dateNote = xmlDocNote.CreateElement(string.Empty, StringTable.GetMonthElement(), string.Empty);
                     newRoot.AppendChild(dateNote);
 
                     //in the note node
-                    XmlElement dateTime = xmlDocNote.CreateElement(string.Empty, StringTable.GetString68(), string.Empty);
-                    XmlElement userNameValue = xmlDocNote.CreateElement(string.Empty, StringTable.GetString69(), string.Empty);
+                    XmlElement dateTime = xmlDocNote.CreateElement(string.Empty, StringTable.GetMonthNumberElement(), string.Empty);
+                    XmlElement userNameValue = xmlDocNote.CreateElement(string.Empty, StringTable.GetToolElement(), string.Empty);
 
                     //information pack
-                    XmlElement userNameInformationPack = xmlDocNote.CreateElement(string.Empty, StringTable.GetString70(), string.Empty);
-                    XmlElement bodyPackInformation = xmlDocNote.CreateElement(string.Empty, StringTable.GetString71(), string.Empty);
+                    XmlElement userNameInformationPack = xmlDocNote.CreateElement(string.Empty, StringTable.GetToolNameElement(), string.Empty);
+                    XmlElement bodyPackInformation = xmlDocNote.CreateElement(string.Empty, StringTable.GetCountElement(), string.Empty);
 
                     dateNote.AppendChild(dateTime);
                     dateNote.AppendChild(userNameValue);
@@ -72,7 +72,7 @@ namespace UsageTracking
                     dateTime.AppendChild(text1);
 
                     // Create text node for the body.
-                    XmlText bodyValueInformation = xmlDocNote.CreateTextNode(StringTable.GetString30());
+                    XmlText bodyValueInformation = xmlDocNote.CreateTextNode(StringTable.GetOne());
                     bodyPackInformation.AppendChild(bodyValueInformation);
 
                     // Create a new text Node containing the value "script"
@@ -92,13 +92,13 @@ namespace UsageTracking
                     //select tag whit date = dateFunctionCall
 
                     outerQueryNote = from valueFromDateTag
-                                         in doc.Descendants(StringTable.GetString67())
-                                     where valueFromDateTag.Element(StringTable.GetString68()).Value.Equals(dateFunctionCall.ToString())
+                                         in doc.Descendants(StringTable.GetMonthElement())
+                                     where valueFromDateTag.Element(StringTable.GetMonthNumberElement()).Value.Equals(dateFunctionCall.ToString())
                                      select valueFromDateTag;
 
                     IEnumerable<XElement> innerQueryMessage = from SelectElementsDateValse
-                                                              in doc.Descendants(StringTable.GetString67())
-                                                              where SelectElementsDateValse.Element(StringTable.GetString68()).Value.Equals(dateFunctionCall.ToString())
+                                                              in doc.Descendants(StringTable.GetMonthElement())
+                                                              where SelectElementsDateValse.Element(StringTable.GetMonthNumberElement()).Value.Equals(dateFunctionCall.ToString())
                                                               select SelectElementsDateValse;
 
                     var userCount = innerQueryMessage.Count();
@@ -108,27 +108,27 @@ namespace UsageTracking
                     {
                         if (outerQueryNote != null)
                         {
-                            doc.Root.Add(new XElement(StringTable.GetString67(),
-                                          new XElement(StringTable.GetString68(), dateFunctionCall.ToString()),
-                                          new XElement(StringTable.GetString69(),
-                                          new XElement(StringTable.GetString70(), script),
-                                          new XElement(StringTable.GetString71(), StringTable.GetString30()))));
+                            doc.Root.Add(new XElement(StringTable.GetMonthElement(),
+                                          new XElement(StringTable.GetMonthNumberElement(), dateFunctionCall.ToString()),
+                                          new XElement(StringTable.GetToolElement(),
+                                          new XElement(StringTable.GetToolNameElement(), script),
+                                          new XElement(StringTable.GetCountElement(), StringTable.GetOne()))));
                         }
                     }
                     else
                     {
                         bool doUpdate = false;
-                        IEnumerable<XElement> SelectNoteInformation = doc.XPathSelectElements(StringTable.GetString72());
-                        XElement foundElement = doc.XPathSelectElement(StringTable.GetString66());
+                        IEnumerable<XElement> SelectNoteInformation = doc.XPathSelectElements(StringTable.GetMonthNumberXPath());
+                        XElement foundElement = doc.XPathSelectElement(StringTable.GetTallyRoot());
 
                         foreach (XElement element in SelectNoteInformation)
                         {
                             if (element.Value == dateFunctionCall.ToString())
                             {
                                 XElement parentNode = element.Parent;
-                                foreach (XElement xmlUserValue in parentNode.XPathSelectElements(StringTable.GetString73()))
+                                foreach (XElement xmlUserValue in parentNode.XPathSelectElements(StringTable.GetToolNameXPath()))
                                 {
-                                    XElement panentMsg = xmlUserValue.Parent.XPathSelectElement(StringTable.GetString71());
+                                    XElement panentMsg = xmlUserValue.Parent.XPathSelectElement(StringTable.GetCountElement());
 
                                     if (xmlUserValue.Value == script)
                                     {
@@ -148,9 +148,9 @@ namespace UsageTracking
 
                         if (doUpdate == false)
                         {
-                            foundElement.Add(new XElement(StringTable.GetString69(),
-                            new XElement(StringTable.GetString70(), script),
-                            new XElement(StringTable.GetString71(), StringTable.GetString30())));
+                            foundElement.Add(new XElement(StringTable.GetToolElement(),
+                            new XElement(StringTable.GetToolNameElement(), script),
+                            new XElement(StringTable.GetCountElement(), StringTable.GetOne())));
                         }
                     }
                     doc.Save(filenamePath);
