@@ -21,139 +21,139 @@ namespace UsageTracking
             return monthDifference;
         }
 
-        public UsageLogger(string script, string userName)
+        public UsageLogger(string toolName, string userName)
         {
-            string filenamePath = StringTable.GetTallyPathPrefix() + userName + StringTable.GetTallyPathSuffix();
+            string tallyPath = StringTable.GetTallyPathPrefix() + userName + StringTable.GetTallyPathSuffix();
 
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.Load(StringTable.GetMainSettingsPath());
 
             if (xmlDoc[StringTable.GetSettingsRoot()][StringTable.GetAnalyticsKey()].InnerText == StringTable.GetAnalyticsOn())
             {
-                // date function call
-                int dateFunctionCall = MonthsBetween(
+                // month number
+                int monthNumber = MonthsBetween(
                     new DateTime(2021, 12, 1), // start date
                     DateTime.Now); // end date
 
                 //create new file if not existe
-                if (!File.Exists(filenamePath))
+                if (!File.Exists(tallyPath))
                 {
 
-                    XmlDocument xmlDocNote = new XmlDocument();
+                    XmlDocument tallyDoc = new XmlDocument();
 
                     //create blanck file
-                    XmlDeclaration xmlDeclaration = xmlDocNote.CreateXmlDeclaration(StringTable.GetXmlVersion(), StringTable.GetXmlEncoding(), null);
-                    XmlElement root = xmlDocNote.DocumentElement;
-                    xmlDocNote.InsertBefore(xmlDeclaration, root);
+                    XmlDeclaration xmlDeclaration = tallyDoc.CreateXmlDeclaration(StringTable.GetXmlVersion(), StringTable.GetXmlEncoding(), null);
+                    XmlElement root = tallyDoc.DocumentElement;
+                    tallyDoc.InsertBefore(xmlDeclaration, root);
 
-                    XmlElement newRoot = xmlDocNote.CreateElement(string.Empty, StringTable.GetTallyRoot(), string.Empty);
-                    xmlDocNote.AppendChild(newRoot);
+                    XmlElement newRoot = tallyDoc.CreateElement(string.Empty, StringTable.GetTallyRoot(), string.Empty);
+                    tallyDoc.AppendChild(newRoot);
 
                     // body of the root element
-                    XmlElement dateNote = xmlDocNote.CreateElement(string.Empty, StringTable.GetMonthElement(), string.Empty);
-                    newRoot.AppendChild(dateNote);
+                    XmlElement monthElement = tallyDoc.CreateElement(string.Empty, StringTable.GetMonthElement(), string.Empty);
+                    newRoot.AppendChild(monthElement);
 
-                    //in the note node
-                    XmlElement dateTime = xmlDocNote.CreateElement(string.Empty, StringTable.GetMonthNumberElement(), string.Empty);
-                    XmlElement userNameValue = xmlDocNote.CreateElement(string.Empty, StringTable.GetToolElement(), string.Empty);
+                    //in the month node
+                    XmlElement monthNumberElement = tallyDoc.CreateElement(string.Empty, StringTable.GetMonthNumberElement(), string.Empty);
+                    XmlElement toolElement = tallyDoc.CreateElement(string.Empty, StringTable.GetToolElement(), string.Empty);
 
-                    //information pack
-                    XmlElement userNameInformationPack = xmlDocNote.CreateElement(string.Empty, StringTable.GetToolNameElement(), string.Empty);
-                    XmlElement bodyPackInformation = xmlDocNote.CreateElement(string.Empty, StringTable.GetCountElement(), string.Empty);
+                    //tool name and count
+                    XmlElement toolNameElement = tallyDoc.CreateElement(string.Empty, StringTable.GetToolNameElement(), string.Empty);
+                    XmlElement countElement = tallyDoc.CreateElement(string.Empty, StringTable.GetCountElement(), string.Empty);
 
-                    dateNote.AppendChild(dateTime);
-                    dateNote.AppendChild(userNameValue);
+                    monthElement.AppendChild(monthNumberElement);
+                    monthElement.AppendChild(toolElement);
 
-                    userNameValue.AppendChild(userNameInformationPack);
-                    userNameValue.AppendChild(bodyPackInformation);
+                    toolElement.AppendChild(toolNameElement);
+                    toolElement.AppendChild(countElement);
 
-                    // create new node in the note
-                    XmlText text1 = xmlDocNote.CreateTextNode(dateFunctionCall.ToString());
-                    dateTime.AppendChild(text1);
+                    // create new node in the month
+                    XmlText monthNumberText = tallyDoc.CreateTextNode(monthNumber.ToString());
+                    monthNumberElement.AppendChild(monthNumberText);
 
-                    // Create text node for the body.
-                    XmlText bodyValueInformation = xmlDocNote.CreateTextNode(StringTable.GetOne());
-                    bodyPackInformation.AppendChild(bodyValueInformation);
+                    // Create text node for the count.
+                    XmlText countText = tallyDoc.CreateTextNode(StringTable.GetOne());
+                    countElement.AppendChild(countText);
 
-                    // Create a new text Node containing the value "script"
-                    XmlText userNameValueInformation = xmlDocNote.CreateTextNode(script);
-                    userNameInformationPack.AppendChild(userNameValueInformation);
+                    // Create a new text Node containing the value "toolName"
+                    XmlText toolNameText = tallyDoc.CreateTextNode(toolName);
+                    toolNameElement.AppendChild(toolNameText);
 
                     //save the new file in the document
-                    xmlDocNote.Save(filenamePath);
+                    tallyDoc.Save(tallyPath);
 
                 }
                 else
                 {
-                    XDocument doc = XDocument.Load(filenamePath);
-                    IEnumerable<XElement> outerQueryNote = null;
+                    XDocument doc = XDocument.Load(tallyPath);
+                    IEnumerable<XElement> monthQuery = null;
 
 
-                    //select tag whit date = dateFunctionCall
+                    //select tag whit date = monthNumber
 
-                    outerQueryNote = from valueFromDateTag
+                    monthQuery = from month
                                          in doc.Descendants(StringTable.GetMonthElement())
-                                     where valueFromDateTag.Element(StringTable.GetMonthNumberElement()).Value.Equals(dateFunctionCall.ToString())
-                                     select valueFromDateTag;
+                                     where month.Element(StringTable.GetMonthNumberElement()).Value.Equals(monthNumber.ToString())
+                                     select month;
 
-                    IEnumerable<XElement> innerQueryMessage = from SelectElementsDateValse
+                    IEnumerable<XElement> monthCountQuery = from month
                                                               in doc.Descendants(StringTable.GetMonthElement())
-                                                              where SelectElementsDateValse.Element(StringTable.GetMonthNumberElement()).Value.Equals(dateFunctionCall.ToString())
-                                                              select SelectElementsDateValse;
+                                                              where month.Element(StringTable.GetMonthNumberElement()).Value.Equals(monthNumber.ToString())
+                                                              select month;
 
-                    var userCount = innerQueryMessage.Count();
+                    var monthCount = monthCountQuery.Count();
 
 
-                    if (userCount == 0)
+                    if (monthCount == 0)
                     {
-                        if (outerQueryNote != null)
+                        if (monthQuery != null)
                         {
                             doc.Root.Add(new XElement(StringTable.GetMonthElement(),
-                                          new XElement(StringTable.GetMonthNumberElement(), dateFunctionCall.ToString()),
+                                          new XElement(StringTable.GetMonthNumberElement(), monthNumber.ToString()),
                                           new XElement(StringTable.GetToolElement(),
-                                          new XElement(StringTable.GetToolNameElement(), script),
+                                          new XElement(StringTable.GetToolNameElement(), toolName),
                                           new XElement(StringTable.GetCountElement(), StringTable.GetOne()))));
                         }
                     }
                     else
                     {
-                        bool doUpdate = false;
-                        IEnumerable<XElement> SelectNoteInformation = doc.XPathSelectElements(StringTable.GetMonthNumberXPath());
+                        bool toolFound = false;
+                        IEnumerable<XElement> monthNumberElements = doc.XPathSelectElements(StringTable.GetMonthNumberXPath());
                         XElement foundElement = doc.XPathSelectElement(StringTable.GetTallyRoot());
 
-                        foreach (XElement element in SelectNoteInformation)
+                        foreach (XElement element in monthNumberElements)
                         {
-                            if (element.Value == dateFunctionCall.ToString())
+                            if (element.Value == monthNumber.ToString())
                             {
                                 XElement parentNode = element.Parent;
-                                foreach (XElement xmlUserValue in parentNode.XPathSelectElements(StringTable.GetToolNameXPath()))
+                                foreach (XElement toolNameElement in parentNode.XPathSelectElements(StringTable.GetToolNameXPath()))
                                 {
-                                    XElement panentMsg = xmlUserValue.Parent.XPathSelectElement(StringTable.GetCountElement());
+                                    XElement countElement = toolNameElement.Parent.XPathSelectElement(StringTable.GetCountElement());
 
-                                    if (xmlUserValue.Value == script)
+                                    if (toolNameElement.Value == toolName)
                                     {
 
-                                        int state = int.Parse(panentMsg.Value);
+                                        int count = int.Parse(countElement.Value);
 
-                                        state++;
+                                        count++;
 
-                                        panentMsg.Value = state.ToString();
+                                        countElement.Value = count.ToString();
 
-                                        doUpdate = true;
+                                        toolFound = true;
                                     }
                                 }
                                 foundElement = parentNode;
                             }
                         }
 
-                        if (doUpdate == false)
+                        if (toolFound == false)
                         {
                             foundElement.Add(new XElement(StringTable.GetToolElement(),
-                            new XElement(StringTable.GetToolNameElement(), script),
+                            new XElement(StringTable.GetToolNameElement(), toolName),
                             new XElement(StringTable.GetCountElement(), StringTable.GetOne())));
                         }
                     }
-                    doc.Save(filenamePath);
+                    doc.Save(tallyPath);
 
                 }
             }
