@@ -46,11 +46,11 @@ namespace AG_External_PC
             bool sucessfulCreate = false;
 
             // add ribbon panel
-            string parcEquipementTab = getXmlData(StringTable.GetTabNameKey());
+            string agToolsTab = getXmlData(StringTable.GetTabNameKey());
 
             foreach (RibbonTab tab in ribbon.Tabs)
             {
-                if (tab.Id == parcEquipementTab)
+                if (tab.Id == agToolsTab)
                 {
                     sucessfulCreate = true;
                     Autodesk.Revit.UI.RibbonPanel panel = application.CreateRibbonPanel(StringTable.GetPanelName());

@@ -36,10 +36,10 @@ namespace AG_External_PC
 
             }
 
-            using Process cmd = new Process();
-            cmd.StartInfo.FileName = StringTable.GetExplorerProgram();
-            cmd.StartInfo.Arguments = StringTable.GetQuote() + arg + StringTable.GetQuote();
-            cmd.Start();
+            using Process explorer = new Process();
+            explorer.StartInfo.FileName = StringTable.GetExplorerProgram();
+            explorer.StartInfo.Arguments = StringTable.GetQuote() + arg + StringTable.GetQuote();
+            explorer.Start();
 
             return Result.Succeeded;
         }
@@ -70,10 +70,10 @@ namespace AG_External_PC
                 }
             }
 
-            using Process cmd = new Process();
-            cmd.StartInfo.FileName = StringTable.GetExplorerProgram();
-            cmd.StartInfo.Arguments = StringTable.GetQuote() + arg + StringTable.GetQuote();
-            cmd.Start();
+            using Process explorer = new Process();
+            explorer.StartInfo.FileName = StringTable.GetExplorerProgram();
+            explorer.StartInfo.Arguments = StringTable.GetQuote() + arg + StringTable.GetQuote();
+            explorer.Start();
 
             return Result.Succeeded;
         }
@@ -85,17 +85,17 @@ namespace AG_External_PC
     #region "CONFIG_Button"
     public class Command_PC_Settings : IExternalCommand
     {
-        static SettingsForm f1;
+        static SettingsForm settingsForm;
         public Result Execute(ExternalCommandData data, ref string message, ElementSet elements)
         {
             UIApplication uiApp = data.Application;
             string username = uiApp.Application.Username;
 
             UsageLogger us = new UsageLogger(StringTable.GetSettingsToolName(), username);
-            if (f1 == null || f1.IsDisposed)
+            if (settingsForm == null || settingsForm.IsDisposed)
             {
-                f1 = new SettingsForm();
-                f1.Show();
+                settingsForm = new SettingsForm();
+                settingsForm.Show();
             }
 
             return Result.Succeeded;
