@@ -61,9 +61,6 @@ namespace AG_External_PC
                     XmlDocument xmlDoc = new XmlDocument();
                     xmlDoc.Load(StringTable.GetExternalPcSettingsPath());
 
-                    // Access specific nodes and attributes
-                    string xmlContent = xmlDoc.OuterXml;
-
                     // Select multiple nodes using XPath
                     XmlNodeList buttonParam = xmlDoc.SelectNodes(StringTable.GetButtonXPath());
                     string nameOne = buttonParam[0][StringTable.GetNameElement()]?.InnerText ?? StringTable.GetDefaultName1();

@@ -20,7 +20,7 @@ namespace AG_External_PC
         {
             UIApplication uiApp = data.Application;
 
-            UsageLogger us = new UsageLogger(StringTable.GetToolName1(), uiApp.Application.Username);
+            new UsageLogger(StringTable.GetToolName1(), uiApp.Application.Username);
             string arg = "";
 
             // Load the XML file
@@ -55,7 +55,7 @@ namespace AG_External_PC
         {
             UIApplication uiApp = data.Application;
            
-            UsageLogger us = new UsageLogger(StringTable.GetToolName2(), uiApp.Application.Username);
+            new UsageLogger(StringTable.GetToolName2(), uiApp.Application.Username);
             string arg = "";
 
             // Load the XML file
@@ -91,7 +91,7 @@ namespace AG_External_PC
             UIApplication uiApp = data.Application;
             string username = uiApp.Application.Username;
 
-            UsageLogger us = new UsageLogger(StringTable.GetSettingsToolName(), username);
+            new UsageLogger(StringTable.GetSettingsToolName(), username);
             if (settingsForm == null || settingsForm.IsDisposed)
             {
                 settingsForm = new SettingsForm();

@@ -86,12 +86,11 @@ namespace UsageTracking
                 else
                 {
                     XDocument doc = XDocument.Load(tallyPath);
-                    IEnumerable<XElement> monthQuery = null;
 
 
                     //select tag whit date = monthNumber
 
-                    monthQuery = from month
+                    IEnumerable<XElement> monthQuery = from month
                                          in doc.Descendants(StringTable.GetMonthElement())
                                      where month.Element(StringTable.GetMonthNumberElement()).Value.Equals(monthNumber.ToString())
                                      select month;
