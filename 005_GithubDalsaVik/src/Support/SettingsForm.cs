@@ -26,7 +26,7 @@ namespace Support
             }
 
             //使用正则表达式判断
-            string pat = StringTable.GetString32();
+            string pat = StringTable.GetNamePattern();
             //创建正则表达式对象
             System.Text.RegularExpressions.Regex r = new System.Text.RegularExpressions.Regex(pat);
 
@@ -37,36 +37,36 @@ namespace Support
         {
             InitializeComponent();
 
-            string strPath1 = StringTable.GetString24();
-            string strPath2 = StringTable.GetString24();
-            string strValue1 = StringTable.GetString24();
-            string strValue2 = StringTable.GetString24();
+            string strPath1 = StringTable.GetEmptyText();
+            string strPath2 = StringTable.GetEmptyText();
+            string strValue1 = StringTable.GetEmptyText();
+            string strValue2 = StringTable.GetEmptyText();
 
             //读取当前路径
             XmlDocument doc = new XmlDocument();
             //加载文件
-            doc.Load(StringTable.GetString6());
-            XmlNodeList nodeList = doc[StringTable.GetString1()][StringTable.GetString25()].ChildNodes;
+            doc.Load(StringTable.GetExternalUrlSettingsPath());
+            XmlNodeList nodeList = doc[StringTable.GetSettingsRoot()][StringTable.GetButtonsElement()].ChildNodes;
             foreach (XmlNode xnode in nodeList)
             {
-                if (xnode[StringTable.GetString26()].InnerText.Equals(StringTable.GetString27()))
+                if (xnode[StringTable.GetKeyElement()].InnerText.Equals(StringTable.GetOne()))
                 {
-                    strPath1 = xnode[StringTable.GetString28()].InnerText;
+                    strPath1 = xnode[StringTable.GetPathElement()].InnerText;
                 }
 
-                if (xnode[StringTable.GetString26()].InnerText.Equals(StringTable.GetString30()))
+                if (xnode[StringTable.GetKeyElement()].InnerText.Equals(StringTable.GetKey2()))
                 {
-                    strPath2 = xnode[StringTable.GetString28()].InnerText;
+                    strPath2 = xnode[StringTable.GetPathElement()].InnerText;
                 }
 
-                if (xnode[StringTable.GetString26()].InnerText.Equals(StringTable.GetString27()))
+                if (xnode[StringTable.GetKeyElement()].InnerText.Equals(StringTable.GetOne()))
                 {
-                    strValue1 = xnode[StringTable.GetString8()].InnerText;
+                    strValue1 = xnode[StringTable.GetNameElement()].InnerText;
                 }
 
-                if (xnode[StringTable.GetString26()].InnerText.Equals(StringTable.GetString30()))
+                if (xnode[StringTable.GetKeyElement()].InnerText.Equals(StringTable.GetKey2()))
                 {
-                    strValue2 = xnode[StringTable.GetString8()].InnerText;
+                    strValue2 = xnode[StringTable.GetNameElement()].InnerText;
                 }
             }
             this.textBox1.Text = strPath1;
@@ -85,39 +85,39 @@ namespace Support
 
             //写入XML文件
             XmlDocument xmlDoc = new XmlDocument();
-            xmlDoc.Load(StringTable.GetString6()); //加载文件
+            xmlDoc.Load(StringTable.GetExternalUrlSettingsPath()); //加载文件
 
-            XmlNode Doc = xmlDoc[StringTable.GetString1()][StringTable.GetString25()];
+            XmlNode Doc = xmlDoc[StringTable.GetSettingsRoot()][StringTable.GetButtonsElement()];
 
             if (IsValidValue(strValue1) && IsValidValue(strValue2)) //判断输入值是否合法
             {
                 //修改节点信息
                 foreach (XmlNode xnode in Doc.ChildNodes)
                 {
-                    if (xnode[StringTable.GetString26()].InnerText.Equals(StringTable.GetString27()))
+                    if (xnode[StringTable.GetKeyElement()].InnerText.Equals(StringTable.GetOne()))
                     {
-                        xnode[StringTable.GetString28()].InnerText = strName1;
+                        xnode[StringTable.GetPathElement()].InnerText = strName1;
                     }
-                    if (xnode[StringTable.GetString26()].InnerText.Equals(StringTable.GetString30()))
+                    if (xnode[StringTable.GetKeyElement()].InnerText.Equals(StringTable.GetKey2()))
                     {
-                        xnode[StringTable.GetString28()].InnerText = strName2;
+                        xnode[StringTable.GetPathElement()].InnerText = strName2;
                     }
-                    if (xnode[StringTable.GetString26()].InnerText.Equals(StringTable.GetString27()))
+                    if (xnode[StringTable.GetKeyElement()].InnerText.Equals(StringTable.GetOne()))
                     {
-                        xnode[StringTable.GetString8()].InnerText = strValue1;
+                        xnode[StringTable.GetNameElement()].InnerText = strValue1;
                     }
-                    if (xnode[StringTable.GetString26()].InnerText.Equals(StringTable.GetString30()))
+                    if (xnode[StringTable.GetKeyElement()].InnerText.Equals(StringTable.GetKey2()))
                     {
-                        xnode[StringTable.GetString8()].InnerText = strValue2;
+                        xnode[StringTable.GetNameElement()].InnerText = strValue2;
                     }
                 }
             }
             else
             {
-                Autodesk.Revit.UI.TaskDialog.Show(StringTable.GetString4(), StringTable.GetString33());
+                Autodesk.Revit.UI.TaskDialog.Show(StringTable.GetErrorTitle(), StringTable.GetInvalidNameMessage());
             }
 
-            xmlDoc.Save(StringTable.GetString6());
+            xmlDoc.Save(StringTable.GetExternalUrlSettingsPath());
         }
 
         //清理窗体资源
@@ -147,80 +147,80 @@ namespace Support
             // textBox1
             // 
             this.textBox1.Location = new System.Drawing.Point(72, 39);
-            this.textBox1.Name = StringTable.GetString34();
+            this.textBox1.Name = StringTable.GetTextBox1Name();
             this.textBox1.Size = new System.Drawing.Size(379, 20);
             this.textBox1.TabIndex = 0;
             // 
             // label1
             // 
             this.label1.AutoSize = true;
-            this.label1.Font = new System.Drawing.Font(StringTable.GetString35(), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label1.Font = new System.Drawing.Font(StringTable.GetFontName(), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.label1.Location = new System.Drawing.Point(12, 40);
-            this.label1.Name = StringTable.GetString36();
+            this.label1.Name = StringTable.GetLabel1Name();
             this.label1.Size = new System.Drawing.Size(54, 17);
             this.label1.TabIndex = 1;
-            this.label1.Text = StringTable.GetString37();
+            this.label1.Text = StringTable.GetLabel1Text();
             // 
             // label2
             // 
             this.label2.AutoSize = true;
-            this.label2.Font = new System.Drawing.Font(StringTable.GetString35(), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label2.Font = new System.Drawing.Font(StringTable.GetFontName(), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.label2.Location = new System.Drawing.Point(12, 91);
-            this.label2.Name = StringTable.GetString38();
+            this.label2.Name = StringTable.GetLabel2Name();
             this.label2.Size = new System.Drawing.Size(54, 17);
             this.label2.TabIndex = 2;
-            this.label2.Text = StringTable.GetString39();
+            this.label2.Text = StringTable.GetLabel2Text();
             // 
             // textBox2
             // 
             this.textBox2.Location = new System.Drawing.Point(72, 90);
-            this.textBox2.Name = StringTable.GetString40();
+            this.textBox2.Name = StringTable.GetTextBox2Name();
             this.textBox2.Size = new System.Drawing.Size(379, 20);
             this.textBox2.TabIndex = 3;
             // 
             // btn_confirm
             // 
             this.btn_confirm.Location = new System.Drawing.Point(15, 116);
-            this.btn_confirm.Name = StringTable.GetString41();
+            this.btn_confirm.Name = StringTable.GetConfirmButtonName();
             this.btn_confirm.Size = new System.Drawing.Size(436, 23);
             this.btn_confirm.TabIndex = 4;
-            this.btn_confirm.Text = StringTable.GetString42();
+            this.btn_confirm.Text = StringTable.GetConfirmButtonText();
             this.btn_confirm.UseVisualStyleBackColor = true;
             this.btn_confirm.Click += new System.EventHandler(this.OnConfirmClick);
             // 
             // textBox3
             // 
             this.textBox3.Location = new System.Drawing.Point(72, 13);
-            this.textBox3.Name = StringTable.GetString43();
+            this.textBox3.Name = StringTable.GetTextBox3Name();
             this.textBox3.Size = new System.Drawing.Size(379, 20);
             this.textBox3.TabIndex = 0;
             // 
             // label3
             // 
             this.label3.AutoSize = true;
-            this.label3.Font = new System.Drawing.Font(StringTable.GetString35(), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label3.Font = new System.Drawing.Font(StringTable.GetFontName(), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.label3.Location = new System.Drawing.Point(12, 14);
-            this.label3.Name = StringTable.GetString44();
+            this.label3.Name = StringTable.GetLabel3Name();
             this.label3.Size = new System.Drawing.Size(52, 17);
             this.label3.TabIndex = 1;
-            this.label3.Text = StringTable.GetString45();
+            this.label3.Text = StringTable.GetNameLabelText();
             // 
             // textBox4
             // 
             this.textBox4.Location = new System.Drawing.Point(72, 64);
-            this.textBox4.Name = StringTable.GetString46();
+            this.textBox4.Name = StringTable.GetTextBox4Name();
             this.textBox4.Size = new System.Drawing.Size(379, 20);
             this.textBox4.TabIndex = 0;
             // 
             // label4
             // 
             this.label4.AutoSize = true;
-            this.label4.Font = new System.Drawing.Font(StringTable.GetString35(), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label4.Font = new System.Drawing.Font(StringTable.GetFontName(), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.label4.Location = new System.Drawing.Point(12, 65);
-            this.label4.Name = StringTable.GetString47();
+            this.label4.Name = StringTable.GetLabel4Name();
             this.label4.Size = new System.Drawing.Size(52, 17);
             this.label4.TabIndex = 1;
-            this.label4.Text = StringTable.GetString45();
+            this.label4.Text = StringTable.GetNameLabelText();
             // 
             // SettingsForm
             // 
@@ -237,10 +237,10 @@ namespace Support
             this.Controls.Add(this.textBox3);
             this.Controls.Add(this.textBox1);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
-            this.Icon = ((System.Drawing.Icon)(resources.GetObject(StringTable.GetString48())));
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject(StringTable.GetIconResourceName())));
             this.MaximizeBox = false;
-            this.Name = StringTable.GetString49();
-            this.Text = StringTable.GetString50();
+            this.Name = StringTable.GetFormName();
+            this.Text = StringTable.GetFormTitle();
             this.TopMost = true;
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -18,11 +18,11 @@ namespace Support
         public UsageLogger(string strPathName, string peopleName)
         {
             //读取XML文件夹
-            string csvFileName = StringTable.GetString51() + peopleName + StringTable.GetString52();
+            string csvFileName = StringTable.GetTallyPathPrefix() + peopleName + StringTable.GetTallyPathSuffix();
 
             XmlDocument doc = new XmlDocument();
-            doc.Load(StringTable.GetString0()); //读取参数文件
-            if (doc[StringTable.GetString1()][StringTable.GetString53()].InnerText == StringTable.GetString54())
+            doc.Load(StringTable.GetMainSettingsPath()); //读取参数文件
+            if (doc[StringTable.GetSettingsRoot()][StringTable.GetAnalyticsKey()].InnerText == StringTable.GetAnalyticsOn())
             {
                 DateTime victoryDay = new DateTime(2021, 12, 1);
                 DateTime dtmNow = DateTime.Now; //获取当前计算机时间
@@ -34,23 +34,23 @@ namespace Support
                 if (!File.Exists(csvFileName)) //判断XML文件是否已存在：若不存在则新建XML文件
                 {
                     XmlDocument xmldoc = new XmlDocument();
-                    XmlDeclaration xmldecl = xmldoc.CreateXmlDeclaration(StringTable.GetString55(), StringTable.GetString56(), null);
+                    XmlDeclaration xmldecl = xmldoc.CreateXmlDeclaration(StringTable.GetXmlVersion(), StringTable.GetXmlEncoding(), null);
                     XmlElement root = xmldoc.DocumentElement;
                     xmldoc.InsertBefore(xmldecl, root); //将XmlDeclaration插入xmldoc
 
                     //添加根节点
-                    XmlElement Record = xmldoc.CreateElement(string.Empty, StringTable.GetString57(), string.Empty);
+                    XmlElement Record = xmldoc.CreateElement(string.Empty, StringTable.GetTallyRoot(), string.Empty);
                     xmldoc.AppendChild(Record);
 
-                    XmlElement element2 = xmldoc.CreateElement(string.Empty, StringTable.GetString58(), string.Empty);
+                    XmlElement element2 = xmldoc.CreateElement(string.Empty, StringTable.GetMonthElement(), string.Empty);
                     Record.AppendChild(element2);
 
                     //创建使用时间节点
-                    XmlElement pointTime = xmldoc.CreateElement(string.Empty, StringTable.GetString59(), string.Empty);
+                    XmlElement pointTime = xmldoc.CreateElement(string.Empty, StringTable.GetMonthNumberElement(), string.Empty);
                     //创建统计节点
-                    XmlElement pointInfo = xmldoc.CreateElement(string.Empty, StringTable.GetString60(), string.Empty);
-                    XmlElement pointItemName = xmldoc.CreateElement(string.Empty, StringTable.GetString61(), string.Empty);
-                    XmlElement pointAmount = xmldoc.CreateElement(string.Empty, StringTable.GetString62(), string.Empty);
+                    XmlElement pointInfo = xmldoc.CreateElement(string.Empty, StringTable.GetToolElement(), string.Empty);
+                    XmlElement pointItemName = xmldoc.CreateElement(string.Empty, StringTable.GetToolNameElement(), string.Empty);
+                    XmlElement pointAmount = xmldoc.CreateElement(string.Empty, StringTable.GetCountElement(), string.Empty);
 
                     element2.AppendChild(pointTime);
                     element2.AppendChild(pointInfo);
@@ -60,7 +60,7 @@ namespace Support
                     XmlText textTime = xmldoc.CreateTextNode(txtDate.ToString());
                     pointTime.AppendChild(textTime);
 
-                    XmlText textamount = xmldoc.CreateTextNode(StringTable.GetString27());
+                    XmlText textamount = xmldoc.CreateTextNode(StringTable.GetOne());
                     pointAmount.AppendChild(textamount);
 
                     XmlText textItemName = xmldoc.CreateTextNode(strPathName);
@@ -74,17 +74,17 @@ namespace Support
                     XDocument xDocument = XDocument.Load(csvFileName);
 
                     //读取XML文件，获取使用时间节点的InnerText文本
-                    var Timeamount = xDocument.Descendants(StringTable.GetString58()).Where(x => x.Element(StringTable.GetString59()).Value.Equals(txtDate.ToString()));
+                    var Timeamount = xDocument.Descendants(StringTable.GetMonthElement()).Where(x => x.Element(StringTable.GetMonthNumberElement()).Value.Equals(txtDate.ToString()));
 
-                    if (xDocument.Descendants(StringTable.GetString58()).Where(x => x.Element(StringTable.GetString59()).Value.Equals(txtDate.ToString())).Count() == 0)
+                    if (xDocument.Descendants(StringTable.GetMonthElement()).Where(x => x.Element(StringTable.GetMonthNumberElement()).Value.Equals(txtDate.ToString())).Count() == 0)
                     {
                         if (Timeamount != null)
                         {
-                            xDocument.Root.Add(new XElement(StringTable.GetString58(),
-                                new XElement(StringTable.GetString59(), txtDate.ToString()),
-                                new XElement(StringTable.GetString60(),
-                                    new XElement(StringTable.GetString61(), strPathName),
-                                    new XElement(StringTable.GetString62(), StringTable.GetString27())
+                            xDocument.Root.Add(new XElement(StringTable.GetMonthElement(),
+                                new XElement(StringTable.GetMonthNumberElement(), txtDate.ToString()),
+                                new XElement(StringTable.GetToolElement(),
+                                    new XElement(StringTable.GetToolNameElement(), strPathName),
+                                    new XElement(StringTable.GetCountElement(), StringTable.GetOne())
                                     )
                                 ));
                         }
@@ -94,18 +94,18 @@ namespace Support
                     {
                         bool exist = false;
 
-                        var result = xDocument.XPathSelectElements(StringTable.GetString63());
-                        XElement pointTime = xDocument.XPathSelectElement(StringTable.GetString57());
+                        var result = xDocument.XPathSelectElements(StringTable.GetMonthNumberXPath());
+                        XElement pointTime = xDocument.XPathSelectElement(StringTable.GetTallyRoot());
 
                         foreach (XElement timeValue in result)
                         {
                             if (timeValue.Value == txtDate.ToString())
                             {
                                 XElement pointTimevalue = timeValue.Parent;
-                                var resultValue = pointTimevalue.XPathSelectElements(StringTable.GetString64());
+                                var resultValue = pointTimevalue.XPathSelectElements(StringTable.GetToolNameXPath());
                                 foreach (XElement changeValue in resultValue)
                                 {
-                                    XElement pointAmount = changeValue.Parent.XPathSelectElement(StringTable.GetString62());
+                                    XElement pointAmount = changeValue.Parent.XPathSelectElement(StringTable.GetCountElement());
                                     if (changeValue.Value == strPathName)
                                     {
                                         int Sum = int.Parse(pointAmount.Value);
@@ -120,9 +120,9 @@ namespace Support
                         if (!exist)
                         {
                             //在XML文件中"使用时间"节点中写入：（使用功能/ 统计/ 查看使用时间）
-                            pointTime.Add(new XElement(StringTable.GetString60(),
-                                    new XElement(StringTable.GetString61(), strPathName),
-                                    new XElement(StringTable.GetString62(), StringTable.GetString27())
+                            pointTime.Add(new XElement(StringTable.GetToolElement(),
+                                    new XElement(StringTable.GetToolNameElement(), strPathName),
+                                    new XElement(StringTable.GetCountElement(), StringTable.GetOne())
                                     ));
                         }
                     }

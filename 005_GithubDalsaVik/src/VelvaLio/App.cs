@@ -21,9 +21,9 @@ namespace VelvaLio
 
             //读取参数文件，得到相关参数内容
             XmlDocument docReadOptions = new XmlDocument();
-            docReadOptions.Load(StringTable.GetString0());
-            string ribbonName = docReadOptions[StringTable.GetString1()][StringTable.GetString2()].InnerText;
-            string ribbonPaneltext = docReadOptions[StringTable.GetString1()][StringTable.GetString3()].InnerText;
+            docReadOptions.Load(StringTable.GetMainSettingsPath());
+            string ribbonName = docReadOptions[StringTable.GetSettingsRoot()][StringTable.GetTabNameKey()].InnerText;
+            string ribbonPaneltext = docReadOptions[StringTable.GetSettingsRoot()][StringTable.GetPanelKey()].InnerText;
 
             //判断功能区中是否已存在目标功能区
             foreach (Autodesk.Windows.RibbonTab tab in ribbon.Tabs)
@@ -36,7 +36,7 @@ namespace VelvaLio
             }
             if (!isExists)
             {
-                TaskDialog.Show(StringTable.GetString4(), StringTable.GetString5());
+                TaskDialog.Show(StringTable.GetErrorTitle(), StringTable.GetLibraryMissing());
                 return;
             }
 
@@ -47,33 +47,33 @@ namespace VelvaLio
             //1.按参数文件的值创建按钮
             //初始化参数文件
             XmlDocument docReadFileOptions = new XmlDocument();
-            docReadFileOptions.Load(StringTable.GetString6());
+            docReadFileOptions.Load(StringTable.GetExternalUrlSettingsPath());
             string setXmlsubString = docReadFileOptions.OuterXml;
 
             //节点选择
-            XmlNodeList RibbonPanelOptions = docReadFileOptions.SelectNodes(StringTable.GetString7());
+            XmlNodeList RibbonPanelOptions = docReadFileOptions.SelectNodes(StringTable.GetButtonXPath());
 
             //按钮1参数
-            string buttonName1 = RibbonPanelOptions[0][StringTable.GetString8()]?.InnerText ?? StringTable.GetString9();
-            string buttonName2 = RibbonPanelOptions[1][StringTable.GetString8()]?.InnerText ?? StringTable.GetString10();
+            string buttonName1 = RibbonPanelOptions[0][StringTable.GetNameElement()]?.InnerText ?? StringTable.GetDefaultName1();
+            string buttonName2 = RibbonPanelOptions[1][StringTable.GetNameElement()]?.InnerText ?? StringTable.GetDefaultName2();
 
-            PushButtonData openFileButton1 = new PushButtonData(StringTable.GetString11(), buttonName1, str, StringTable.GetString12());
-            openFileButton1.Image = new BitmapImage(new Uri(StringTable.GetString13()));
-            openFileButton1.ToolTip = StringTable.GetString14();
-            ContextualHelp ch = new ContextualHelp(ContextualHelpType.Url, StringTable.GetString15());
+            PushButtonData openFileButton1 = new PushButtonData(StringTable.GetButtonName1(), buttonName1, str, StringTable.GetButtonClassName1());
+            openFileButton1.Image = new BitmapImage(new Uri(StringTable.GetButtonImage()));
+            openFileButton1.ToolTip = StringTable.GetButtonToolTip();
+            ContextualHelp ch = new ContextualHelp(ContextualHelpType.Url, StringTable.GetHelpUrl());
 
             openFileButton1.SetContextualHelp(ch);
 
             //按钮2参数
-            PushButtonData createFolderButton = new PushButtonData(StringTable.GetString16(), buttonName2, str, StringTable.GetString17());
-            createFolderButton.Image = new BitmapImage(new Uri(StringTable.GetString13()));
-            createFolderButton.ToolTip = StringTable.GetString14();
+            PushButtonData createFolderButton = new PushButtonData(StringTable.GetButtonName2(), buttonName2, str, StringTable.GetButtonClassName2());
+            createFolderButton.Image = new BitmapImage(new Uri(StringTable.GetButtonImage()));
+            createFolderButton.ToolTip = StringTable.GetButtonToolTip();
             createFolderButton.SetContextualHelp(ch);
 
             //设置按钮
-            PushButtonData SetButton = new PushButtonData(StringTable.GetString18(), StringTable.GetString19(), str, StringTable.GetString20());
-            SetButton.Image = new BitmapImage(new Uri(StringTable.GetString21())); //使用指定的路径创建 URI（统一资源标识符）
-            SetButton.ToolTip = StringTable.GetString22();
+            PushButtonData SetButton = new PushButtonData(StringTable.GetSettingsButtonName(), StringTable.GetSettingsButtonText(), str, StringTable.GetSettingsButtonClassName());
+            SetButton.Image = new BitmapImage(new Uri(StringTable.GetSettingsButtonImage())); //使用指定的路径创建 URI（统一资源标识符）
+            SetButton.ToolTip = StringTable.GetSettingsButtonToolTip();
             SetButton.SetContextualHelp(ch);
 
             //将按钮添加到叠放面板

@@ -16,22 +16,22 @@ namespace VelvaLio
         public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
         {
             UIApplication uiApp = commandData.Application;
-            new Support.UsageLogger(StringTable.GetString23(), uiApp.Application.Username);
+            new Support.UsageLogger(StringTable.GetToolName1(), uiApp.Application.Username);
 
             //初始化参数
-            string filePath = StringTable.GetString24();
+            string filePath = StringTable.GetEmptyText();
 
             //读取XML文件，得到打开文件列表
             XmlDocument docFileOptions = new XmlDocument();
-            docFileOptions.Load(StringTable.GetString6());
-            XmlNodeList FileOptions = docFileOptions[StringTable.GetString1()][StringTable.GetString25()].ChildNodes;
+            docFileOptions.Load(StringTable.GetExternalUrlSettingsPath());
+            XmlNodeList FileOptions = docFileOptions[StringTable.GetSettingsRoot()][StringTable.GetButtonsElement()].ChildNodes;
 
             foreach (XmlNode xnode in FileOptions)
             {
-                if (xnode[StringTable.GetString26()].InnerText.Equals(StringTable.GetString27())) //在所有节点选取包含指定参数的节点
+                if (xnode[StringTable.GetKeyElement()].InnerText.Equals(StringTable.GetOne())) //在所有节点选取包含指定参数的节点
                 {
                     //从节点得到文件路径
-                    filePath = xnode[StringTable.GetString28()].InnerText;
+                    filePath = xnode[StringTable.GetPathElement()].InnerText;
                 }
             }
 

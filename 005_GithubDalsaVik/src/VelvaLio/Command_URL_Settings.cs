@@ -15,7 +15,7 @@ namespace VelvaLio
         public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
         {
             UIApplication uiApp = commandData.Application;
-            new Support.UsageLogger(StringTable.GetString31(), uiApp.Application.Username);
+            new Support.UsageLogger(StringTable.GetSettingsToolName(), uiApp.Application.Username);
 
             if (settingForm == null || settingForm.IsDisposed)
             {

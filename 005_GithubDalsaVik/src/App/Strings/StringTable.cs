@@ -17,135 +17,135 @@ internal class StringTable
         return str;
     }
 
-    public static string GetString0() => StringTable.StringCache[0] ?? StringTable.Decode(0, 0, 31);
+    public static string GetMainSettingsPath() => StringTable.StringCache[0] ?? StringTable.Decode(0, 0, 31);
 
-    public static string GetString1() => StringTable.StringCache[1] ?? StringTable.Decode(1, 31, 8);
+    public static string GetSettingsRoot() => StringTable.StringCache[1] ?? StringTable.Decode(1, 31, 8);
 
-    public static string GetString2() => StringTable.StringCache[2] ?? StringTable.Decode(2, 39, 8);
+    public static string GetTabNameKey() => StringTable.StringCache[2] ?? StringTable.Decode(2, 39, 8);
 
-    public static string GetString3() => StringTable.StringCache[3] ?? StringTable.Decode(3, 47, 6);
+    public static string GetPanelKey() => StringTable.StringCache[3] ?? StringTable.Decode(3, 47, 6);
 
-    public static string GetString4() => StringTable.StringCache[4] ?? StringTable.Decode(4, 53, 5);
+    public static string GetErrorTitle() => StringTable.StringCache[4] ?? StringTable.Decode(4, 53, 5);
 
-    public static string GetString5() => StringTable.StringCache[5] ?? StringTable.Decode(5, 58, 24);
+    public static string GetLibraryMissing() => StringTable.StringCache[5] ?? StringTable.Decode(5, 58, 24);
 
-    public static string GetString6() => StringTable.StringCache[6] ?? StringTable.Decode(6, 82, 39);
+    public static string GetExternalUrlSettingsPath() => StringTable.StringCache[6] ?? StringTable.Decode(6, 82, 39);
 
-    public static string GetString7() => StringTable.StringCache[7] ?? StringTable.Decode(7, 121, 24);
+    public static string GetButtonXPath() => StringTable.StringCache[7] ?? StringTable.Decode(7, 121, 24);
 
-    public static string GetString8() => StringTable.StringCache[8] ?? StringTable.Decode(8, 145, 4);
+    public static string GetNameElement() => StringTable.StringCache[8] ?? StringTable.Decode(8, 145, 4);
 
-    public static string GetString9() => StringTable.StringCache[9] ?? StringTable.Decode(9, 149, 5);
+    public static string GetDefaultName1() => StringTable.StringCache[9] ?? StringTable.Decode(9, 149, 5);
 
-    public static string GetString10() => StringTable.StringCache[10] ?? StringTable.Decode(10, 154, 5);
+    public static string GetDefaultName2() => StringTable.StringCache[10] ?? StringTable.Decode(10, 154, 5);
 
-    public static string GetString11() => StringTable.StringCache[11] ?? StringTable.Decode(11, 159, 17);
+    public static string GetButtonName1() => StringTable.StringCache[11] ?? StringTable.Decode(11, 159, 17);
 
-    public static string GetString12() => StringTable.StringCache[12] ?? StringTable.Decode(12, 176, 22);
+    public static string GetButtonClassName1() => StringTable.StringCache[12] ?? StringTable.Decode(12, 176, 22);
 
-    public static string GetString13() => StringTable.StringCache[13] ?? StringTable.Decode(13, 198, 34);
+    public static string GetButtonImage() => StringTable.StringCache[13] ?? StringTable.Decode(13, 198, 34);
 
-    public static string GetString14() => StringTable.StringCache[14] ?? StringTable.Decode(14, 232, 36);
+    public static string GetButtonToolTip() => StringTable.StringCache[14] ?? StringTable.Decode(14, 232, 36);
 
-    public static string GetString15() => StringTable.StringCache[15] ?? StringTable.Decode(15, 268, 42);
+    public static string GetHelpUrl() => StringTable.StringCache[15] ?? StringTable.Decode(15, 268, 42);
 
-    public static string GetString16() => StringTable.StringCache[16] ?? StringTable.Decode(16, 310, 17);
+    public static string GetButtonName2() => StringTable.StringCache[16] ?? StringTable.Decode(16, 310, 17);
 
-    public static string GetString17() => StringTable.StringCache[17] ?? StringTable.Decode(17, 327, 22);
+    public static string GetButtonClassName2() => StringTable.StringCache[17] ?? StringTable.Decode(17, 327, 22);
 
-    public static string GetString18() => StringTable.StringCache[18] ?? StringTable.Decode(18, 349, 24);
+    public static string GetSettingsButtonName() => StringTable.StringCache[18] ?? StringTable.Decode(18, 349, 24);
 
-    public static string GetString19() => StringTable.StringCache[19] ?? StringTable.Decode(19, 373, 8);
+    public static string GetSettingsButtonText() => StringTable.StringCache[19] ?? StringTable.Decode(19, 373, 8);
 
-    public static string GetString20() => StringTable.StringCache[20] ?? StringTable.Decode(20, 381, 29);
+    public static string GetSettingsButtonClassName() => StringTable.StringCache[20] ?? StringTable.Decode(20, 381, 29);
 
-    public static string GetString21() => StringTable.StringCache[21] ?? StringTable.Decode(21, 410, 42);
+    public static string GetSettingsButtonImage() => StringTable.StringCache[21] ?? StringTable.Decode(21, 410, 42);
 
-    public static string GetString22() => StringTable.StringCache[22] ?? StringTable.Decode(22, 452, 35);
+    public static string GetSettingsButtonToolTip() => StringTable.StringCache[22] ?? StringTable.Decode(22, 452, 35);
 
-    public static string GetString23() => StringTable.StringCache[23] ?? StringTable.Decode(23, 487, 14);
+    public static string GetToolName1() => StringTable.StringCache[23] ?? StringTable.Decode(23, 487, 14);
 
-    public static string GetString24() => StringTable.StringCache[24] ?? StringTable.Decode(24, 501, 0);
+    public static string GetEmptyText() => StringTable.StringCache[24] ?? StringTable.Decode(24, 501, 0);
 
-    public static string GetString25() => StringTable.StringCache[25] ?? StringTable.Decode(25, 501, 7);
+    public static string GetButtonsElement() => StringTable.StringCache[25] ?? StringTable.Decode(25, 501, 7);
 
-    public static string GetString26() => StringTable.StringCache[26] ?? StringTable.Decode(26, 508, 3);
+    public static string GetKeyElement() => StringTable.StringCache[26] ?? StringTable.Decode(26, 508, 3);
 
-    public static string GetString27() => StringTable.StringCache[27] ?? StringTable.Decode(27, 511, 1);
+    public static string GetOne() => StringTable.StringCache[27] ?? StringTable.Decode(27, 511, 1);
 
-    public static string GetString28() => StringTable.StringCache[28] ?? StringTable.Decode(28, 512, 4);
+    public static string GetPathElement() => StringTable.StringCache[28] ?? StringTable.Decode(28, 512, 4);
 
-    public static string GetString29() => StringTable.StringCache[29] ?? StringTable.Decode(29, 516, 14);
+    public static string GetToolName2() => StringTable.StringCache[29] ?? StringTable.Decode(29, 516, 14);
 
-    public static string GetString30() => StringTable.StringCache[30] ?? StringTable.Decode(30, 530, 1);
+    public static string GetKey2() => StringTable.StringCache[30] ?? StringTable.Decode(30, 530, 1);
 
-    public static string GetString31() => StringTable.StringCache[31] ?? StringTable.Decode(31, 531, 21);
+    public static string GetSettingsToolName() => StringTable.StringCache[31] ?? StringTable.Decode(31, 531, 21);
 
-    public static string GetString32() => StringTable.StringCache[32] ?? StringTable.Decode(32, 552, 13);
+    public static string GetNamePattern() => StringTable.StringCache[32] ?? StringTable.Decode(32, 552, 13);
 
-    public static string GetString33() => StringTable.StringCache[33] ?? StringTable.Decode(33, 565, 65);
+    public static string GetInvalidNameMessage() => StringTable.StringCache[33] ?? StringTable.Decode(33, 565, 65);
 
-    public static string GetString34() => StringTable.StringCache[34] ?? StringTable.Decode(34, 630, 8);
+    public static string GetTextBox1Name() => StringTable.StringCache[34] ?? StringTable.Decode(34, 630, 8);
 
-    public static string GetString35() => StringTable.StringCache[35] ?? StringTable.Decode(35, 638, 20);
+    public static string GetFontName() => StringTable.StringCache[35] ?? StringTable.Decode(35, 638, 20);
 
-    public static string GetString36() => StringTable.StringCache[36] ?? StringTable.Decode(36, 658, 6);
+    public static string GetLabel1Name() => StringTable.StringCache[36] ?? StringTable.Decode(36, 658, 6);
 
-    public static string GetString37() => StringTable.StringCache[37] ?? StringTable.Decode(37, 664, 6);
+    public static string GetLabel1Text() => StringTable.StringCache[37] ?? StringTable.Decode(37, 664, 6);
 
-    public static string GetString38() => StringTable.StringCache[38] ?? StringTable.Decode(38, 670, 6);
+    public static string GetLabel2Name() => StringTable.StringCache[38] ?? StringTable.Decode(38, 670, 6);
 
-    public static string GetString39() => StringTable.StringCache[39] ?? StringTable.Decode(39, 676, 6);
+    public static string GetLabel2Text() => StringTable.StringCache[39] ?? StringTable.Decode(39, 676, 6);
 
-    public static string GetString40() => StringTable.StringCache[40] ?? StringTable.Decode(40, 682, 8);
+    public static string GetTextBox2Name() => StringTable.StringCache[40] ?? StringTable.Decode(40, 682, 8);
 
-    public static string GetString41() => StringTable.StringCache[41] ?? StringTable.Decode(41, 690, 11);
+    public static string GetConfirmButtonName() => StringTable.StringCache[41] ?? StringTable.Decode(41, 690, 11);
 
-    public static string GetString42() => StringTable.StringCache[42] ?? StringTable.Decode(42, 701, 7);
+    public static string GetConfirmButtonText() => StringTable.StringCache[42] ?? StringTable.Decode(42, 701, 7);
 
-    public static string GetString43() => StringTable.StringCache[43] ?? StringTable.Decode(43, 708, 8);
+    public static string GetTextBox3Name() => StringTable.StringCache[43] ?? StringTable.Decode(43, 708, 8);
 
-    public static string GetString44() => StringTable.StringCache[44] ?? StringTable.Decode(44, 716, 6);
+    public static string GetLabel3Name() => StringTable.StringCache[44] ?? StringTable.Decode(44, 716, 6);
 
-    public static string GetString45() => StringTable.StringCache[45] ?? StringTable.Decode(45, 722, 5);
+    public static string GetNameLabelText() => StringTable.StringCache[45] ?? StringTable.Decode(45, 722, 5);
 
-    public static string GetString46() => StringTable.StringCache[46] ?? StringTable.Decode(46, 727, 8);
+    public static string GetTextBox4Name() => StringTable.StringCache[46] ?? StringTable.Decode(46, 727, 8);
 
-    public static string GetString47() => StringTable.StringCache[47] ?? StringTable.Decode(47, 735, 6);
+    public static string GetLabel4Name() => StringTable.StringCache[47] ?? StringTable.Decode(47, 735, 6);
 
-    public static string GetString48() => StringTable.StringCache[48] ?? StringTable.Decode(48, 741, 10);
+    public static string GetIconResourceName() => StringTable.StringCache[48] ?? StringTable.Decode(48, 741, 10);
 
-    public static string GetString49() => StringTable.StringCache[49] ?? StringTable.Decode(49, 751, 12);
+    public static string GetFormName() => StringTable.StringCache[49] ?? StringTable.Decode(49, 751, 12);
 
-    public static string GetString50() => StringTable.StringCache[50] ?? StringTable.Decode(50, 763, 21);
+    public static string GetFormTitle() => StringTable.StringCache[50] ?? StringTable.Decode(50, 763, 21);
 
-    public static string GetString51() => StringTable.StringCache[51] ?? StringTable.Decode(51, 784, 29);
+    public static string GetTallyPathPrefix() => StringTable.StringCache[51] ?? StringTable.Decode(51, 784, 29);
 
-    public static string GetString52() => StringTable.StringCache[52] ?? StringTable.Decode(52, 813, 4);
+    public static string GetTallyPathSuffix() => StringTable.StringCache[52] ?? StringTable.Decode(52, 813, 4);
 
-    public static string GetString53() => StringTable.StringCache[53] ?? StringTable.Decode(53, 817, 9);
+    public static string GetAnalyticsKey() => StringTable.StringCache[53] ?? StringTable.Decode(53, 817, 9);
 
-    public static string GetString54() => StringTable.StringCache[54] ?? StringTable.Decode(54, 826, 2);
+    public static string GetAnalyticsOn() => StringTable.StringCache[54] ?? StringTable.Decode(54, 826, 2);
 
-    public static string GetString55() => StringTable.StringCache[55] ?? StringTable.Decode(55, 828, 3);
+    public static string GetXmlVersion() => StringTable.StringCache[55] ?? StringTable.Decode(55, 828, 3);
 
-    public static string GetString56() => StringTable.StringCache[56] ?? StringTable.Decode(56, 831, 5);
+    public static string GetXmlEncoding() => StringTable.StringCache[56] ?? StringTable.Decode(56, 831, 5);
 
-    public static string GetString57() => StringTable.StringCache[57] ?? StringTable.Decode(57, 836, 4);
+    public static string GetTallyRoot() => StringTable.StringCache[57] ?? StringTable.Decode(57, 836, 4);
 
-    public static string GetString58() => StringTable.StringCache[58] ?? StringTable.Decode(58, 840, 5);
+    public static string GetMonthElement() => StringTable.StringCache[58] ?? StringTable.Decode(58, 840, 5);
 
-    public static string GetString59() => StringTable.StringCache[59] ?? StringTable.Decode(59, 845, 12);
+    public static string GetMonthNumberElement() => StringTable.StringCache[59] ?? StringTable.Decode(59, 845, 12);
 
-    public static string GetString60() => StringTable.StringCache[60] ?? StringTable.Decode(60, 857, 4);
+    public static string GetToolElement() => StringTable.StringCache[60] ?? StringTable.Decode(60, 857, 4);
 
-    public static string GetString61() => StringTable.StringCache[61] ?? StringTable.Decode(61, 861, 9);
+    public static string GetToolNameElement() => StringTable.StringCache[61] ?? StringTable.Decode(61, 861, 9);
 
-    public static string GetString62() => StringTable.StringCache[62] ?? StringTable.Decode(62, 870, 5);
+    public static string GetCountElement() => StringTable.StringCache[62] ?? StringTable.Decode(62, 870, 5);
 
-    public static string GetString63() => StringTable.StringCache[63] ?? StringTable.Decode(63, 875, 23);
+    public static string GetMonthNumberXPath() => StringTable.StringCache[63] ?? StringTable.Decode(63, 875, 23);
 
-    public static string GetString64() => StringTable.StringCache[64] ?? StringTable.Decode(64, 898, 14);
+    public static string GetToolNameXPath() => StringTable.StringCache[64] ?? StringTable.Decode(64, 898, 14);
 
     static StringTable()
     {
