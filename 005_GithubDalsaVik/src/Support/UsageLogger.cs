@@ -15,23 +15,23 @@ namespace Support
             int dateDiff = Math.Abs(12 * (DateTime1.Year - DateTime2.Year) + DateTime1.Month - DateTime2.Month);
             return dateDiff;
         }
-        public UsageLogger(string strPathName, string peopleName)
+        public UsageLogger(string toolName, string userName)
         {
             //读取XML文件夹
-            string csvFileName = StringTable.GetTallyPathPrefix() + peopleName + StringTable.GetTallyPathSuffix();
+            string tallyPath = StringTable.GetTallyPathPrefix() + userName + StringTable.GetTallyPathSuffix();
 
             XmlDocument doc = new XmlDocument();
             doc.Load(StringTable.GetMainSettingsPath()); //读取参数文件
             if (doc[StringTable.GetSettingsRoot()][StringTable.GetAnalyticsKey()].InnerText == StringTable.GetAnalyticsOn())
             {
-                DateTime victoryDay = new DateTime(2021, 12, 1);
+                DateTime startDate = new DateTime(2021, 12, 1);
                 DateTime dtmNow = DateTime.Now; //获取当前计算机时间
 
                 //计算使用功能总时间（月）
-                int txtDate = MonthsBetween(victoryDay, dtmNow); //采样起始日期与当前计算机日期的月份差
+                int monthNumber = MonthsBetween(startDate, dtmNow); //采样起始日期与当前计算机日期的月份差
 
                 //读取或创建XML文件
-                if (!File.Exists(csvFileName)) //判断XML文件是否已存在：若不存在则新建XML文件
+                if (!File.Exists(tallyPath)) //判断XML文件是否已存在：若不存在则新建XML文件
                 {
                     XmlDocument xmldoc = new XmlDocument();
                     XmlDeclaration xmldecl = xmldoc.CreateXmlDeclaration(StringTable.GetXmlVersion(), StringTable.GetXmlEncoding(), null);
@@ -42,8 +42,8 @@ namespace Support
                     XmlElement Record = xmldoc.CreateElement(string.Empty, StringTable.GetTallyRoot(), string.Empty);
                     xmldoc.AppendChild(Record);
 
-                    XmlElement element2 = xmldoc.CreateElement(string.Empty, StringTable.GetMonthElement(), string.Empty);
-                    Record.AppendChild(element2);
+                    XmlElement monthElement = xmldoc.CreateElement(string.Empty, StringTable.GetMonthElement(), string.Empty);
+                    Record.AppendChild(monthElement);
 
                     //创建使用时间节点
                     XmlElement pointTime = xmldoc.CreateElement(string.Empty, StringTable.GetMonthNumberElement(), string.Empty);
@@ -52,38 +52,38 @@ namespace Support
                     XmlElement pointItemName = xmldoc.CreateElement(string.Empty, StringTable.GetToolNameElement(), string.Empty);
                     XmlElement pointAmount = xmldoc.CreateElement(string.Empty, StringTable.GetCountElement(), string.Empty);
 
-                    element2.AppendChild(pointTime);
-                    element2.AppendChild(pointInfo);
+                    monthElement.AppendChild(pointTime);
+                    monthElement.AppendChild(pointInfo);
                     pointInfo.AppendChild(pointItemName);
                     pointInfo.AppendChild(pointAmount);
 
-                    XmlText textTime = xmldoc.CreateTextNode(txtDate.ToString());
+                    XmlText textTime = xmldoc.CreateTextNode(monthNumber.ToString());
                     pointTime.AppendChild(textTime);
 
                     XmlText textamount = xmldoc.CreateTextNode(StringTable.GetOne());
                     pointAmount.AppendChild(textamount);
 
-                    XmlText textItemName = xmldoc.CreateTextNode(strPathName);
+                    XmlText textItemName = xmldoc.CreateTextNode(toolName);
                     pointItemName.AppendChild(textItemName);
 
-                    xmldoc.Save(csvFileName); //输出XML文件
+                    xmldoc.Save(tallyPath); //输出XML文件
                 }
                 else
                 {
                     //读取XML文件
-                    XDocument xDocument = XDocument.Load(csvFileName);
+                    XDocument xDocument = XDocument.Load(tallyPath);
 
                     //读取XML文件，获取使用时间节点的InnerText文本
-                    var Timeamount = xDocument.Descendants(StringTable.GetMonthElement()).Where(x => x.Element(StringTable.GetMonthNumberElement()).Value.Equals(txtDate.ToString()));
+                    var monthQuery = xDocument.Descendants(StringTable.GetMonthElement()).Where(x => x.Element(StringTable.GetMonthNumberElement()).Value.Equals(monthNumber.ToString()));
 
-                    if (xDocument.Descendants(StringTable.GetMonthElement()).Where(x => x.Element(StringTable.GetMonthNumberElement()).Value.Equals(txtDate.ToString())).Count() == 0)
+                    if (xDocument.Descendants(StringTable.GetMonthElement()).Where(x => x.Element(StringTable.GetMonthNumberElement()).Value.Equals(monthNumber.ToString())).Count() == 0)
                     {
-                        if (Timeamount != null)
+                        if (monthQuery != null)
                         {
                             xDocument.Root.Add(new XElement(StringTable.GetMonthElement(),
-                                new XElement(StringTable.GetMonthNumberElement(), txtDate.ToString()),
+                                new XElement(StringTable.GetMonthNumberElement(), monthNumber.ToString()),
                                 new XElement(StringTable.GetToolElement(),
-                                    new XElement(StringTable.GetToolNameElement(), strPathName),
+                                    new XElement(StringTable.GetToolNameElement(), toolName),
                                     new XElement(StringTable.GetCountElement(), StringTable.GetOne())
                                     )
                                 ));
@@ -92,43 +92,43 @@ namespace Support
 
                     else
                     {
-                        bool exist = false;
+                        bool toolFound = false;
 
                         var result = xDocument.XPathSelectElements(StringTable.GetMonthNumberXPath());
                         XElement pointTime = xDocument.XPathSelectElement(StringTable.GetTallyRoot());
 
                         foreach (XElement timeValue in result)
                         {
-                            if (timeValue.Value == txtDate.ToString())
+                            if (timeValue.Value == monthNumber.ToString())
                             {
                                 XElement pointTimevalue = timeValue.Parent;
                                 var resultValue = pointTimevalue.XPathSelectElements(StringTable.GetToolNameXPath());
                                 foreach (XElement changeValue in resultValue)
                                 {
                                     XElement pointAmount = changeValue.Parent.XPathSelectElement(StringTable.GetCountElement());
-                                    if (changeValue.Value == strPathName)
+                                    if (changeValue.Value == toolName)
                                     {
                                         int Sum = int.Parse(pointAmount.Value);
                                         Sum += 1;
                                         pointAmount.Value = Sum.ToString();
-                                        exist = true;
+                                        toolFound = true;
                                     }
                                 }
                                 pointTime = pointTimevalue;
                             }
                         }
-                        if (!exist)
+                        if (!toolFound)
                         {
                             //在XML文件中"使用时间"节点中写入：（使用功能/ 统计/ 查看使用时间）
                             pointTime.Add(new XElement(StringTable.GetToolElement(),
-                                    new XElement(StringTable.GetToolNameElement(), strPathName),
+                                    new XElement(StringTable.GetToolNameElement(), toolName),
                                     new XElement(StringTable.GetCountElement(), StringTable.GetOne())
                                     ));
                         }
                     }
 
                     //保存xml文件
-                    xDocument.Save(csvFileName);
+                    xDocument.Save(tallyPath);
                 }
             }
         }
