@@ -17,20 +17,20 @@ namespace Support
         private TextBox textBox4;
         private Label label2;
 
-        public static bool IsValidValue(string path) //判断输入值是否合法
+        public static bool IsValidValue(string value) //判断输入值是否合法
         {
             //判断是否为空
-            if (string.IsNullOrEmpty(path))
+            if (string.IsNullOrEmpty(value))
             {
                 return false;
             }
 
             //使用正则表达式判断
-            string pat = StringTable.GetNamePattern();
+            string pattern = StringTable.GetNamePattern();
             //创建正则表达式对象
-            System.Text.RegularExpressions.Regex r = new System.Text.RegularExpressions.Regex(pat);
+            System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex(pattern);
 
-            return r.IsMatch(path);
+            return regex.IsMatch(value);
         }
 
         public SettingsForm()
@@ -78,8 +78,8 @@ namespace Support
 
         private void OnConfirmClick(System.Object sender, System.EventArgs e)
         {
-            string strName1 = this.textBox1.Text;
-            string strName2 = this.textBox2.Text;
+            string strPath1 = this.textBox1.Text;
+            string strPath2 = this.textBox2.Text;
             string strValue1 = this.textBox3.Text;
             string strValue2 = this.textBox4.Text;
 
@@ -87,20 +87,20 @@ namespace Support
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.Load(StringTable.GetExternalUrlSettingsPath()); //加载文件
 
-            XmlNode Doc = xmlDoc[StringTable.GetSettingsRoot()][StringTable.GetButtonsElement()];
+            XmlNode buttonsNode = xmlDoc[StringTable.GetSettingsRoot()][StringTable.GetButtonsElement()];
 
             if (IsValidValue(strValue1) && IsValidValue(strValue2)) //判断输入值是否合法
             {
                 //修改节点信息
-                foreach (XmlNode xnode in Doc.ChildNodes)
+                foreach (XmlNode xnode in buttonsNode.ChildNodes)
                 {
                     if (xnode[StringTable.GetKeyElement()].InnerText.Equals(StringTable.GetOne()))
                     {
-                        xnode[StringTable.GetPathElement()].InnerText = strName1;
+                        xnode[StringTable.GetPathElement()].InnerText = strPath1;
                     }
                     if (xnode[StringTable.GetKeyElement()].InnerText.Equals(StringTable.GetKey2()))
                     {
-                        xnode[StringTable.GetPathElement()].InnerText = strName2;
+                        xnode[StringTable.GetPathElement()].InnerText = strPath2;
                     }
                     if (xnode[StringTable.GetKeyElement()].InnerText.Equals(StringTable.GetOne()))
                     {

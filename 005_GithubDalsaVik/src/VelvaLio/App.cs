@@ -22,13 +22,13 @@ namespace VelvaLio
             //读取参数文件，得到相关参数内容
             XmlDocument docReadOptions = new XmlDocument();
             docReadOptions.Load(StringTable.GetMainSettingsPath());
-            string ribbonName = docReadOptions[StringTable.GetSettingsRoot()][StringTable.GetTabNameKey()].InnerText;
-            string ribbonPaneltext = docReadOptions[StringTable.GetSettingsRoot()][StringTable.GetPanelKey()].InnerText;
+            string tabName = docReadOptions[StringTable.GetSettingsRoot()][StringTable.GetTabNameKey()].InnerText;
+            string panelName = docReadOptions[StringTable.GetSettingsRoot()][StringTable.GetPanelKey()].InnerText;
 
             //判断功能区中是否已存在目标功能区
             foreach (Autodesk.Windows.RibbonTab tab in ribbon.Tabs)
             {
-                if (tab.Id == ribbonName)
+                if (tab.Id == tabName)
                 {
                     isExists = true;
                     break;
@@ -41,8 +41,8 @@ namespace VelvaLio
             }
 
             //创建功能区
-            RibbonPanel ribbonPanel1 = application.CreateRibbonPanel(ribbonName, ribbonPaneltext);
-            string str = Assembly.GetExecutingAssembly().Location;
+            RibbonPanel ribbonPanel = application.CreateRibbonPanel(tabName, panelName);
+            string assemblyPath = Assembly.GetExecutingAssembly().Location;
 
             //1.按参数文件的值创建按钮
             //初始化参数文件
@@ -57,27 +57,27 @@ namespace VelvaLio
             string buttonName1 = RibbonPanelOptions[0][StringTable.GetNameElement()]?.InnerText ?? StringTable.GetDefaultName1();
             string buttonName2 = RibbonPanelOptions[1][StringTable.GetNameElement()]?.InnerText ?? StringTable.GetDefaultName2();
 
-            PushButtonData openFileButton1 = new PushButtonData(StringTable.GetButtonName1(), buttonName1, str, StringTable.GetButtonClassName1());
+            PushButtonData openFileButton1 = new PushButtonData(StringTable.GetButtonName1(), buttonName1, assemblyPath, StringTable.GetButtonClassName1());
             openFileButton1.Image = new BitmapImage(new Uri(StringTable.GetButtonImage()));
             openFileButton1.ToolTip = StringTable.GetButtonToolTip();
-            ContextualHelp ch = new ContextualHelp(ContextualHelpType.Url, StringTable.GetHelpUrl());
+            ContextualHelp help = new ContextualHelp(ContextualHelpType.Url, StringTable.GetHelpUrl());
 
-            openFileButton1.SetContextualHelp(ch);
+            openFileButton1.SetContextualHelp(help);
 
             //按钮2参数
-            PushButtonData createFolderButton = new PushButtonData(StringTable.GetButtonName2(), buttonName2, str, StringTable.GetButtonClassName2());
-            createFolderButton.Image = new BitmapImage(new Uri(StringTable.GetButtonImage()));
-            createFolderButton.ToolTip = StringTable.GetButtonToolTip();
-            createFolderButton.SetContextualHelp(ch);
+            PushButtonData openFileButton2 = new PushButtonData(StringTable.GetButtonName2(), buttonName2, assemblyPath, StringTable.GetButtonClassName2());
+            openFileButton2.Image = new BitmapImage(new Uri(StringTable.GetButtonImage()));
+            openFileButton2.ToolTip = StringTable.GetButtonToolTip();
+            openFileButton2.SetContextualHelp(help);
 
             //设置按钮
-            PushButtonData SetButton = new PushButtonData(StringTable.GetSettingsButtonName(), StringTable.GetSettingsButtonText(), str, StringTable.GetSettingsButtonClassName());
+            PushButtonData SetButton = new PushButtonData(StringTable.GetSettingsButtonName(), StringTable.GetSettingsButtonText(), assemblyPath, StringTable.GetSettingsButtonClassName());
             SetButton.Image = new BitmapImage(new Uri(StringTable.GetSettingsButtonImage())); //使用指定的路径创建 URI（统一资源标识符）
             SetButton.ToolTip = StringTable.GetSettingsButtonToolTip();
-            SetButton.SetContextualHelp(ch);
+            SetButton.SetContextualHelp(help);
 
             //将按钮添加到叠放面板
-            ribbonPanel1.AddStackedItems(openFileButton1, createFolderButton, SetButton);
+            ribbonPanel.AddStackedItems(openFileButton1, openFileButton2, SetButton);
 
         }
         public Result OnStartup(UIControlledApplication application)
