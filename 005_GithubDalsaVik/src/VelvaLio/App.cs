@@ -48,7 +48,6 @@ namespace VelvaLio
             //初始化参数文件
             XmlDocument docReadFileOptions = new XmlDocument();
             docReadFileOptions.Load(StringTable.GetExternalUrlSettingsPath());
-            string setXmlsubString = docReadFileOptions.OuterXml;
 
             //节点选择
             XmlNodeList RibbonPanelOptions = docReadFileOptions.SelectNodes(StringTable.GetButtonXPath());
