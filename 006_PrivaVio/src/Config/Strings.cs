@@ -17,7 +17,7 @@ namespace Config
 
         public static string ConfigFilePath() => CachedStrings[0] ?? Decode(0, 0, 31);
 
-        public static string RootElementPath() => CachedStrings[1] ?? Decode(1, 31, 8);
+        public static string SettingsRoot() => CachedStrings[1] ?? Decode(1, 31, 8);
 
         public static string ErrorDialogTitle() => CachedStrings[2] ?? Decode(2, 39, 5);
 
@@ -45,27 +45,27 @@ namespace Config
 
         public static string SourceTabId() => CachedStrings[14] ?? Decode(14, 272, 7);
 
-        public static string LogFileStem() => CachedStrings[15] ?? Decode(15, 279, 15);
+        public static string ToolName() => CachedStrings[15] ?? Decode(15, 279, 15);
 
         public static string PlaceholderAddress() => CachedStrings[16] ?? Decode(16, 294, 18);
 
         public static string NoAddressMessage() => CachedStrings[17] ?? Decode(17, 312, 33);
 
-        public static string ExecutableBasePath() => CachedStrings[18] ?? Decode(18, 345, 48);
+        public static string MapSearchUrl() => CachedStrings[18] ?? Decode(18, 345, 48);
 
-        public static string OldSlash() => CachedStrings[19] ?? Decode(19, 393, 1);
+        public static string Space() => CachedStrings[19] ?? Decode(19, 393, 1);
 
-        public static string NewSlash() => CachedStrings[20] ?? Decode(20, 394, 3);
+        public static string EncodedSpace() => CachedStrings[20] ?? Decode(20, 394, 3);
 
-        public static string OtherSlash() => CachedStrings[21] ?? Decode(21, 397, 1);
+        public static string LineBreak() => CachedStrings[21] ?? Decode(21, 397, 1);
 
-        public static string LogDirectoryPrefix() => CachedStrings[22] ?? Decode(22, 398, 29);
+        public static string LogFilePrefix() => CachedStrings[22] ?? Decode(22, 398, 29);
 
         public static string LogFileSuffix() => CachedStrings[23] ?? Decode(23, 427, 4);
 
-        public static string VersionNodeName() => CachedStrings[24] ?? Decode(24, 431, 9);
+        public static string AnalyticsKey() => CachedStrings[24] ?? Decode(24, 431, 9);
 
-        public static string ExpectedVersion() => CachedStrings[25] ?? Decode(25, 440, 2);
+        public static string AnalyticsOn() => CachedStrings[25] ?? Decode(25, 440, 2);
 
         public static string XmlVersionValue() => CachedStrings[26] ?? Decode(26, 442, 3);
 
@@ -73,21 +73,21 @@ namespace Config
 
         public static string RootNodeName() => CachedStrings[28] ?? Decode(28, 450, 4);
 
-        public static string EntryNodeName() => CachedStrings[29] ?? Decode(29, 454, 5);
+        public static string MonthNodeName() => CachedStrings[29] ?? Decode(29, 454, 5);
 
-        public static string MonthNodeName() => CachedStrings[30] ?? Decode(30, 459, 12);
+        public static string MonthNumberNodeName() => CachedStrings[30] ?? Decode(30, 459, 12);
 
-        public static string GroupNodeName() => CachedStrings[31] ?? Decode(31, 471, 4);
+        public static string ToolNodeName() => CachedStrings[31] ?? Decode(31, 471, 4);
 
-        public static string UserNodeName() => CachedStrings[32] ?? Decode(32, 475, 9);
+        public static string ToolNameNodeName() => CachedStrings[32] ?? Decode(32, 475, 9);
 
         public static string CountNodeName() => CachedStrings[33] ?? Decode(33, 484, 5);
 
         public static string InitialCountText() => CachedStrings[34] ?? Decode(34, 489, 1);
 
-        public static string EntryXPath() => CachedStrings[35] ?? Decode(35, 490, 23);
+        public static string MonthNumberXPath() => CachedStrings[35] ?? Decode(35, 490, 23);
 
-        public static string UserXPath() => CachedStrings[36] ?? Decode(36, 513, 14);
+        public static string ToolNameXPath() => CachedStrings[36] ?? Decode(36, 513, 14);
 
         static Strings()
         {

@@ -21,7 +21,7 @@ namespace PrivaVio
             {
                 var doc = new XmlDocument();
                 doc.Load(Strings.ConfigFilePath());
-                return doc[Strings.RootElementPath()][k].InnerText;
+                return doc[Strings.SettingsRoot()][k].InnerText;
             }
             catch (Exception ex) 
             { 

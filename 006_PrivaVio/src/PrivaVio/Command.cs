@@ -19,16 +19,16 @@ namespace PrivaVio
         {
             UIApplication app = commandData.Application;
             Document doc = app.ActiveUIDocument.Document;
-            new UsageLogger(Strings.LogFileStem(), app.Application.Username);
+            new UsageLogger(Strings.ToolName(), app.Application.Username);
 
             string ad = doc.ProjectInformation.Address;
             if (ad == Strings.PlaceholderAddress())
                 TaskDialog.Show(Strings.ErrorDialogTitle(), Strings.NoAddressMessage());
             else
             {
-                string myLink = Strings.ExecutableBasePath();
-                ad = ad.Replace(Strings.OldSlash(), Strings.NewSlash());
-                ad = ad.Replace(Strings.OtherSlash(), Strings.NewSlash());
+                string myLink = Strings.MapSearchUrl();
+                ad = ad.Replace(Strings.Space(), Strings.EncodedSpace());
+                ad = ad.Replace(Strings.LineBreak(), Strings.EncodedSpace());
                 myLink += ad;
                 Process.Start(new ProcessStartInfo { FileName = myLink, UseShellExecute = true });
             }

@@ -16,11 +16,11 @@ namespace Tracking
         public static int MonthsBetween(DateTime d1, DateTime d2) => Math.Abs((d1.Year - d2.Year) * 12 + d1.Month - d2.Month);
         public UsageLogger(string AddIn, string UserName)
         {
-            string FM = Strings.LogDirectoryPrefix() + UserName + Strings.LogFileSuffix();
+            string FM = Strings.LogFilePrefix() + UserName + Strings.LogFileSuffix();
             var doc = new XmlDocument();
             doc.Load(Strings.ConfigFilePath());
-            string site = doc[Strings.RootElementPath()][Strings.VersionNodeName()].InnerText;
-            if (site == Strings.ExpectedVersion())
+            string site = doc[Strings.SettingsRoot()][Strings.AnalyticsKey()].InnerText;
+            if (site == Strings.AnalyticsOn())
             {
                 int k = MonthsBetween(new DateTime(2021, 12, 1), DateTime.Now);
 
@@ -28,17 +28,17 @@ namespace Tracking
                 {
                     XDocument xdoc = XDocument.Load(FM);
                     IEnumerable<XElement> collection = null;
-                    collection = from ppl in xdoc.Descendants(Strings.EntryNodeName()) where ppl.Element(Strings.MonthNodeName()).Value.Equals(k.ToString()) select ppl;
+                    collection = from ppl in xdoc.Descendants(Strings.MonthNodeName()) where ppl.Element(Strings.MonthNumberNodeName()).Value.Equals(k.ToString()) select ppl;
 
                     //No entry for this month yet
                     if (collection != null && collection.Count() == 0)
                     {
-                        xdoc.Root.Add(new XElement(Strings.EntryNodeName(), new XElement(Strings.MonthNodeName(), k.ToString()), new XElement(Strings.GroupNodeName(), new XElement(Strings.UserNodeName(), AddIn), new XElement(Strings.CountNodeName(), Strings.InitialCountText()))));
+                        xdoc.Root.Add(new XElement(Strings.MonthNodeName(), new XElement(Strings.MonthNumberNodeName(), k.ToString()), new XElement(Strings.ToolNodeName(), new XElement(Strings.ToolNameNodeName(), AddIn), new XElement(Strings.CountNodeName(), Strings.InitialCountText()))));
                     }
                     else
                     {
                         bool isFound = false;
-                        IEnumerable<XElement> Dates = xdoc.XPathSelectElements(Strings.EntryXPath());
+                        IEnumerable<XElement> Dates = xdoc.XPathSelectElements(Strings.MonthNumberXPath());
                         XElement newDate = xdoc.XPathSelectElement(Strings.RootNodeName());
 
                         //Check if there is currently anything in the date
@@ -48,7 +48,7 @@ namespace Tracking
                             {
                                 //Get all addins in the month with date
                                 var month = date.Parent;
-                                foreach (var addin in month.XPathSelectElements(Strings.UserXPath()))
+                                foreach (var addin in month.XPathSelectElements(Strings.ToolNameXPath()))
                                 {
                                     var Count = addin.Parent.XPathSelectElement(Strings.CountNodeName());
                                     if (addin.Value == AddIn)
@@ -65,7 +65,7 @@ namespace Tracking
                         //If addin was not found, it will be added.
                         if (!isFound)
                         {
-                            newDate.Add(new XElement(Strings.GroupNodeName(), new XElement(Strings.UserNodeName(), AddIn), new XElement(Strings.CountNodeName(), Strings.InitialCountText())));
+                            newDate.Add(new XElement(Strings.ToolNodeName(), new XElement(Strings.ToolNameNodeName(), AddIn), new XElement(Strings.CountNodeName(), Strings.InitialCountText())));
                         }
                     }
                     xdoc.Save(FM);
@@ -80,12 +80,12 @@ namespace Tracking
 
                     XmlElement newNode = newDoc.CreateElement(string.Empty, Strings.RootNodeName(), string.Empty);
                     newDoc.AppendChild(newNode);
-                    XmlElement month = newDoc.CreateElement(string.Empty, Strings.EntryNodeName(), string.Empty);
+                    XmlElement month = newDoc.CreateElement(string.Empty, Strings.MonthNodeName(), string.Empty);
                     newNode.AppendChild(month);
 
-                    XmlElement date = newDoc.CreateElement(string.Empty, Strings.MonthNodeName(), string.Empty);
-                    XmlElement data = newDoc.CreateElement(string.Empty, Strings.GroupNodeName(), string.Empty);
-                    XmlElement name = newDoc.CreateElement(string.Empty, Strings.UserNodeName(), string.Empty);
+                    XmlElement date = newDoc.CreateElement(string.Empty, Strings.MonthNumberNodeName(), string.Empty);
+                    XmlElement data = newDoc.CreateElement(string.Empty, Strings.ToolNodeName(), string.Empty);
+                    XmlElement name = newDoc.CreateElement(string.Empty, Strings.ToolNameNodeName(), string.Empty);
                     XmlElement count = newDoc.CreateElement(string.Empty, Strings.CountNodeName(), string.Empty);
                     month.AppendChild(date);
                     month.AppendChild(data);
