@@ -13,62 +13,62 @@ namespace Tracking
 {
     internal class UsageLogger
     {
-        public static int MonthsBetween(DateTime d1, DateTime d2) => Math.Abs((d1.Year - d2.Year) * 12 + d1.Month - d2.Month);
-        public UsageLogger(string AddIn, string UserName)
+        public static int MonthsBetween(DateTime date1, DateTime date2) => Math.Abs((date1.Year - date2.Year) * 12 + date1.Month - date2.Month);
+        public UsageLogger(string toolName, string userName)
         {
-            string FM = Strings.LogFilePrefix() + UserName + Strings.LogFileSuffix();
+            string tallyPath = Strings.LogFilePrefix() + userName + Strings.LogFileSuffix();
             var doc = new XmlDocument();
             doc.Load(Strings.ConfigFilePath());
-            string site = doc[Strings.SettingsRoot()][Strings.AnalyticsKey()].InnerText;
-            if (site == Strings.AnalyticsOn())
+            string analytics = doc[Strings.SettingsRoot()][Strings.AnalyticsKey()].InnerText;
+            if (analytics == Strings.AnalyticsOn())
             {
-                int k = MonthsBetween(new DateTime(2021, 12, 1), DateTime.Now);
+                int monthNumber = MonthsBetween(new DateTime(2021, 12, 1), DateTime.Now);
 
-                if (File.Exists(FM))
+                if (File.Exists(tallyPath))
                 {
-                    XDocument xdoc = XDocument.Load(FM);
+                    XDocument xdoc = XDocument.Load(tallyPath);
                     IEnumerable<XElement> collection = null;
-                    collection = from ppl in xdoc.Descendants(Strings.MonthNodeName()) where ppl.Element(Strings.MonthNumberNodeName()).Value.Equals(k.ToString()) select ppl;
+                    collection = from ppl in xdoc.Descendants(Strings.MonthNodeName()) where ppl.Element(Strings.MonthNumberNodeName()).Value.Equals(monthNumber.ToString()) select ppl;
 
                     //No entry for this month yet
                     if (collection != null && collection.Count() == 0)
                     {
-                        xdoc.Root.Add(new XElement(Strings.MonthNodeName(), new XElement(Strings.MonthNumberNodeName(), k.ToString()), new XElement(Strings.ToolNodeName(), new XElement(Strings.ToolNameNodeName(), AddIn), new XElement(Strings.CountNodeName(), Strings.InitialCountText()))));
+                        xdoc.Root.Add(new XElement(Strings.MonthNodeName(), new XElement(Strings.MonthNumberNodeName(), monthNumber.ToString()), new XElement(Strings.ToolNodeName(), new XElement(Strings.ToolNameNodeName(), toolName), new XElement(Strings.CountNodeName(), Strings.InitialCountText()))));
                     }
                     else
                     {
-                        bool isFound = false;
+                        bool toolFound = false;
                         IEnumerable<XElement> Dates = xdoc.XPathSelectElements(Strings.MonthNumberXPath());
-                        XElement newDate = xdoc.XPathSelectElement(Strings.RootNodeName());
+                        XElement targetMonth = xdoc.XPathSelectElement(Strings.RootNodeName());
 
                         //Check if there is currently anything in the date
                         foreach (var date in Dates)
                         {
-                            if (date.Value == k.ToString())
+                            if (date.Value == monthNumber.ToString())
                             {
                                 //Get all addins in the month with date
                                 var month = date.Parent;
                                 foreach (var addin in month.XPathSelectElements(Strings.ToolNameXPath()))
                                 {
                                     var Count = addin.Parent.XPathSelectElement(Strings.CountNodeName());
-                                    if (addin.Value == AddIn)
+                                    if (addin.Value == toolName)
                                     {
                                         int val = int.Parse(Count.Value);
                                         val++;
                                         Count.Value = val.ToString();
-                                        isFound = true;
+                                        toolFound = true;
                                     }
                                 }
-                                newDate = month;
+                                targetMonth = month;
                             }
                         }
                         //If addin was not found, it will be added.
-                        if (!isFound)
+                        if (!toolFound)
                         {
-                            newDate.Add(new XElement(Strings.ToolNodeName(), new XElement(Strings.ToolNameNodeName(), AddIn), new XElement(Strings.CountNodeName(), Strings.InitialCountText())));
+                            targetMonth.Add(new XElement(Strings.ToolNodeName(), new XElement(Strings.ToolNameNodeName(), toolName), new XElement(Strings.CountNodeName(), Strings.InitialCountText())));
                         }
                     }
-                    xdoc.Save(FM);
+                    xdoc.Save(tallyPath);
 
                 }
                 else
@@ -84,22 +84,22 @@ namespace Tracking
                     newNode.AppendChild(month);
 
                     XmlElement date = newDoc.CreateElement(string.Empty, Strings.MonthNumberNodeName(), string.Empty);
-                    XmlElement data = newDoc.CreateElement(string.Empty, Strings.ToolNodeName(), string.Empty);
+                    XmlElement tool = newDoc.CreateElement(string.Empty, Strings.ToolNodeName(), string.Empty);
                     XmlElement name = newDoc.CreateElement(string.Empty, Strings.ToolNameNodeName(), string.Empty);
                     XmlElement count = newDoc.CreateElement(string.Empty, Strings.CountNodeName(), string.Empty);
                     month.AppendChild(date);
-                    month.AppendChild(data);
-                    data.AppendChild(name);
-                    data.AppendChild(count);
+                    month.AppendChild(tool);
+                    tool.AppendChild(name);
+                    tool.AppendChild(count);
 
-                    XmlText col1 = newDoc.CreateTextNode(k.ToString());
-                    date.AppendChild(col1);
-                    XmlText col2 = newDoc.CreateTextNode(Strings.InitialCountText());
-                    count.AppendChild(col2);
-                    XmlText col3 = newDoc.CreateTextNode(AddIn);
-                    name.AppendChild(col3);
+                    XmlText monthNumberText = newDoc.CreateTextNode(monthNumber.ToString());
+                    date.AppendChild(monthNumberText);
+                    XmlText countText = newDoc.CreateTextNode(Strings.InitialCountText());
+                    count.AppendChild(countText);
+                    XmlText toolNameText = newDoc.CreateTextNode(toolName);
+                    name.AppendChild(toolNameText);
 
-                    newDoc.Save(FM);
+                    newDoc.Save(tallyPath);
                 }
             }
         }
