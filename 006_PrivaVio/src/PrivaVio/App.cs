@@ -15,13 +15,13 @@ namespace PrivaVio
 {
     partial class App : IExternalApplication
     {
-        static string GetSetting(string k)
+        static string GetSetting(string key)
         {
             try
             {
                 var doc = new XmlDocument();
                 doc.Load(Strings.ConfigFilePath());
-                return doc[Strings.SettingsRoot()][k].InnerText;
+                return doc[Strings.SettingsRoot()][key].InnerText;
             }
             catch (Exception ex) 
             { 
@@ -30,7 +30,7 @@ namespace PrivaVio
             }
         }
 
-        string tabName = Strings.SourcePanelName();
+        string panelName = Strings.SourcePanelName();
 
         public Result OnStartup(UIControlledApplication app)
         {
@@ -42,10 +42,10 @@ namespace PrivaVio
         }
         void getSetPanels(object sender, ApplicationInitializedEventArgs e)
         {
-            var cPanelName = GetSetting(Strings.TargetTabIdKey());
-            var nPanelName = GetSetting(Strings.TargetPanelKey());
+            var targetTab = GetSetting(Strings.TargetTabIdKey());
+            var targetPanel = GetSetting(Strings.TargetPanelKey());
 
-            move(Strings.SourceTabId(), tabName, cPanelName, nPanelName);
+            move(Strings.SourceTabId(), panelName, targetTab, targetPanel);
         }
         public Result OnShutdown(UIControlledApplication app)
         {
@@ -59,17 +59,17 @@ namespace PrivaVio
                 RibbonPanel existingPanel = null;
                 RibbonTab existingTab = null;
                 bool isFound = false;
-                var rPanels = ComponentManager.Ribbon.Tabs;
-                foreach (RibbonTab T in rPanels)
+                var tabs = ComponentManager.Ribbon.Tabs;
+                foreach (RibbonTab tab in tabs)
                 {
-                    if (T.Id.Equals(tabID, StringComparison.OrdinalIgnoreCase))
+                    if (tab.Id.Equals(tabID, StringComparison.OrdinalIgnoreCase))
                     {
-                        foreach (RibbonPanel panel in T.Panels)
+                        foreach (RibbonPanel panel in tab.Panels)
                         {
                             if (panel.Source.AutomationName.Equals(panelName, StringComparison.OrdinalIgnoreCase))
                             {
                                 existingPanel = panel;
-                                existingTab = T;
+                                existingTab = tab;
                                 isFound = true;
                                 break;
                             }
@@ -79,11 +79,11 @@ namespace PrivaVio
                 }
                 if (existingPanel != null)
                 {
-                    foreach (RibbonTab T in rPanels)
+                    foreach (RibbonTab tab in tabs)
                     {
-                        if (T.Id.Equals(newTab, StringComparison.OrdinalIgnoreCase))
+                        if (tab.Id.Equals(newTab, StringComparison.OrdinalIgnoreCase))
                         {
-                            foreach (RibbonPanel panel in T.Panels)
+                            foreach (RibbonPanel panel in tab.Panels)
                             {
                                 if (panel.Source.AutomationName.Equals(newPanel, StringComparison.OrdinalIgnoreCase))
                                 {

@@ -21,16 +21,16 @@ namespace PrivaVio
             Document doc = app.ActiveUIDocument.Document;
             new UsageLogger(Strings.ToolName(), app.Application.Username);
 
-            string ad = doc.ProjectInformation.Address;
-            if (ad == Strings.PlaceholderAddress())
+            string address = doc.ProjectInformation.Address;
+            if (address == Strings.PlaceholderAddress())
                 TaskDialog.Show(Strings.ErrorDialogTitle(), Strings.NoAddressMessage());
             else
             {
-                string myLink = Strings.MapSearchUrl();
-                ad = ad.Replace(Strings.Space(), Strings.EncodedSpace());
-                ad = ad.Replace(Strings.LineBreak(), Strings.EncodedSpace());
-                myLink += ad;
-                Process.Start(new ProcessStartInfo { FileName = myLink, UseShellExecute = true });
+                string url = Strings.MapSearchUrl();
+                address = address.Replace(Strings.Space(), Strings.EncodedSpace());
+                address = address.Replace(Strings.LineBreak(), Strings.EncodedSpace());
+                url += address;
+                Process.Start(new ProcessStartInfo { FileName = url, UseShellExecute = true });
             }
             return Result.Succeeded;
         }
