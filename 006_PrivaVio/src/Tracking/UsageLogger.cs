@@ -27,7 +27,7 @@ namespace Tracking
                 if (File.Exists(tallyPath))
                 {
                     XDocument xdoc = XDocument.Load(tallyPath);
-                    IEnumerable<XElement> collection = from ppl in xdoc.Descendants(Strings.MonthNodeName()) where ppl.Element(Strings.MonthNumberNodeName()).Value.Equals(monthNumber.ToString()) select ppl;
+                    IEnumerable<XElement> collection = from entry in xdoc.Descendants(Strings.MonthNodeName()) where entry.Element(Strings.MonthNumberNodeName()).Value.Equals(monthNumber.ToString()) select entry;
 
                     //No entry for this month yet
                     if (collection != null && collection.Count() == 0)
