@@ -19,15 +19,15 @@ namespace AG_Match_Text_Alignment
                 {
                     tabFound = true;
                     Autodesk.Revit.UI.RibbonPanel panel = application.CreateRibbonPanel(ResourceStrings.GetPanelName());
-                    PushButtonData buttonData = new PushButtonData(ResourceStrings.GetPromptText(), ResourceStrings.GetWarningText(), Assembly.GetExecutingAssembly().Location, typeof(Command).FullName);
-                    buttonData.LargeImage = new BitmapImage(new Uri(ResourceStrings.GetFailureText()));
-                    buttonData.ToolTip = ResourceStrings.GetHelpText();
-                    buttonData.SetContextualHelp(new ContextualHelp(ContextualHelpType.Url, ResourceStrings.GetStatusText()));
+                    PushButtonData buttonData = new PushButtonData(ResourceStrings.GetButtonName(), ResourceStrings.GetButtonText(), Assembly.GetExecutingAssembly().Location, typeof(Command).FullName);
+                    buttonData.LargeImage = new BitmapImage(new Uri(ResourceStrings.GetButtonImage()));
+                    buttonData.ToolTip = ResourceStrings.GetButtonToolTip();
+                    buttonData.SetContextualHelp(new ContextualHelp(ContextualHelpType.Url, ResourceStrings.GetHelpUrl()));
                     panel.AddItem(buttonData);
                 }
             }
             if (!tabFound)
-                TaskDialog.Show(ResourceStrings.GetDialogTitle(), ResourceStrings.GetTooltipText());
+                TaskDialog.Show(ResourceStrings.GetDialogTitle(), ResourceStrings.GetLibraryMissing());
         }
     }
 }

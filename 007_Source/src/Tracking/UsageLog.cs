@@ -21,7 +21,7 @@ namespace Tracking
             var xmldocument = new XmlDocument();
             xmldocument.Load(ResourceStrings.GetConfigPath());
 
-            if (xmldocument[ResourceStrings.GetRootElementName()][ResourceStrings.GetLicenseElementName()].InnerText == ResourceStrings.GetLicensedValue())
+            if (xmldocument[ResourceStrings.GetRootElementName()][ResourceStrings.GetAnalyticsKey()].InnerText == ResourceStrings.GetAnalyticsOn())
             {
                 var months = MonthsBetween(new DateTime(2021, 12, 1), DateTime.Now);
 
@@ -37,13 +37,13 @@ namespace Tracking
                     XmlElement projectdetails = xmlDocument.CreateElement(string.Empty, ResourceStrings.GetLogRootElementName(), string.Empty);
                     xmlDocument.AppendChild(projectdetails);
 
-                    XmlElement projectdetail = xmlDocument.CreateElement(string.Empty, ResourceStrings.GetRecordElementName(), string.Empty);
+                    XmlElement projectdetail = xmlDocument.CreateElement(string.Empty, ResourceStrings.GetMonthElementName(), string.Empty);
                     projectdetails.AppendChild(projectdetail);
 
-                    XmlElement Unique_User_Count = xmlDocument.CreateElement(string.Empty, ResourceStrings.GetCountElementName(), string.Empty);
-                    XmlElement User = xmlDocument.CreateElement(string.Empty, ResourceStrings.GetItemElementName(), string.Empty);
-                    XmlElement User_Name = xmlDocument.CreateElement(string.Empty, ResourceStrings.GetNameElementName(), string.Empty);
-                    XmlElement Used_Count = xmlDocument.CreateElement(string.Empty, ResourceStrings.GetUsageElementName(), string.Empty);
+                    XmlElement Unique_User_Count = xmlDocument.CreateElement(string.Empty, ResourceStrings.GetMonthNumberElementName(), string.Empty);
+                    XmlElement User = xmlDocument.CreateElement(string.Empty, ResourceStrings.GetToolElementName(), string.Empty);
+                    XmlElement User_Name = xmlDocument.CreateElement(string.Empty, ResourceStrings.GetToolNameElementName(), string.Empty);
+                    XmlElement Used_Count = xmlDocument.CreateElement(string.Empty, ResourceStrings.GetCountElementName(), string.Empty);
 
                     projectdetail.AppendChild(Unique_User_Count);
 
@@ -67,25 +67,25 @@ namespace Tracking
                     var doc = XDocument.Load(project_xml_path);
                     IEnumerable<XElement> Unique_User_Paths = null;
 
-                    Unique_User_Paths = doc.Descendants(ResourceStrings.GetRecordElementName()).Where(i => i
-                    .Element(ResourceStrings.GetCountElementName()).Value.Equals(
+                    Unique_User_Paths = doc.Descendants(ResourceStrings.GetMonthElementName()).Where(i => i
+                    .Element(ResourceStrings.GetMonthNumberElementName()).Value.Equals(
                     months.ToString()));
 
                     var userpath = doc.Descendants(
-                        ResourceStrings.GetRecordElementName()).Where(i => i
-                        .Element(ResourceStrings.GetCountElementName()).Value.Equals(months.ToString()));
+                        ResourceStrings.GetMonthElementName()).Where(i => i
+                        .Element(ResourceStrings.GetMonthNumberElementName()).Value.Equals(months.ToString()));
 
 
                     if (userpath.Count() == 0)
                     {
                         if (Unique_User_Paths != null)
                         {
-                            doc.Root.Add(new XElement(ResourceStrings.GetRecordElementName(),
-                                new XElement(ResourceStrings.GetCountElementName(),
+                            doc.Root.Add(new XElement(ResourceStrings.GetMonthElementName(),
+                                new XElement(ResourceStrings.GetMonthNumberElementName(),
                                 months.ToString()),
-                                new XElement(ResourceStrings.GetItemElementName(),
-                                    new XElement(ResourceStrings.GetNameElementName(), project_name),
-                                    new XElement(ResourceStrings.GetUsageElementName(), ResourceStrings.GetInitialCountText()))));
+                                new XElement(ResourceStrings.GetToolElementName(),
+                                    new XElement(ResourceStrings.GetToolNameElementName(), project_name),
+                                    new XElement(ResourceStrings.GetCountElementName(), ResourceStrings.GetInitialCountText()))));
                         }
                     }
                     else
@@ -93,7 +93,7 @@ namespace Tracking
                         bool nameexists = false;
 
                         var usercount = doc.
-                            XPathSelectElements(ResourceStrings.GetRecordXPath());
+                            XPathSelectElements(ResourceStrings.GetMonthNumberXPath());
                         var UniqueUserCount = doc.XPathSelectElement(ResourceStrings.GetLogRootElementName());
 
                         foreach (var count in usercount)
@@ -103,12 +103,12 @@ namespace Tracking
                                 var user_parent = count.Parent;
 
                                 var username_lists = user_parent.
-                                    XPathSelectElements(ResourceStrings.GetNameXPath());
+                                    XPathSelectElements(ResourceStrings.GetToolNameXPath());
 
                                 foreach (var username_list in username_lists)
                                 {
                                     var count_ofuser = username_list.
-                                        Parent.XPathSelectElement(ResourceStrings.GetUsageElementName());
+                                        Parent.XPathSelectElement(ResourceStrings.GetCountElementName());
 
                                     if (username_list.Value == project_name)
                                     {
@@ -132,10 +132,10 @@ namespace Tracking
 
                         if (!nameexists)
                         {
-                            UniqueUserCount.Add(new XElement(ResourceStrings.GetItemElementName(),
-                                                new XElement(ResourceStrings.GetNameElementName(),
+                            UniqueUserCount.Add(new XElement(ResourceStrings.GetToolElementName(),
+                                                new XElement(ResourceStrings.GetToolNameElementName(),
                                                 project_name), new 
-                                                XElement(ResourceStrings.GetUsageElementName(), ResourceStrings.GetInitialCountText())));
+                                                XElement(ResourceStrings.GetCountElementName(), ResourceStrings.GetInitialCountText())));
                         }
                     }
 
