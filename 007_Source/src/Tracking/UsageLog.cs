@@ -14,18 +14,18 @@ namespace Tracking
 {
     class UsageLog
     {
-        public UsageLog(string project_name, string username)
+        public UsageLog(string toolName, string username)
         {
-            var project_xml_path = ResourceStrings.GetLogFilePrefix() + username + ResourceStrings.GetLogFileExtension();
+            var tallyPath = ResourceStrings.GetLogFilePrefix() + username + ResourceStrings.GetLogFileExtension();
 
-            var xmldocument = new XmlDocument();
-            xmldocument.Load(ResourceStrings.GetConfigPath());
+            var settings = new XmlDocument();
+            settings.Load(ResourceStrings.GetConfigPath());
 
-            if (xmldocument[ResourceStrings.GetRootElementName()][ResourceStrings.GetAnalyticsKey()].InnerText == ResourceStrings.GetAnalyticsOn())
+            if (settings[ResourceStrings.GetRootElementName()][ResourceStrings.GetAnalyticsKey()].InnerText == ResourceStrings.GetAnalyticsOn())
             {
-                var months = MonthsBetween(new DateTime(2021, 12, 1), DateTime.Now);
+                var monthNumber = MonthsBetween(new DateTime(2021, 12, 1), DateTime.Now);
 
-                if (!System.IO.File.Exists(project_xml_path))
+                if (!System.IO.File.Exists(tallyPath))
                 {
                     // Sets the XMLDeclaration
                     var xmlDocument = new XmlDocument();
@@ -34,112 +34,112 @@ namespace Tracking
                     xmlDocument.InsertBefore(xmlDeclaration, root);
 
                     // Create Parent
-                    XmlElement projectdetails = xmlDocument.CreateElement(string.Empty, ResourceStrings.GetLogRootElementName(), string.Empty);
-                    xmlDocument.AppendChild(projectdetails);
+                    XmlElement dataElement = xmlDocument.CreateElement(string.Empty, ResourceStrings.GetLogRootElementName(), string.Empty);
+                    xmlDocument.AppendChild(dataElement);
 
-                    XmlElement projectdetail = xmlDocument.CreateElement(string.Empty, ResourceStrings.GetMonthElementName(), string.Empty);
-                    projectdetails.AppendChild(projectdetail);
+                    XmlElement monthElement = xmlDocument.CreateElement(string.Empty, ResourceStrings.GetMonthElementName(), string.Empty);
+                    dataElement.AppendChild(monthElement);
 
-                    XmlElement Unique_User_Count = xmlDocument.CreateElement(string.Empty, ResourceStrings.GetMonthNumberElementName(), string.Empty);
-                    XmlElement User = xmlDocument.CreateElement(string.Empty, ResourceStrings.GetToolElementName(), string.Empty);
-                    XmlElement User_Name = xmlDocument.CreateElement(string.Empty, ResourceStrings.GetToolNameElementName(), string.Empty);
-                    XmlElement Used_Count = xmlDocument.CreateElement(string.Empty, ResourceStrings.GetCountElementName(), string.Empty);
+                    XmlElement monthNumberElement = xmlDocument.CreateElement(string.Empty, ResourceStrings.GetMonthNumberElementName(), string.Empty);
+                    XmlElement toolElement = xmlDocument.CreateElement(string.Empty, ResourceStrings.GetToolElementName(), string.Empty);
+                    XmlElement toolNameElement = xmlDocument.CreateElement(string.Empty, ResourceStrings.GetToolNameElementName(), string.Empty);
+                    XmlElement countElement = xmlDocument.CreateElement(string.Empty, ResourceStrings.GetCountElementName(), string.Empty);
 
-                    projectdetail.AppendChild(Unique_User_Count);
+                    monthElement.AppendChild(monthNumberElement);
 
-                    projectdetail.AppendChild(User);
-                    User.AppendChild(User_Name);
-                    User.AppendChild(Used_Count);
+                    monthElement.AppendChild(toolElement);
+                    toolElement.AppendChild(toolNameElement);
+                    toolElement.AppendChild(countElement);
 
-                    XmlText count_number = xmlDocument.CreateTextNode(months.ToString());
-                    Unique_User_Count.AppendChild(count_number);
+                    XmlText monthNumberText = xmlDocument.CreateTextNode(monthNumber.ToString());
+                    monthNumberElement.AppendChild(monthNumberText);
 
-                    XmlText used_count = xmlDocument.CreateTextNode(ResourceStrings.GetInitialCountText());
-                    Used_Count.AppendChild(used_count);
+                    XmlText countText = xmlDocument.CreateTextNode(ResourceStrings.GetInitialCountText());
+                    countElement.AppendChild(countText);
 
-                    XmlText user_name = xmlDocument.CreateTextNode(project_name);
-                    User_Name.AppendChild(user_name);
-                    xmlDocument.Save(project_xml_path);
+                    XmlText toolNameText = xmlDocument.CreateTextNode(toolName);
+                    toolNameElement.AppendChild(toolNameText);
+                    xmlDocument.Save(tallyPath);
                 }
 
                 else
                 {
-                    var doc = XDocument.Load(project_xml_path);
-                    IEnumerable<XElement> Unique_User_Paths = null;
+                    var doc = XDocument.Load(tallyPath);
+                    IEnumerable<XElement> currentMonths = null;
 
-                    Unique_User_Paths = doc.Descendants(ResourceStrings.GetMonthElementName()).Where(i => i
+                    currentMonths = doc.Descendants(ResourceStrings.GetMonthElementName()).Where(i => i
                     .Element(ResourceStrings.GetMonthNumberElementName()).Value.Equals(
-                    months.ToString()));
+                    monthNumber.ToString()));
 
-                    var userpath = doc.Descendants(
+                    var currentMonthEntries = doc.Descendants(
                         ResourceStrings.GetMonthElementName()).Where(i => i
-                        .Element(ResourceStrings.GetMonthNumberElementName()).Value.Equals(months.ToString()));
+                        .Element(ResourceStrings.GetMonthNumberElementName()).Value.Equals(monthNumber.ToString()));
 
 
-                    if (userpath.Count() == 0)
+                    if (currentMonthEntries.Count() == 0)
                     {
-                        if (Unique_User_Paths != null)
+                        if (currentMonths != null)
                         {
                             doc.Root.Add(new XElement(ResourceStrings.GetMonthElementName(),
                                 new XElement(ResourceStrings.GetMonthNumberElementName(),
-                                months.ToString()),
+                                monthNumber.ToString()),
                                 new XElement(ResourceStrings.GetToolElementName(),
-                                    new XElement(ResourceStrings.GetToolNameElementName(), project_name),
+                                    new XElement(ResourceStrings.GetToolNameElementName(), toolName),
                                     new XElement(ResourceStrings.GetCountElementName(), ResourceStrings.GetInitialCountText()))));
                         }
                     }
                     else
                     {
-                        bool nameexists = false;
+                        bool toolFound = false;
 
-                        var usercount = doc.
+                        var monthNumbers = doc.
                             XPathSelectElements(ResourceStrings.GetMonthNumberXPath());
-                        var UniqueUserCount = doc.XPathSelectElement(ResourceStrings.GetLogRootElementName());
+                        var targetMonth = doc.XPathSelectElement(ResourceStrings.GetLogRootElementName());
 
-                        foreach (var count in usercount)
+                        foreach (var monthNumberElement in monthNumbers)
                         {
-                            if (count.Value == months.ToString())
+                            if (monthNumberElement.Value == monthNumber.ToString())
                             {
-                                var user_parent = count.Parent;
+                                var monthElement = monthNumberElement.Parent;
 
-                                var username_lists = user_parent.
+                                var toolNameElements = monthElement.
                                     XPathSelectElements(ResourceStrings.GetToolNameXPath());
 
-                                foreach (var username_list in username_lists)
+                                foreach (var toolNameElement in toolNameElements)
                                 {
-                                    var count_ofuser = username_list.
+                                    var countElement = toolNameElement.
                                         Parent.XPathSelectElement(ResourceStrings.GetCountElementName());
 
-                                    if (username_list.Value == project_name)
+                                    if (toolNameElement.Value == toolName)
                                     {
-                                        var incrementuser = int.Parse(count_ofuser.Value);
+                                        var count = int.Parse(countElement.Value);
 
-                                        incrementuser++;
+                                        count++;
 
-                                        count_ofuser.Value = incrementuser.ToString();
-                                        nameexists = true;
+                                        countElement.Value = count.ToString();
+                                        toolFound = true;
                                     }
 
 
                                 }
 
-                                UniqueUserCount = user_parent;
+                                targetMonth = monthElement;
                             }
 
                            
 
                         }
 
-                        if (!nameexists)
+                        if (!toolFound)
                         {
-                            UniqueUserCount.Add(new XElement(ResourceStrings.GetToolElementName(),
+                            targetMonth.Add(new XElement(ResourceStrings.GetToolElementName(),
                                                 new XElement(ResourceStrings.GetToolNameElementName(),
-                                                project_name), new 
+                                                toolName), new 
                                                 XElement(ResourceStrings.GetCountElementName(), ResourceStrings.GetInitialCountText())));
                         }
                     }
 
-                    doc.Save(project_xml_path);
+                    doc.Save(tallyPath);
                 }
             }
         }
