@@ -52,7 +52,7 @@ namespace AG_Match_Text_Alignment
             {
                 Autodesk.Windows.RibbonPanel movedPanel = null;
                 Autodesk.Windows.RibbonTab movedFromTab = null;
-                bool removed = false;
+                bool found = false;
                 RibbonTabCollection tabs = ComponentManager.Ribbon.Tabs;
                 foreach (Autodesk.Windows.RibbonTab sourceTab in tabs)
                 {
@@ -64,11 +64,11 @@ namespace AG_Match_Text_Alignment
                             {
                                 movedPanel = panel;
                                 movedFromTab = sourceTab;
-                                removed = true;
+                                found = true;
                                 break;
                             }
                         }
-                        if (removed) break;
+                        if (found) break;
                     }
                 }
                 if (movedPanel != null)

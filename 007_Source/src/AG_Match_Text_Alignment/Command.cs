@@ -30,22 +30,22 @@ namespace AG_Match_Text_Alignment
                     uiapp.Application.Username);
 
                 var selfilter = new TextNoteFilter();
-                var referencetextnote = sel.PickObject(
+                var sourceReference = sel.PickObject(
                     Autodesk.Revit.UI.Selection.ObjectType.Element,
                     selfilter, ResourceStrings.GetPickPrompt());
-                var textnotereference = (TextNote)doc.
-                    GetElement(referencetextnote.ElementId);
+                var sourceNote = (TextNote)doc.
+                    GetElement(sourceReference.ElementId);
 
-                var textalignment = textnotereference.
+                var textalignment = sourceNote.
                     HorizontalAlignment;
 
-                var LeftAttachment = textnotereference
+                var LeftAttachment = sourceNote
                     .LeaderLeftAttachment;
-                var RightAttachment = textnotereference
+                var RightAttachment = sourceNote
                     .LeaderRightAttachment;
 
 
-                IList<Reference> textnotereferencelists =
+                IList<Reference> targetReferences =
                  sel.PickObjects(Autodesk.Revit.UI.Selection.
                  ObjectType.Element, selfilter,
                  ResourceStrings.GetPickManyPrompt());
@@ -53,7 +53,7 @@ namespace AG_Match_Text_Alignment
                 using (Transaction transaction = new Transaction(uiapp.ActiveUIDocument.Document))
                 {
                     transaction.Start(ResourceStrings.GetToolName());
-                    foreach (Reference refer in textnotereferencelists)
+                    foreach (Reference refer in targetReferences)
                     {
 
                         var textnote = (TextNote)doc.GetElement(refer.ElementId);
