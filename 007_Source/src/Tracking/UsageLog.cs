@@ -65,9 +65,7 @@ namespace Tracking
                 else
                 {
                     var doc = XDocument.Load(tallyPath);
-                    IEnumerable<XElement> currentMonths = null;
-
-                    currentMonths = doc.Descendants(ResourceStrings.GetMonthElementName()).Where(i => i
+                    IEnumerable<XElement> currentMonths = doc.Descendants(ResourceStrings.GetMonthElementName()).Where(i => i
                     .Element(ResourceStrings.GetMonthNumberElementName()).Value.Equals(
                     monthNumber.ToString()));
 
