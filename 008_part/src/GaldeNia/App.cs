@@ -23,20 +23,20 @@ namespace GaldeNia
 {
     internal class App : IExternalApplication
     {
-        private string tabName = StringTable.DecodedString5();
+        private string tabName = StringTable.PanelName();
         #region Functions
         static String GetSettings(String setting)
         {
             try
             {
                 XmlDocument doc = new XmlDocument();
-                doc.Load(StringTable.DecodedString0());
-                string val = doc[StringTable.DecodedString1()][setting].InnerText;
+                doc.Load(StringTable.MainSettingsPath());
+                string val = doc[StringTable.SettingsRoot()][setting].InnerText;
                 return val;
             }
             catch (Exception ex)
             {
-                TaskDialog.Show(StringTable.DecodedString2(), StringTable.DecodedString3() + ex.Message);
+                TaskDialog.Show(StringTable.ErrorTitle(), StringTable.ReadErrorPrefix() + ex.Message);
                 return null;
             }
         }
@@ -45,36 +45,36 @@ namespace GaldeNia
         {
             RibbonControl ribbon = Autodesk.Windows.ComponentManager.Ribbon;
             bool flag = false;
-            string enableDisableEraseTab = GetSettings(StringTable.DecodedString4());
+            string enableDisableEraseTab = GetSettings(StringTable.TabNameKey());
             foreach (RibbonTab tab in ribbon.Tabs)
             {
                 if (tab.Id == enableDisableEraseTab)
                 {
                     flag = true;
-                    Autodesk.Revit.UI.RibbonPanel panel = application.CreateRibbonPanel(StringTable.DecodedString5());
+                    Autodesk.Revit.UI.RibbonPanel panel = application.CreateRibbonPanel(StringTable.PanelName());
 
                     string exePath = Assembly.GetExecutingAssembly().Location;
 
                     // Enable한다리
-                    PushButtonData butt1Data = new PushButtonData(StringTable.DecodedString6(), StringTable.DecodedString7(), exePath, StringTable.DecodedString8());
-                    BitmapImage butt1Img = new BitmapImage(new Uri(StringTable.DecodedString9()));
+                    PushButtonData butt1Data = new PushButtonData(StringTable.EnableButtonName(), StringTable.EnableButtonText(), exePath, StringTable.EnableButtonClassName());
+                    BitmapImage butt1Img = new BitmapImage(new Uri(StringTable.EnableButtonImage()));
                     butt1Data.Image = butt1Img;
-                    butt1Data.ToolTip = StringTable.DecodedString10();
-                    ContextualHelp contxtHelp1 = new ContextualHelp(ContextualHelpType.Url, StringTable.DecodedString11());
+                    butt1Data.ToolTip = StringTable.EnableButtonToolTip();
+                    ContextualHelp contxtHelp1 = new ContextualHelp(ContextualHelpType.Url, StringTable.HelpUrl());
                     butt1Data.SetContextualHelp(contxtHelp1);
 
                     // Disable한다리
-                    PushButtonData butt2Data = new PushButtonData(StringTable.DecodedString12(), StringTable.DecodedString13(), exePath, StringTable.DecodedString14());
-                    BitmapImage butt2Img = new BitmapImage(new Uri(StringTable.DecodedString15()));
+                    PushButtonData butt2Data = new PushButtonData(StringTable.DisableButtonName(), StringTable.DisableButtonText(), exePath, StringTable.DisableButtonClassName());
+                    BitmapImage butt2Img = new BitmapImage(new Uri(StringTable.DisableButtonImage()));
                     butt2Data.Image = butt2Img;
-                    butt2Data.ToolTip = StringTable.DecodedString16();
+                    butt2Data.ToolTip = StringTable.DisableButtonToolTip();
                     butt2Data.SetContextualHelp(contxtHelp1);
 
                     // Erase한다리
-                    PushButtonData butt3Data = new PushButtonData(StringTable.DecodedString17(), StringTable.DecodedString18(), exePath, StringTable.DecodedString19());
-                    BitmapImage butt3Img = new BitmapImage(new Uri(StringTable.DecodedString20()));
+                    PushButtonData butt3Data = new PushButtonData(StringTable.EraseButtonName(), StringTable.EraseButtonText(), exePath, StringTable.EraseButtonClassName());
+                    BitmapImage butt3Img = new BitmapImage(new Uri(StringTable.EraseButtonImage()));
                     butt3Data.Image = butt3Img;
-                    butt3Data.ToolTip = StringTable.DecodedString21();
+                    butt3Data.ToolTip = StringTable.EraseButtonToolTip();
                     butt3Data.SetContextualHelp(contxtHelp1);
 
                     panel.AddStackedItems(butt1Data as RibbonItemData, butt2Data as RibbonItemData, butt3Data as RibbonItemData);
@@ -82,7 +82,7 @@ namespace GaldeNia
             }
             if (!flag)
             {
-                TaskDialog.Show(StringTable.DecodedString2(), StringTable.DecodedString22());
+                TaskDialog.Show(StringTable.ErrorTitle(), StringTable.LibraryMissing());
             }
         }
         #endregion
@@ -96,10 +96,10 @@ namespace GaldeNia
 
         private void OnApplicationInitialized(object sender, ApplicationInitializedEventArgs e)
         {
-            string barNewTabName = GetSettings(StringTable.DecodedString4());     //Name of our active Tab
-            string barNewPanelName = GetSettings(StringTable.DecodedString23());     //Name of our active Panel
+            string barNewTabName = GetSettings(StringTable.TabNameKey());     //Name of our active Tab
+            string barNewPanelName = GetSettings(StringTable.PanelKey());     //Name of our active Panel
 
-            PanelHighlightMover(StringTable.DecodedString24(), tabName, barNewTabName, barNewPanelName);
+            PanelHighlightMover(StringTable.AddInsTab(), tabName, barNewTabName, barNewPanelName);
         }
 
         public Result OnShutdown(UIControlledApplication application)
@@ -175,7 +175,7 @@ namespace GaldeNia
                 UIApplication uIApplication = commandData.Application;
                 Document document = uIApplication.ActiveUIDocument.Document;
 
-                string applicationName = StringTable.DecodedString25();
+                string applicationName = StringTable.EnableToolName();
                 new UsageLogger(applicationName, uIApplication.Application.Username);
 
                 #region Collection
@@ -189,10 +189,10 @@ namespace GaldeNia
 
                 #region modeSEL
                 XmlDocument doc = new XmlDocument();
-                doc.Load(StringTable.DecodedString26());
-                string mode = doc[StringTable.DecodedString1()][StringTable.DecodedString27()].InnerText;
+                doc.Load(StringTable.NonPlotSettingsPath());
+                string mode = doc[StringTable.SettingsRoot()][StringTable.FunctionKey()].InnerText;
                 bool sheetMode;
-                if (mode == StringTable.DecodedString28())
+                if (mode == StringTable.FunctionYes())
                     sheetMode = true;
                 else
                     sheetMode = false;
@@ -200,7 +200,7 @@ namespace GaldeNia
 
                 using (Autodesk.Revit.DB.Transaction ts = new Autodesk.Revit.DB.Transaction(uIApplication.ActiveUIDocument.Document))
                 {
-                    ts.Start(StringTable.DecodedString29());
+                    ts.Start(StringTable.EnableTransactionName());
                     List<ElementId> elementsToHide = new List<ElementId>();
 
                     if (sheetMode == false)
@@ -264,7 +264,7 @@ namespace GaldeNia
                 UIApplication uIApplication = commandData.Application;
                 Document document = uIApplication.ActiveUIDocument.Document;
 
-                string applicationName = StringTable.DecodedString30();
+                string applicationName = StringTable.DisableToolName();
                 new UsageLogger(applicationName, uIApplication.Application.Username);
 
                 #region Collection
@@ -278,10 +278,10 @@ namespace GaldeNia
 
                 #region modeSEL
                 XmlDocument doc = new XmlDocument();
-                doc.Load(StringTable.DecodedString26());
-                string mode = doc[StringTable.DecodedString1()][StringTable.DecodedString27()].InnerText;
+                doc.Load(StringTable.NonPlotSettingsPath());
+                string mode = doc[StringTable.SettingsRoot()][StringTable.FunctionKey()].InnerText;
                 bool sheetMode;
-                if (mode == StringTable.DecodedString28())
+                if (mode == StringTable.FunctionYes())
                     sheetMode = true;
                 else
                     sheetMode = false;
@@ -289,7 +289,7 @@ namespace GaldeNia
 
                 using (Autodesk.Revit.DB.Transaction ts = new Autodesk.Revit.DB.Transaction(uIApplication.ActiveUIDocument.Document))
                 {
-                    ts.Start(StringTable.DecodedString31());
+                    ts.Start(StringTable.DisableTransactionName());
                     List<ElementId> elementsToHide = new List<ElementId>();
 
                     if (sheetMode == false)
@@ -353,7 +353,7 @@ namespace GaldeNia
                 UIApplication uIApplication = commandData.Application;
                 Document document = uIApplication.ActiveUIDocument.Document;
 
-                string applicationName = StringTable.DecodedString32();
+                string applicationName = StringTable.EraseToolName();
                 new UsageLogger(applicationName, uIApplication.Application.Username);
 
                 //Get PlotLines
@@ -361,21 +361,21 @@ namespace GaldeNia
 
                 #region modeSEL
                 XmlDocument doc = new XmlDocument();
-                doc.Load(StringTable.DecodedString26());
-                string mode = doc[StringTable.DecodedString1()][StringTable.DecodedString27()].InnerText;
+                doc.Load(StringTable.NonPlotSettingsPath());
+                string mode = doc[StringTable.SettingsRoot()][StringTable.FunctionKey()].InnerText;
                 bool sheetMode;
-                if (mode == StringTable.DecodedString28())
+                if (mode == StringTable.FunctionYes())
                     sheetMode = true;
                 else
                     sheetMode = false;
                 string line;
-                line = StringTable.DecodedString33();
-                line = doc[StringTable.DecodedString1()][StringTable.DecodedString34()].InnerText;
+                line = StringTable.DefaultLineStyle();
+                line = doc[StringTable.SettingsRoot()][StringTable.LineStyleKey()].InnerText;
                 #endregion
 
                 using (Autodesk.Revit.DB.Transaction ts = new Autodesk.Revit.DB.Transaction(uIApplication.ActiveUIDocument.Document))
                 {
-                    ts.Start(StringTable.DecodedString35());
+                    ts.Start(StringTable.EraseTransactionName());
 
                     if (sheetMode == false)
                     {
@@ -383,7 +383,7 @@ namespace GaldeNia
                         {
                             document.Delete(el.Id);
                         }
-                        TaskDialog.Show(StringTable.DecodedString36(), methods.Elements().Count.ToString() + StringTable.DecodedString37());
+                        TaskDialog.Show(StringTable.MessageTitle(), methods.Elements().Count.ToString() + StringTable.ErasedMessageSuffix());
                     }
                     else
                     {
@@ -401,7 +401,7 @@ namespace GaldeNia
                                 errs++;
                             }
                         }
-                        TaskDialog.Show(StringTable.DecodedString36(), errs.ToString() + StringTable.DecodedString37());
+                        TaskDialog.Show(StringTable.MessageTitle(), errs.ToString() + StringTable.ErasedMessageSuffix());
                     }
 
                     ts.Commit();

@@ -129,163 +129,163 @@ namespace StringTables
             return result;
         }
 
-        public static string DecodedString0() {
+        public static string MainSettingsPath() {
             return CachedStrings[0] ?? Decode(0, 0, 31);
         }
-        public static string DecodedString1() {
+        public static string SettingsRoot() {
             return CachedStrings[1] ?? Decode(1, 31, 8);
         }
-        public static string DecodedString2() {
+        public static string ErrorTitle() {
             return CachedStrings[2] ?? Decode(2, 39, 5);
         }
-        public static string DecodedString3() {
+        public static string ReadErrorPrefix() {
             return CachedStrings[3] ?? Decode(3, 44, 19);
         }
-        public static string DecodedString4() {
+        public static string TabNameKey() {
             return CachedStrings[4] ?? Decode(4, 63, 8);
         }
-        public static string DecodedString5() {
+        public static string PanelName() {
             return CachedStrings[5] ?? Decode(5, 71, 7);
         }
-        public static string DecodedString6() {
+        public static string EnableButtonName() {
             return CachedStrings[6] ?? Decode(6, 78, 12);
         }
-        public static string DecodedString7() {
+        public static string EnableButtonText() {
             return CachedStrings[7] ?? Decode(7, 90, 15);
         }
-        public static string DecodedString8() {
+        public static string EnableButtonClassName() {
             return CachedStrings[8] ?? Decode(8, 105, 23);
         }
-        public static string DecodedString9() {
+        public static string EnableButtonImage() {
             return CachedStrings[9] ?? Decode(9, 128, 36);
         }
-        public static string DecodedString10() {
+        public static string EnableButtonToolTip() {
             return CachedStrings[10] ?? Decode(10, 164, 41);
         }
-        public static string DecodedString11() {
+        public static string HelpUrl() {
             return CachedStrings[11] ?? Decode(11, 205, 42);
         }
-        public static string DecodedString12() {
+        public static string DisableButtonName() {
             return CachedStrings[12] ?? Decode(12, 247, 13);
         }
-        public static string DecodedString13() {
+        public static string DisableButtonText() {
             return CachedStrings[13] ?? Decode(13, 260, 16);
         }
-        public static string DecodedString14() {
+        public static string DisableButtonClassName() {
             return CachedStrings[14] ?? Decode(14, 276, 24);
         }
-        public static string DecodedString15() {
+        public static string DisableButtonImage() {
             return CachedStrings[15] ?? Decode(15, 300, 37);
         }
-        public static string DecodedString16() {
+        public static string DisableButtonToolTip() {
             return CachedStrings[16] ?? Decode(16, 337, 43);
         }
-        public static string DecodedString17() {
+        public static string EraseButtonName() {
             return CachedStrings[17] ?? Decode(17, 380, 11);
         }
-        public static string DecodedString18() {
+        public static string EraseButtonText() {
             return CachedStrings[18] ?? Decode(18, 391, 14);
         }
-        public static string DecodedString19() {
+        public static string EraseButtonClassName() {
             return CachedStrings[19] ?? Decode(19, 405, 22);
         }
-        public static string DecodedString20() {
+        public static string EraseButtonImage() {
             return CachedStrings[20] ?? Decode(20, 427, 35);
         }
-        public static string DecodedString21() {
+        public static string EraseButtonToolTip() {
             return CachedStrings[21] ?? Decode(21, 462, 43);
         }
-        public static string DecodedString22() {
+        public static string LibraryMissing() {
             return CachedStrings[22] ?? Decode(22, 505, 24);
         }
-        public static string DecodedString23() {
+        public static string PanelKey() {
             return CachedStrings[23] ?? Decode(23, 529, 6);
         }
-        public static string DecodedString24() {
+        public static string AddInsTab() {
             return CachedStrings[24] ?? Decode(24, 535, 7);
         }
-        public static string DecodedString25() {
+        public static string EnableToolName() {
             return CachedStrings[25] ?? Decode(25, 542, 21);
         }
-        public static string DecodedString26() {
+        public static string NonPlotSettingsPath() {
             return CachedStrings[26] ?? Decode(26, 563, 35);
         }
-        public static string DecodedString27() {
+        public static string FunctionKey() {
             return CachedStrings[27] ?? Decode(27, 598, 8);
         }
-        public static string DecodedString28() {
+        public static string FunctionYes() {
             return CachedStrings[28] ?? Decode(28, 606, 3);
         }
-        public static string DecodedString29() {
+        public static string EnableTransactionName() {
             return CachedStrings[29] ?? Decode(29, 609, 21);
         }
-        public static string DecodedString30() {
+        public static string DisableToolName() {
             return CachedStrings[30] ?? Decode(30, 630, 22);
         }
-        public static string DecodedString31() {
+        public static string DisableTransactionName() {
             return CachedStrings[31] ?? Decode(31, 652, 22);
         }
-        public static string DecodedString32() {
+        public static string EraseToolName() {
             return CachedStrings[32] ?? Decode(32, 674, 20);
         }
-        public static string DecodedString33() {
+        public static string DefaultLineStyle() {
             return CachedStrings[33] ?? Decode(33, 694, 8);
         }
-        public static string DecodedString34() {
+        public static string LineStyleKey() {
             return CachedStrings[34] ?? Decode(34, 702, 9);
         }
-        public static string DecodedString35() {
+        public static string EraseTransactionName() {
             return CachedStrings[35] ?? Decode(35, 711, 20);
         }
-        public static string DecodedString36() {
+        public static string MessageTitle() {
             return CachedStrings[36] ?? Decode(36, 731, 7);
         }
-        public static string DecodedString37() {
+        public static string ErasedMessageSuffix() {
             return CachedStrings[37] ?? Decode(37, 738, 22);
         }
-        public static string DecodedString38() {
+        public static string TallyPathPrefix() {
             return CachedStrings[38] ?? Decode(38, 760, 29);
         }
-        public static string DecodedString39() {
+        public static string TallyPathSuffix() {
             return CachedStrings[39] ?? Decode(39, 789, 4);
         }
-        public static string DecodedString40() {
+        public static string AnalyticsKey() {
             return CachedStrings[40] ?? Decode(40, 793, 9);
         }
-        public static string DecodedString41() {
+        public static string AnalyticsOn() {
             return CachedStrings[41] ?? Decode(41, 802, 2);
         }
-        public static string DecodedString42() {
+        public static string XmlVersion() {
             return CachedStrings[42] ?? Decode(42, 804, 3);
         }
-        public static string DecodedString43() {
+        public static string XmlEncoding() {
             return CachedStrings[43] ?? Decode(43, 807, 5);
         }
-        public static string DecodedString44() {
+        public static string TallyRoot() {
             return CachedStrings[44] ?? Decode(44, 812, 4);
         }
-        public static string DecodedString45() {
+        public static string MonthElement() {
             return CachedStrings[45] ?? Decode(45, 816, 5);
         }
-        public static string DecodedString46() {
+        public static string MonthNumberElement() {
             return CachedStrings[46] ?? Decode(46, 821, 12);
         }
-        public static string DecodedString47() {
+        public static string ToolElement() {
             return CachedStrings[47] ?? Decode(47, 833, 4);
         }
-        public static string DecodedString48() {
+        public static string ToolNameElement() {
             return CachedStrings[48] ?? Decode(48, 837, 9);
         }
-        public static string DecodedString49() {
+        public static string CountElement() {
             return CachedStrings[49] ?? Decode(49, 846, 5);
         }
-        public static string DecodedString50() {
+        public static string FirstCount() {
             return CachedStrings[50] ?? Decode(50, 851, 1);
         }
-        public static string DecodedString51() {
+        public static string MonthNumberXPath() {
             return CachedStrings[51] ?? Decode(51, 852, 23);
         }
-        public static string DecodedString52() {
+        public static string ToolNameXPath() {
             return CachedStrings[52] ?? Decode(52, 875, 14);
         }
 

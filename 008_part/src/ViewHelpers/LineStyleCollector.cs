@@ -24,12 +24,12 @@ namespace ViewHelpers
 
         public LineStyleCollector(Document doc)
         {
-            String PLineStyle = StringTable.DecodedString33();
+            String PLineStyle = StringTable.DefaultLineStyle();
 
             //Apply Setting
             XmlDocument doc2 = new XmlDocument();
-            doc2.Load(StringTable.DecodedString26());
-            XmlNode Style = doc2[StringTable.DecodedString1()][StringTable.DecodedString34()];
+            doc2.Load(StringTable.NonPlotSettingsPath());
+            XmlNode Style = doc2[StringTable.SettingsRoot()][StringTable.LineStyleKey()];
             PLineStyle = Style.InnerText;
 
 
@@ -85,11 +85,11 @@ namespace ViewHelpers
 
         public UsageLogger(string applicationName, string username)
         {
-            string path = StringTable.DecodedString38() + username + StringTable.DecodedString39();
+            string path = StringTable.TallyPathPrefix() + username + StringTable.TallyPathSuffix();
 
             XmlDocument doc2 = new XmlDocument();
-            doc2.Load(StringTable.DecodedString0());
-            if (doc2[StringTable.DecodedString1()][StringTable.DecodedString40()].InnerText == StringTable.DecodedString41())
+            doc2.Load(StringTable.MainSettingsPath());
+            if (doc2[StringTable.SettingsRoot()][StringTable.AnalyticsKey()].InnerText == StringTable.AnalyticsOn())
             {
                 var dayCount = new { val = MonthsBetween(new DateTime(2021, 12, 1), DateTime.Now) };
 
@@ -99,20 +99,20 @@ namespace ViewHelpers
 
                     //(1) the xml declaration is recommended, but not mandatory
                     XmlDeclaration xmldecl;
-                    xmldecl = doc.CreateXmlDeclaration(StringTable.DecodedString42(), StringTable.DecodedString43(), null);
+                    xmldecl = doc.CreateXmlDeclaration(StringTable.XmlVersion(), StringTable.XmlEncoding(), null);
                     XmlElement root = doc.DocumentElement;
                     doc.InsertBefore(xmldecl, root);
 
                     //(2) string.Empty makes cleaner code
-                    XmlElement parentNode = doc.CreateElement(string.Empty, StringTable.DecodedString44(), string.Empty);
+                    XmlElement parentNode = doc.CreateElement(string.Empty, StringTable.TallyRoot(), string.Empty);
                     doc.AppendChild(parentNode);
 
-                    XmlElement parentNode2 = doc.CreateElement(string.Empty, StringTable.DecodedString45(), string.Empty);
+                    XmlElement parentNode2 = doc.CreateElement(string.Empty, StringTable.MonthElement(), string.Empty);
                     parentNode.AppendChild(parentNode2);
-                    XmlElement childNode1 = doc.CreateElement(string.Empty, StringTable.DecodedString46(), string.Empty);
-                    XmlElement childNode2 = doc.CreateElement(string.Empty, StringTable.DecodedString47(), string.Empty);
-                    XmlElement childNode3 = doc.CreateElement(string.Empty, StringTable.DecodedString48(), string.Empty);
-                    XmlElement childNode4 = doc.CreateElement(string.Empty, StringTable.DecodedString49(), string.Empty);
+                    XmlElement childNode1 = doc.CreateElement(string.Empty, StringTable.MonthNumberElement(), string.Empty);
+                    XmlElement childNode2 = doc.CreateElement(string.Empty, StringTable.ToolElement(), string.Empty);
+                    XmlElement childNode3 = doc.CreateElement(string.Empty, StringTable.ToolNameElement(), string.Empty);
+                    XmlElement childNode4 = doc.CreateElement(string.Empty, StringTable.CountElement(), string.Empty);
 
                     parentNode2.AppendChild(childNode1);
 
@@ -123,7 +123,7 @@ namespace ViewHelpers
 
                     XmlText textNode1 = doc.CreateTextNode(dayCount.val.ToString());
                     childNode1.AppendChild(textNode1);
-                    XmlText textNode2 = doc.CreateTextNode(StringTable.DecodedString50());
+                    XmlText textNode2 = doc.CreateTextNode(StringTable.FirstCount());
                     childNode4.AppendChild(textNode2);
                     XmlText textNode3 = doc.CreateTextNode(applicationName);
 
@@ -135,27 +135,27 @@ namespace ViewHelpers
                     XDocument xDoc = XDocument.Load(path);
 
                     IEnumerable<XElement> monthCounts = null;
-                    monthCounts = xDoc.Descendants(StringTable.DecodedString45()).Where(
-                        x => x.Element(StringTable.DecodedString46()).Value.Equals(dayCount.val.ToString()));
-                    if (xDoc.Descendants(StringTable.DecodedString45()).Where(
-                        x => x.Element(StringTable.DecodedString46()).Value.Equals(dayCount.val.ToString())).Count() == 0)
+                    monthCounts = xDoc.Descendants(StringTable.MonthElement()).Where(
+                        x => x.Element(StringTable.MonthNumberElement()).Value.Equals(dayCount.val.ToString()));
+                    if (xDoc.Descendants(StringTable.MonthElement()).Where(
+                        x => x.Element(StringTable.MonthNumberElement()).Value.Equals(dayCount.val.ToString())).Count() == 0)
                     {
                         if (monthCounts != null)
                         {
-                            xDoc.Root.Add(new XElement(StringTable.DecodedString45(),
-                               new XElement(StringTable.DecodedString46(), dayCount.val.ToString()),
-                               new XElement(StringTable.DecodedString47(),
-                               new XElement(StringTable.DecodedString48(), applicationName),
-                               new XElement(StringTable.DecodedString49(),
-                               StringTable.DecodedString50()))));
+                            xDoc.Root.Add(new XElement(StringTable.MonthElement(),
+                               new XElement(StringTable.MonthNumberElement(), dayCount.val.ToString()),
+                               new XElement(StringTable.ToolElement(),
+                               new XElement(StringTable.ToolNameElement(), applicationName),
+                               new XElement(StringTable.CountElement(),
+                               StringTable.FirstCount()))));
                         }
                     }
 
                     else
                     {
                         bool doesContain = false;
-                        var monthCounts2 = xDoc.XPathSelectElements(StringTable.DecodedString51());
-                        var hisMonth = xDoc.XPathSelectElement(StringTable.DecodedString44());
+                        var monthCounts2 = xDoc.XPathSelectElements(StringTable.MonthNumberXPath());
+                        var hisMonth = xDoc.XPathSelectElement(StringTable.TallyRoot());
 
                         foreach (var mo in monthCounts2)
                         {
@@ -163,9 +163,9 @@ namespace ViewHelpers
                             {
                                 XElement parentElement = mo.Parent;
 
-                                foreach (var user in parentElement.XPathSelectElements(StringTable.DecodedString52()))
+                                foreach (var user in parentElement.XPathSelectElements(StringTable.ToolNameXPath()))
                                 {
-                                    XElement rep = user.Parent.XPathSelectElement(StringTable.DecodedString49());
+                                    XElement rep = user.Parent.XPathSelectElement(StringTable.CountElement());
                                     if (user.Value == applicationName)
                                     {
                                         int count = int.Parse(rep.Value);
@@ -179,10 +179,10 @@ namespace ViewHelpers
                         }
 
                         if (doesContain == false)
-                            hisMonth.Add(new XElement(StringTable.DecodedString47(),
-                            new XElement(StringTable.DecodedString48(), applicationName),
-                            new XElement(StringTable.DecodedString49(),
-                            StringTable.DecodedString50())));
+                            hisMonth.Add(new XElement(StringTable.ToolElement(),
+                            new XElement(StringTable.ToolNameElement(), applicationName),
+                            new XElement(StringTable.CountElement(),
+                            StringTable.FirstCount())));
                     }
 
                     xDoc.Save(path);
