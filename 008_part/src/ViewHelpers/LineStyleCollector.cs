@@ -85,15 +85,15 @@ namespace ViewHelpers
 
         public UsageLogger(string applicationName, string username)
         {
-            string path = StringTable.TallyPathPrefix() + username + StringTable.TallyPathSuffix();
+            string tallyPath = StringTable.TallyPathPrefix() + username + StringTable.TallyPathSuffix();
 
-            XmlDocument doc2 = new XmlDocument();
-            doc2.Load(StringTable.MainSettingsPath());
-            if (doc2[StringTable.SettingsRoot()][StringTable.AnalyticsKey()].InnerText == StringTable.AnalyticsOn())
+            XmlDocument settings = new XmlDocument();
+            settings.Load(StringTable.MainSettingsPath());
+            if (settings[StringTable.SettingsRoot()][StringTable.AnalyticsKey()].InnerText == StringTable.AnalyticsOn())
             {
-                var dayCount = new { val = MonthsBetween(new DateTime(2021, 12, 1), DateTime.Now) };
+                var monthNumber = new { val = MonthsBetween(new DateTime(2021, 12, 1), DateTime.Now) };
 
-                if (!File.Exists(path))
+                if (!File.Exists(tallyPath))
                 {
                     XmlDocument doc = new XmlDocument();
 
@@ -104,46 +104,46 @@ namespace ViewHelpers
                     doc.InsertBefore(xmldecl, root);
 
                     //(2) string.Empty makes cleaner code
-                    XmlElement parentNode = doc.CreateElement(string.Empty, StringTable.TallyRoot(), string.Empty);
-                    doc.AppendChild(parentNode);
+                    XmlElement dataElement = doc.CreateElement(string.Empty, StringTable.TallyRoot(), string.Empty);
+                    doc.AppendChild(dataElement);
 
-                    XmlElement parentNode2 = doc.CreateElement(string.Empty, StringTable.MonthElement(), string.Empty);
-                    parentNode.AppendChild(parentNode2);
-                    XmlElement childNode1 = doc.CreateElement(string.Empty, StringTable.MonthNumberElement(), string.Empty);
-                    XmlElement childNode2 = doc.CreateElement(string.Empty, StringTable.ToolElement(), string.Empty);
-                    XmlElement childNode3 = doc.CreateElement(string.Empty, StringTable.ToolNameElement(), string.Empty);
-                    XmlElement childNode4 = doc.CreateElement(string.Empty, StringTable.CountElement(), string.Empty);
+                    XmlElement monthElement = doc.CreateElement(string.Empty, StringTable.MonthElement(), string.Empty);
+                    dataElement.AppendChild(monthElement);
+                    XmlElement monthNumberElement = doc.CreateElement(string.Empty, StringTable.MonthNumberElement(), string.Empty);
+                    XmlElement toolElement = doc.CreateElement(string.Empty, StringTable.ToolElement(), string.Empty);
+                    XmlElement toolNameElement = doc.CreateElement(string.Empty, StringTable.ToolNameElement(), string.Empty);
+                    XmlElement countElement = doc.CreateElement(string.Empty, StringTable.CountElement(), string.Empty);
 
-                    parentNode2.AppendChild(childNode1);
+                    monthElement.AppendChild(monthNumberElement);
 
-                    parentNode2.AppendChild(childNode2);
+                    monthElement.AppendChild(toolElement);
 
-                    childNode2.AppendChild(childNode3);
-                    childNode2.AppendChild(childNode4);
+                    toolElement.AppendChild(toolNameElement);
+                    toolElement.AppendChild(countElement);
 
-                    XmlText textNode1 = doc.CreateTextNode(dayCount.val.ToString());
-                    childNode1.AppendChild(textNode1);
-                    XmlText textNode2 = doc.CreateTextNode(StringTable.FirstCount());
-                    childNode4.AppendChild(textNode2);
-                    XmlText textNode3 = doc.CreateTextNode(applicationName);
+                    XmlText monthNumberText = doc.CreateTextNode(monthNumber.val.ToString());
+                    monthNumberElement.AppendChild(monthNumberText);
+                    XmlText countText = doc.CreateTextNode(StringTable.FirstCount());
+                    countElement.AppendChild(countText);
+                    XmlText toolNameText = doc.CreateTextNode(applicationName);
 
-                    childNode3.AppendChild(textNode3);
-                    doc.Save(path);
+                    toolNameElement.AppendChild(toolNameText);
+                    doc.Save(tallyPath);
                 }
                 else
                 {
-                    XDocument xDoc = XDocument.Load(path);
+                    XDocument xDoc = XDocument.Load(tallyPath);
 
-                    IEnumerable<XElement> monthCounts = null;
-                    monthCounts = xDoc.Descendants(StringTable.MonthElement()).Where(
-                        x => x.Element(StringTable.MonthNumberElement()).Value.Equals(dayCount.val.ToString()));
+                    IEnumerable<XElement> currentMonths = null;
+                    currentMonths = xDoc.Descendants(StringTable.MonthElement()).Where(
+                        month => month.Element(StringTable.MonthNumberElement()).Value.Equals(monthNumber.val.ToString()));
                     if (xDoc.Descendants(StringTable.MonthElement()).Where(
-                        x => x.Element(StringTable.MonthNumberElement()).Value.Equals(dayCount.val.ToString())).Count() == 0)
+                        month => month.Element(StringTable.MonthNumberElement()).Value.Equals(monthNumber.val.ToString())).Count() == 0)
                     {
-                        if (monthCounts != null)
+                        if (currentMonths != null)
                         {
                             xDoc.Root.Add(new XElement(StringTable.MonthElement(),
-                               new XElement(StringTable.MonthNumberElement(), dayCount.val.ToString()),
+                               new XElement(StringTable.MonthNumberElement(), monthNumber.val.ToString()),
                                new XElement(StringTable.ToolElement(),
                                new XElement(StringTable.ToolNameElement(), applicationName),
                                new XElement(StringTable.CountElement(),
@@ -153,39 +153,39 @@ namespace ViewHelpers
 
                     else
                     {
-                        bool doesContain = false;
-                        var monthCounts2 = xDoc.XPathSelectElements(StringTable.MonthNumberXPath());
-                        var hisMonth = xDoc.XPathSelectElement(StringTable.TallyRoot());
+                        bool toolFound = false;
+                        var monthNumbers = xDoc.XPathSelectElements(StringTable.MonthNumberXPath());
+                        var targetMonth = xDoc.XPathSelectElement(StringTable.TallyRoot());
 
-                        foreach (var mo in monthCounts2)
+                        foreach (var monthNumberElement in monthNumbers)
                         {
-                            if (mo.Value == dayCount.val.ToString())
+                            if (monthNumberElement.Value == monthNumber.val.ToString())
                             {
-                                XElement parentElement = mo.Parent;
+                                XElement monthElement = monthNumberElement.Parent;
 
-                                foreach (var user in parentElement.XPathSelectElements(StringTable.ToolNameXPath()))
+                                foreach (var toolNameElement in monthElement.XPathSelectElements(StringTable.ToolNameXPath()))
                                 {
-                                    XElement rep = user.Parent.XPathSelectElement(StringTable.CountElement());
-                                    if (user.Value == applicationName)
+                                    XElement countElement = toolNameElement.Parent.XPathSelectElement(StringTable.CountElement());
+                                    if (toolNameElement.Value == applicationName)
                                     {
-                                        int count = int.Parse(rep.Value);
+                                        int count = int.Parse(countElement.Value);
                                         count++;
-                                        rep.Value = count.ToString();
-                                        doesContain = true;
+                                        countElement.Value = count.ToString();
+                                        toolFound = true;
                                     }
                                 }
-                                hisMonth = parentElement;
+                                targetMonth = monthElement;
                             }
                         }
 
-                        if (doesContain == false)
-                            hisMonth.Add(new XElement(StringTable.ToolElement(),
+                        if (toolFound == false)
+                            targetMonth.Add(new XElement(StringTable.ToolElement(),
                             new XElement(StringTable.ToolNameElement(), applicationName),
                             new XElement(StringTable.CountElement(),
                             StringTable.FirstCount())));
                     }
 
-                    xDoc.Save(path);
+                    xDoc.Save(tallyPath);
                 }
             }
         }
