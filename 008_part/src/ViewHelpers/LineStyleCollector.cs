@@ -20,17 +20,17 @@ namespace ViewHelpers
 {
     public class LineStyleCollector
     {
-        private List<Element> plotLines = new List<Element>();
+        private List<Element> nonPlotLines = new List<Element>();
 
         public LineStyleCollector(Document doc)
         {
-            String PLineStyle = StringTable.DefaultLineStyle();
+            String lineStyle = StringTable.DefaultLineStyle();
 
             //Apply Setting
-            XmlDocument doc2 = new XmlDocument();
-            doc2.Load(StringTable.NonPlotSettingsPath());
-            XmlNode Style = doc2[StringTable.SettingsRoot()][StringTable.LineStyleKey()];
-            PLineStyle = Style.InnerText;
+            XmlDocument settings = new XmlDocument();
+            settings.Load(StringTable.NonPlotSettingsPath());
+            XmlNode Style = settings[StringTable.SettingsRoot()][StringTable.LineStyleKey()];
+            lineStyle = Style.InnerText;
 
 
             FilteredElementCollector collector = new FilteredElementCollector(doc);
@@ -38,14 +38,14 @@ namespace ViewHelpers
             ElementCategoryFilter curveFilter = new ElementCategoryFilter(new ElementId(-2000078L), true);
             IEnumerable<CurveElement> lines = from e in collector.OfClass(typeof(CurveElement)).
                                 WherePasses(curveFilter).ToElements().OfType<CurveElement>()
-                                              where (e.LineStyle?.Name == PLineStyle)
+                                              where (e.LineStyle?.Name == lineStyle)
                                               select e;
-            plotLines.AddRange(lines);
+            nonPlotLines.AddRange(lines);
         }
 
         public List<Element> Elements()
         {
-            return plotLines;
+            return nonPlotLines;
         }
     }
 
@@ -60,11 +60,11 @@ namespace ViewHelpers
             {
                 if (element is View)
                 {
-                    View v = element as View;
+                    View view = element as View;
                     
-                    if (!v.IsTemplate)
+                    if (!view.IsTemplate)
                     {
-                        views.Add(v);
+                        views.Add(view);
                     }
                 }
 
