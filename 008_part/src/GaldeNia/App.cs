@@ -23,7 +23,7 @@ namespace GaldeNia
 {
     internal class App : IExternalApplication
     {
-        private string tabName = StringTable.PanelName();
+        private string panelName = StringTable.PanelName();
         #region Functions
         static String GetSettings(String setting)
         {
@@ -44,43 +44,43 @@ namespace GaldeNia
         private static void CreateRibbonButton(UIControlledApplication application)
         {
             RibbonControl ribbon = Autodesk.Windows.ComponentManager.Ribbon;
-            bool flag = false;
+            bool tabFound = false;
             string enableDisableEraseTab = GetSettings(StringTable.TabNameKey());
             foreach (RibbonTab tab in ribbon.Tabs)
             {
                 if (tab.Id == enableDisableEraseTab)
                 {
-                    flag = true;
+                    tabFound = true;
                     Autodesk.Revit.UI.RibbonPanel panel = application.CreateRibbonPanel(StringTable.PanelName());
 
-                    string exePath = Assembly.GetExecutingAssembly().Location;
+                    string assemblyPath = Assembly.GetExecutingAssembly().Location;
 
                     // Enable한다리
-                    PushButtonData butt1Data = new PushButtonData(StringTable.EnableButtonName(), StringTable.EnableButtonText(), exePath, StringTable.EnableButtonClassName());
-                    BitmapImage butt1Img = new BitmapImage(new Uri(StringTable.EnableButtonImage()));
-                    butt1Data.Image = butt1Img;
-                    butt1Data.ToolTip = StringTable.EnableButtonToolTip();
-                    ContextualHelp contxtHelp1 = new ContextualHelp(ContextualHelpType.Url, StringTable.HelpUrl());
-                    butt1Data.SetContextualHelp(contxtHelp1);
+                    PushButtonData enableButton = new PushButtonData(StringTable.EnableButtonName(), StringTable.EnableButtonText(), assemblyPath, StringTable.EnableButtonClassName());
+                    BitmapImage enableImage = new BitmapImage(new Uri(StringTable.EnableButtonImage()));
+                    enableButton.Image = enableImage;
+                    enableButton.ToolTip = StringTable.EnableButtonToolTip();
+                    ContextualHelp help = new ContextualHelp(ContextualHelpType.Url, StringTable.HelpUrl());
+                    enableButton.SetContextualHelp(help);
 
                     // Disable한다리
-                    PushButtonData butt2Data = new PushButtonData(StringTable.DisableButtonName(), StringTable.DisableButtonText(), exePath, StringTable.DisableButtonClassName());
-                    BitmapImage butt2Img = new BitmapImage(new Uri(StringTable.DisableButtonImage()));
-                    butt2Data.Image = butt2Img;
-                    butt2Data.ToolTip = StringTable.DisableButtonToolTip();
-                    butt2Data.SetContextualHelp(contxtHelp1);
+                    PushButtonData disableButton = new PushButtonData(StringTable.DisableButtonName(), StringTable.DisableButtonText(), assemblyPath, StringTable.DisableButtonClassName());
+                    BitmapImage disableImage = new BitmapImage(new Uri(StringTable.DisableButtonImage()));
+                    disableButton.Image = disableImage;
+                    disableButton.ToolTip = StringTable.DisableButtonToolTip();
+                    disableButton.SetContextualHelp(help);
 
                     // Erase한다리
-                    PushButtonData butt3Data = new PushButtonData(StringTable.EraseButtonName(), StringTable.EraseButtonText(), exePath, StringTable.EraseButtonClassName());
-                    BitmapImage butt3Img = new BitmapImage(new Uri(StringTable.EraseButtonImage()));
-                    butt3Data.Image = butt3Img;
-                    butt3Data.ToolTip = StringTable.EraseButtonToolTip();
-                    butt3Data.SetContextualHelp(contxtHelp1);
+                    PushButtonData eraseButton = new PushButtonData(StringTable.EraseButtonName(), StringTable.EraseButtonText(), assemblyPath, StringTable.EraseButtonClassName());
+                    BitmapImage eraseImage = new BitmapImage(new Uri(StringTable.EraseButtonImage()));
+                    eraseButton.Image = eraseImage;
+                    eraseButton.ToolTip = StringTable.EraseButtonToolTip();
+                    eraseButton.SetContextualHelp(help);
 
-                    panel.AddStackedItems(butt1Data as RibbonItemData, butt2Data as RibbonItemData, butt3Data as RibbonItemData);
+                    panel.AddStackedItems(enableButton as RibbonItemData, disableButton as RibbonItemData, eraseButton as RibbonItemData);
                 }
             }
-            if (!flag)
+            if (!tabFound)
             {
                 TaskDialog.Show(StringTable.ErrorTitle(), StringTable.LibraryMissing());
             }
@@ -99,7 +99,7 @@ namespace GaldeNia
             string barNewTabName = GetSettings(StringTable.TabNameKey());     //Name of our active Tab
             string barNewPanelName = GetSettings(StringTable.PanelKey());     //Name of our active Panel
 
-            PanelHighlightMover(StringTable.AddInsTab(), tabName, barNewTabName, barNewPanelName);
+            MovePanel(StringTable.AddInsTab(), panelName, barNewTabName, barNewPanelName);
         }
 
         public Result OnShutdown(UIControlledApplication application)
@@ -107,31 +107,31 @@ namespace GaldeNia
             return Result.Succeeded;
         }
 
-        private void PanelHighlightMover(string oldTabName, string oldPanelName, string newTabName, string newPanelName)
+        private void MovePanel(string oldTabName, string oldPanelName, string newTabName, string newPanelName)
         {
             try
             {
                 Autodesk.Windows.RibbonPanel foundPanel = null;
                 RibbonTab foundTab = null;
-                bool flag = false;
+                bool found = false;
 
                 RibbonTabCollection tabCol = Autodesk.Windows.ComponentManager.Ribbon.Tabs;
                 foreach (RibbonTab tab in tabCol)
                 {
                     if (tab.Id.Equals(oldTabName, StringComparison.OrdinalIgnoreCase))
                     {
-                        foreach (Autodesk.Windows.RibbonPanel poten in tab.Panels)
+                        foreach (Autodesk.Windows.RibbonPanel panel in tab.Panels)
                         {
-                            if (poten.Source.AutomationName.Equals(oldPanelName, StringComparison.OrdinalIgnoreCase))
+                            if (panel.Source.AutomationName.Equals(oldPanelName, StringComparison.OrdinalIgnoreCase))
                             {
-                                foundPanel = poten;
+                                foundPanel = panel;
                                 foundTab = tab;
 
-                                flag = true;
+                                found = true;
                                 break;
                             }
                         }
-                        if (flag) break;
+                        if (found) break;
                     }
                 }
 
@@ -141,13 +141,13 @@ namespace GaldeNia
                     {
                         if (tab.Id.Equals(newTabName, StringComparison.OrdinalIgnoreCase))
                         {
-                            foreach (Autodesk.Windows.RibbonPanel poten in tab.Panels)
+                            foreach (Autodesk.Windows.RibbonPanel panel in tab.Panels)
                             {
-                                if (poten.Source.AutomationName.Equals(newPanelName, StringComparison.OrdinalIgnoreCase))
+                                if (panel.Source.AutomationName.Equals(newPanelName, StringComparison.OrdinalIgnoreCase))
                                 {
-                                    foreach (Autodesk.Windows.RibbonItem found in foundPanel.Source.Items)
+                                    foreach (Autodesk.Windows.RibbonItem item in foundPanel.Source.Items)
                                     {
-                                        poten.Source.Items.Add(found);
+                                        panel.Source.Items.Add(item);
                                     }
                                     foundTab.Panels.Remove(foundPanel);
                                     break;
