@@ -182,20 +182,20 @@ namespace GaldeNia
                 List<View> views = new List<View>();
                 List<ViewSheet> viewsheets = new List<ViewSheet>();
                 ViewGatherer.Gather(document, views, viewsheets);
-                LineStyleCollector methods = new LineStyleCollector(document);
+                LineStyleCollector nonPlotLines = new LineStyleCollector(document);
 
-                List<ElementId> pLines = methods.Elements().Select(p => p.Id).ToList();
+                List<ElementId> lineIds = nonPlotLines.Elements().Select(p => p.Id).ToList();
                 #endregion
 
                 #region modeSEL
                 XmlDocument doc = new XmlDocument();
                 doc.Load(StringTable.NonPlotSettingsPath());
                 string mode = doc[StringTable.SettingsRoot()][StringTable.FunctionKey()].InnerText;
-                bool sheetMode;
+                bool currentViewOnly;
                 if (mode == StringTable.FunctionYes())
-                    sheetMode = true;
+                    currentViewOnly = true;
                 else
-                    sheetMode = false;
+                    currentViewOnly = false;
                 #endregion
 
                 using (Autodesk.Revit.DB.Transaction ts = new Autodesk.Revit.DB.Transaction(uIApplication.ActiveUIDocument.Document))
@@ -203,36 +203,36 @@ namespace GaldeNia
                     ts.Start(StringTable.EnableTransactionName());
                     List<ElementId> elementsToHide = new List<ElementId>();
 
-                    if (sheetMode == false)
+                    if (currentViewOnly == false)
                     {
-                        foreach (View v in views)
+                        foreach (View view in views)
                         {
                             elementsToHide = new List<ElementId>();
-                            foreach (Autodesk.Revit.DB.ElementId id in pLines)
+                            foreach (Autodesk.Revit.DB.ElementId id in lineIds)
                             {
-                                if (document.GetElement(id).CanBeHidden(v))
+                                if (document.GetElement(id).CanBeHidden(view))
                                     elementsToHide.Add(id);
                             }
                             if (elementsToHide.Count > 0)
                             {
-                                v.HideElements(elementsToHide);
+                                view.HideElements(elementsToHide);
                             }
                             elementsToHide.Clear();
                         }
                     }
                     else
                     {
-                        View av = document.ActiveView;
+                        View activeView = document.ActiveView;
 
                         elementsToHide = new List<ElementId>();
-                        foreach (Autodesk.Revit.DB.ElementId id in pLines)
+                        foreach (Autodesk.Revit.DB.ElementId id in lineIds)
                         {
-                            if (document.GetElement(id).CanBeHidden(av))
+                            if (document.GetElement(id).CanBeHidden(activeView))
                                 elementsToHide.Add(id);
                         }
                         if (elementsToHide.Count > 0)
                         {
-                            av.HideElements(elementsToHide);
+                            activeView.HideElements(elementsToHide);
                         }
                         elementsToHide.Clear();
                     }
@@ -272,19 +272,19 @@ namespace GaldeNia
                 List<ViewSheet> viewsheets = new List<ViewSheet>();
                 ViewGatherer.Gather(document, views, viewsheets);
 
-                LineStyleCollector methods = new LineStyleCollector(document);
-                List<ElementId> pLines = methods.Elements().Select(p => p.Id).ToList();
+                LineStyleCollector nonPlotLines = new LineStyleCollector(document);
+                List<ElementId> lineIds = nonPlotLines.Elements().Select(p => p.Id).ToList();
                 #endregion
 
                 #region modeSEL
                 XmlDocument doc = new XmlDocument();
                 doc.Load(StringTable.NonPlotSettingsPath());
                 string mode = doc[StringTable.SettingsRoot()][StringTable.FunctionKey()].InnerText;
-                bool sheetMode;
+                bool currentViewOnly;
                 if (mode == StringTable.FunctionYes())
-                    sheetMode = true;
+                    currentViewOnly = true;
                 else
-                    sheetMode = false;
+                    currentViewOnly = false;
                 #endregion
 
                 using (Autodesk.Revit.DB.Transaction ts = new Autodesk.Revit.DB.Transaction(uIApplication.ActiveUIDocument.Document))
@@ -292,36 +292,36 @@ namespace GaldeNia
                     ts.Start(StringTable.DisableTransactionName());
                     List<ElementId> elementsToHide = new List<ElementId>();
 
-                    if (sheetMode == false)
+                    if (currentViewOnly == false)
                     {
-                        foreach (View v in views)
+                        foreach (View view in views)
                         {
                             elementsToHide = new List<ElementId>();
-                            foreach (Autodesk.Revit.DB.ElementId id in pLines)
+                            foreach (Autodesk.Revit.DB.ElementId id in lineIds)
                             {
-                                if (document.GetElement(id).CanBeHidden(v))
+                                if (document.GetElement(id).CanBeHidden(view))
                                     elementsToHide.Add(id);
                             }
                             if (elementsToHide.Count > 0)
                             {
-                                v.UnhideElements(elementsToHide);
+                                view.UnhideElements(elementsToHide);
                             }
                             elementsToHide.Clear();
                         }
                     }
                     else
                     {
-                        View av = document.ActiveView;
+                        View activeView = document.ActiveView;
 
                         elementsToHide = new List<ElementId>();
-                        foreach (Autodesk.Revit.DB.ElementId id in pLines)
+                        foreach (Autodesk.Revit.DB.ElementId id in lineIds)
                         {
-                            if (document.GetElement(id).CanBeHidden(av))
+                            if (document.GetElement(id).CanBeHidden(activeView))
                                 elementsToHide.Add(id);
                         }
                         if (elementsToHide.Count > 0)
                         {
-                            av.UnhideElements(elementsToHide);
+                            activeView.UnhideElements(elementsToHide);
                         }
                         elementsToHide.Clear();
                     }
@@ -357,51 +357,51 @@ namespace GaldeNia
                 new UsageLogger(applicationName, uIApplication.Application.Username);
 
                 //Get PlotLines
-                LineStyleCollector methods = new LineStyleCollector(document);
+                LineStyleCollector nonPlotLines = new LineStyleCollector(document);
 
                 #region modeSEL
                 XmlDocument doc = new XmlDocument();
                 doc.Load(StringTable.NonPlotSettingsPath());
                 string mode = doc[StringTable.SettingsRoot()][StringTable.FunctionKey()].InnerText;
-                bool sheetMode;
+                bool currentViewOnly;
                 if (mode == StringTable.FunctionYes())
-                    sheetMode = true;
+                    currentViewOnly = true;
                 else
-                    sheetMode = false;
-                string line;
-                line = StringTable.DefaultLineStyle();
-                line = doc[StringTable.SettingsRoot()][StringTable.LineStyleKey()].InnerText;
+                    currentViewOnly = false;
+                string lineStyle;
+                lineStyle = StringTable.DefaultLineStyle();
+                lineStyle = doc[StringTable.SettingsRoot()][StringTable.LineStyleKey()].InnerText;
                 #endregion
 
                 using (Autodesk.Revit.DB.Transaction ts = new Autodesk.Revit.DB.Transaction(uIApplication.ActiveUIDocument.Document))
                 {
                     ts.Start(StringTable.EraseTransactionName());
 
-                    if (sheetMode == false)
+                    if (currentViewOnly == false)
                     {
-                        foreach (Element el in methods.Elements())
+                        foreach (Element el in nonPlotLines.Elements())
                         {
                             document.Delete(el.Id);
                         }
-                        TaskDialog.Show(StringTable.MessageTitle(), methods.Elements().Count.ToString() + StringTable.ErasedMessageSuffix());
+                        TaskDialog.Show(StringTable.MessageTitle(), nonPlotLines.Elements().Count.ToString() + StringTable.ErasedMessageSuffix());
                     }
                     else
                     {
-                        View av = document.ActiveView;
-                        FilteredElementCollector collector = new FilteredElementCollector(document, av.Id);
+                        View activeView = document.ActiveView;
+                        FilteredElementCollector collector = new FilteredElementCollector(document, activeView.Id);
                         collector.OfClass(typeof(CurveElement));
-                        int errs = 0;
+                        int erased = 0;
 
                         foreach (CurveElement el in collector.ToElements())
                         {
-                            ElementId ptId = el.LineStyle.Id;
-                            if (document.GetElement(ptId).Name == line)
+                            ElementId lineStyleId = el.LineStyle.Id;
+                            if (document.GetElement(lineStyleId).Name == lineStyle)
                             {
                                 document.Delete(el.Id);
-                                errs++;
+                                erased++;
                             }
                         }
-                        TaskDialog.Show(StringTable.MessageTitle(), errs.ToString() + StringTable.ErasedMessageSuffix());
+                        TaskDialog.Show(StringTable.MessageTitle(), erased.ToString() + StringTable.ErasedMessageSuffix());
                     }
 
                     ts.Commit();
