@@ -31,8 +31,7 @@ namespace GaldeNia
             {
                 XmlDocument doc = new XmlDocument();
                 doc.Load(StringTable.MainSettingsPath());
-                string val = doc[StringTable.SettingsRoot()][setting].InnerText;
-                return val;
+                return doc[StringTable.SettingsRoot()][setting].InnerText;
             }
             catch (Exception ex)
             {
@@ -77,7 +76,7 @@ namespace GaldeNia
                     eraseButton.ToolTip = StringTable.EraseButtonToolTip();
                     eraseButton.SetContextualHelp(help);
 
-                    panel.AddStackedItems(enableButton as RibbonItemData, disableButton as RibbonItemData, eraseButton as RibbonItemData);
+                    panel.AddStackedItems(enableButton, disableButton, eraseButton);
                 }
             }
             if (!tabFound)
@@ -368,8 +367,7 @@ namespace GaldeNia
                     currentViewOnly = true;
                 else
                     currentViewOnly = false;
-                string lineStyle;
-                lineStyle = StringTable.DefaultLineStyle();
+                string lineStyle = StringTable.DefaultLineStyle();
                 lineStyle = doc[StringTable.SettingsRoot()][StringTable.LineStyleKey()].InnerText;
                 #endregion
 

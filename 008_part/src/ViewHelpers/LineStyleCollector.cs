@@ -98,8 +98,7 @@ namespace ViewHelpers
                     XmlDocument doc = new XmlDocument();
 
                     //(1) the xml declaration is recommended, but not mandatory
-                    XmlDeclaration xmldecl;
-                    xmldecl = doc.CreateXmlDeclaration(StringTable.XmlVersion(), StringTable.XmlEncoding(), null);
+                    XmlDeclaration xmldecl = doc.CreateXmlDeclaration(StringTable.XmlVersion(), StringTable.XmlEncoding(), null);
                     XmlElement root = doc.DocumentElement;
                     doc.InsertBefore(xmldecl, root);
 
@@ -134,8 +133,7 @@ namespace ViewHelpers
                 {
                     XDocument xDoc = XDocument.Load(tallyPath);
 
-                    IEnumerable<XElement> currentMonths = null;
-                    currentMonths = xDoc.Descendants(StringTable.MonthElement()).Where(
+                    IEnumerable<XElement> currentMonths = xDoc.Descendants(StringTable.MonthElement()).Where(
                         month => month.Element(StringTable.MonthNumberElement()).Value.Equals(monthNumber.val.ToString()));
                     if (xDoc.Descendants(StringTable.MonthElement()).Where(
                         month => month.Element(StringTable.MonthNumberElement()).Value.Equals(monthNumber.val.ToString())).Count() == 0)
