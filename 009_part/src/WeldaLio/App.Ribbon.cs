@@ -16,8 +16,8 @@ namespace WeldaLio
 
             XmlDocument doc = new XmlDocument();
             doc.Load(StringTable.ConfigFilePath());
-            string tabName = doc[StringTable.RootElementName()][StringTable.SectionElementName()].InnerText;
-            string panelName = doc[StringTable.RootElementName()][StringTable.ItemElementName()].InnerText;
+            string tabName = doc[StringTable.RootElementName()][StringTable.TabNameKey()].InnerText;
+            string panelName = doc[StringTable.RootElementName()][StringTable.PanelKey()].InnerText;
 
             foreach (Autodesk.Windows.RibbonTab tab in ribbon.Tabs)
             {
@@ -25,15 +25,15 @@ namespace WeldaLio
                 {
                     tabFound = true;
                     RibbonPanel panel = app.CreateRibbonPanel(tabName, panelName);
-                    PushButtonData buttonData = new PushButtonData(StringTable.MessageText(), StringTable.WarningText(), Assembly.GetExecutingAssembly().Location, typeof(Command).FullName);
-                    buttonData.LargeImage = new BitmapImage(new Uri(StringTable.OkButtonText()));
-                    buttonData.ToolTip = StringTable.ErrorMessageText();
-                    buttonData.SetContextualHelp(new ContextualHelp(ContextualHelpType.Url, StringTable.CancelButtonText()));
+                    PushButtonData buttonData = new PushButtonData(StringTable.ButtonName(), StringTable.ButtonText(), Assembly.GetExecutingAssembly().Location, typeof(Command).FullName);
+                    buttonData.LargeImage = new BitmapImage(new Uri(StringTable.ButtonImage()));
+                    buttonData.ToolTip = StringTable.ButtonToolTip();
+                    buttonData.SetContextualHelp(new ContextualHelp(ContextualHelpType.Url, StringTable.HelpUrl()));
                     panel.AddItem(buttonData);
                 }
             }
             if (!tabFound)
-                TaskDialog.Show(StringTable.TitleText(), StringTable.PromptText());
+                TaskDialog.Show(StringTable.ErrorTitle(), StringTable.LibraryMissing());
         }
     }
 }

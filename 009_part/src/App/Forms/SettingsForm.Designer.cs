@@ -48,7 +48,7 @@ namespace App.Forms
             // tbNaviswork
             // 
             this.tbNaviswork.Location = new Point(130, 49);
-            this.tbNaviswork.Name = StringTable.KeyTextBoxName();
+            this.tbNaviswork.Name = StringTable.TextStyleTextBoxName();
             this.tbNaviswork.Size = new Size(321, 20);
             this.tbNaviswork.TabIndex = 0;
             // 
@@ -57,25 +57,25 @@ namespace App.Forms
             this.label1.AutoSize = true;
             this.label1.Font = new Font(StringTable.FontFamilyName(), 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             this.label1.Location = new Point(12, 50);
-            this.label1.Name = StringTable.KeyLabelName();
+            this.label1.Name = StringTable.TextStyleLabelName();
             this.label1.Size = new Size(112, 17);
             this.label1.TabIndex = 1;
-            this.label1.Text = StringTable.KeyLabelText();
+            this.label1.Text = StringTable.TextStyleLabelText();
             // 
             // label2
             // 
             this.label2.AutoSize = true;
             this.label2.Font = new Font(StringTable.FontFamilyName(), 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             this.label2.Location = new Point(12, 76);
-            this.label2.Name = StringTable.ValueLabelName();
+            this.label2.Name = StringTable.LineStyleLabelName();
             this.label2.Size = new Size(113, 17);
             this.label2.TabIndex = 2;
-            this.label2.Text = StringTable.ValueLabelText();
+            this.label2.Text = StringTable.LineStyleLabelText();
             // 
             // tbProgData
             // 
             this.tbProgData.Location = new Point(130, 75);
-            this.tbProgData.Name = StringTable.ValueTextBoxName();
+            this.tbProgData.Name = StringTable.LineStyleTextBoxName();
             this.tbProgData.Size = new Size(321, 20);
             this.tbProgData.TabIndex = 3;
             // 
@@ -123,22 +123,22 @@ namespace App.Forms
             // 
             this.rbYes.AutoSize = true;
             this.rbYes.Location = new Point(80, 8);
-            this.rbYes.Name = StringTable.EnabledRadioName();
+            this.rbYes.Name = StringTable.CurrentViewRadioName();
             this.rbYes.Size = new Size(109, 17);
             this.rbYes.TabIndex = 0;
             this.rbYes.TabStop = true;
-            this.rbYes.Text = StringTable.EnabledRadioText();
+            this.rbYes.Text = StringTable.CurrentViewRadioText();
             this.rbYes.UseVisualStyleBackColor = true;
             // 
             // rbNo
             // 
             this.rbNo.AutoSize = true;
             this.rbNo.Location = new Point(6, 8);
-            this.rbNo.Name = StringTable.DisabledRadioName();
+            this.rbNo.Name = StringTable.AllViewsRadioName();
             this.rbNo.Size = new Size(67, 17);
             this.rbNo.TabIndex = 0;
             this.rbNo.TabStop = true;
-            this.rbNo.Text = StringTable.DisabledRadioText();
+            this.rbNo.Text = StringTable.AllViewsRadioText();
             this.rbNo.UseVisualStyleBackColor = true;
             // 
             // SettingsForm

@@ -19,8 +19,8 @@ namespace App.Forms
             XmlDocument doc = new XmlDocument();
             doc.Load(StringTable.SettingsLoadPath());
 
-            tbStr = doc[StringTable.RootElementName()][StringTable.PathElementName()].InnerText;
-            tb2Str = doc[StringTable.RootElementName()][StringTable.ValueElementName()].InnerText;
+            tbStr = doc[StringTable.RootElementName()][StringTable.TextStyleElementName()].InnerText;
+            tb2Str = doc[StringTable.RootElementName()][StringTable.LineStyleElementName()].InnerText;
             rbStr = doc[StringTable.RootElementName()][StringTable.ModeElementName()].InnerText;
 
             tbNaviswork.Text = tbStr;
@@ -37,8 +37,8 @@ namespace App.Forms
             XmlDocument doc = new XmlDocument();
             doc.Load(StringTable.SettingsLoadPath());
 
-            doc[StringTable.RootElementName()][StringTable.PathElementName()].InnerText = tbNaviswork.Text;
-            doc[StringTable.RootElementName()][StringTable.ValueElementName()].InnerText = tbProgData.Text;
+            doc[StringTable.RootElementName()][StringTable.TextStyleElementName()].InnerText = tbNaviswork.Text;
+            doc[StringTable.RootElementName()][StringTable.LineStyleElementName()].InnerText = tbProgData.Text;
 
             var attributeValue = doc[StringTable.RootElementName()][StringTable.ModeElementName()];
 

@@ -28,7 +28,7 @@ namespace App.Forms
             System.Xml.XmlDocument myXML = new System.Xml.XmlDocument();
             myXML.Load(StringTable.ConfigFilePath());
 
-            if (myXML[StringTable.RootElementName()][StringTable.EnabledFlagElement()].InnerText == StringTable.EnabledFlagValue()) {
+            if (myXML[StringTable.RootElementName()][StringTable.AnalyticsKey()].InnerText == StringTable.AnalyticsOn()) {
 
                 var pDFile_Version = new
                 {
@@ -38,8 +38,8 @@ namespace App.Forms
                 // Create XML-File if File does not exist
                 if (!File.Exists(myComputerPathstr)) {
                     XmlDocument xmlDoc = new XmlDocument();
-                    XmlDeclaration dec = xmlDoc.CreateXmlDeclaration(StringTable.XmlDeclarationName(),
-                        StringTable.XmlVersionValue(), null);
+                    XmlDeclaration dec = xmlDoc.CreateXmlDeclaration(StringTable.XmlVersion(),
+                        StringTable.XmlEncoding(), null);
                     // Create the XML Declaration, and append it to XML document
                     XmlElement root = xmlDoc.DocumentElement;
                     xmlDoc.InsertBefore(dec, root);
@@ -48,14 +48,14 @@ namespace App.Forms
                     
                     xmlDoc.AppendChild(RevitVersion);
 
-                    XmlElement versionInfo = xmlDoc.CreateElement(string.Empty, StringTable.YearElement(), string.Empty);
+                    XmlElement versionInfo = xmlDoc.CreateElement(string.Empty, StringTable.MonthElement(), string.Empty);
                     RevitVersion.AppendChild(versionInfo);
 
-                    XmlElement rvt = xmlDoc.CreateElement(string.Empty, StringTable.EntryElement(), string.Empty);
-                    XmlElement userData = xmlDoc.CreateElement(string.Empty, StringTable.UserElement(), string.Empty);
+                    XmlElement rvt = xmlDoc.CreateElement(string.Empty, StringTable.ToolElement(), string.Empty);
+                    XmlElement userData = xmlDoc.CreateElement(string.Empty, StringTable.ToolNameElement(), string.Empty);
                     XmlElement userName1 = xmlDoc.CreateElement(string.Empty, StringTable.CountElement(), string.Empty);
 
-                    XmlElement month = xmlDoc.CreateElement(string.Empty, StringTable.MonthElement(), string.Empty);
+                    XmlElement month = xmlDoc.CreateElement(string.Empty, StringTable.MonthNumberElement(), string.Empty);
                     versionInfo.AppendChild(month);
                     versionInfo.AppendChild(rvt);
                     rvt.AppendChild(userData);
@@ -75,17 +75,17 @@ namespace App.Forms
                     XDocument xdoc = XDocument.Load(myComputerPathstr);
 
                     System.Collections.IEnumerable elements = null;
-                    elements = xdoc.Descendants(StringTable.YearElement()).Where(e => (string)e.Element(StringTable.MonthElement()).Value == pDFile_Version.y.ToString());
+                    elements = xdoc.Descendants(StringTable.MonthElement()).Where(e => (string)e.Element(StringTable.MonthNumberElement()).Value == pDFile_Version.y.ToString());
 
-                    var count2 = xdoc.Descendants(StringTable.YearElement()).Where(e => (string)e.Element(StringTable.MonthElement()).Value == pDFile_Version.y.ToString()).Count();
+                    var count2 = xdoc.Descendants(StringTable.MonthElement()).Where(e => (string)e.Element(StringTable.MonthNumberElement()).Value == pDFile_Version.y.ToString()).Count();
 
                     if (count2 == 0) { // Month does not exist
                         if (elements != null) {
                             xdoc.Root.Add(
-                                new XElement(StringTable.YearElement(),
-                                new XElement(StringTable.MonthElement(), pDFile_Version.y.ToString()),
-                                    new XElement(StringTable.EntryElement(),
-                                    new XElement(StringTable.UserElement(), version),
+                                new XElement(StringTable.MonthElement(),
+                                new XElement(StringTable.MonthNumberElement(), pDFile_Version.y.ToString()),
+                                    new XElement(StringTable.ToolElement(),
+                                    new XElement(StringTable.ToolNameElement(), version),
                                     new XElement(StringTable.CountElement(), StringTable.InitialCountValue()
                                     )
                                 )
@@ -93,7 +93,7 @@ namespace App.Forms
                         }
                     } else {
                         bool bChk = false;
-                        var versionNr = xdoc.XPathSelectElements(StringTable.YearXPath());
+                        var versionNr = xdoc.XPathSelectElements(StringTable.MonthNumberXPath());
 
                         var version_File = xdoc.XPathSelectElement(StringTable.LogRootElement());
 
@@ -102,7 +102,7 @@ namespace App.Forms
                             if (revitVersionNrs.Value == pDFile_Version.y.ToString()) {
 
                                 var sParent = revitVersionNrs.Parent;
-                                var userIds = sParent.XPathSelectElements(StringTable.UserXPath());
+                                var userIds = sParent.XPathSelectElements(StringTable.ToolNameXPath());
 
                                 foreach (var usernr in userIds) {
 
@@ -124,8 +124,8 @@ namespace App.Forms
 
                         if (!bChk) {
                             version_File.Add(
-                                    new XElement(StringTable.EntryElement(),
-                                    new XElement(StringTable.UserElement(), version),
+                                    new XElement(StringTable.ToolElement(),
+                                    new XElement(StringTable.ToolNameElement(), version),
                                     new XElement(StringTable.CountElement(), StringTable.InitialCountValue()
                                     )
                                 )

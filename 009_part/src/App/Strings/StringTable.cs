@@ -136,37 +136,37 @@ namespace App.Strings
         public static string RootElementName() {
             return CachedStrings[1] ?? ReadString(1, 31, 8);
         }
-        public static string SectionElementName() {
+        public static string TabNameKey() {
             return CachedStrings[2] ?? ReadString(2, 39, 8);
         }
-        public static string ItemElementName() {
+        public static string PanelKey() {
             return CachedStrings[3] ?? ReadString(3, 47, 6);
         }
-        public static string TitleText() {
+        public static string ErrorTitle() {
             return CachedStrings[4] ?? ReadString(4, 53, 5);
         }
-        public static string PromptText() {
+        public static string LibraryMissing() {
             return CachedStrings[5] ?? ReadString(5, 58, 24);
         }
-        public static string MessageText() {
+        public static string ButtonName() {
             return CachedStrings[6] ?? ReadString(6, 82, 14);
         }
-        public static string WarningText() {
+        public static string ButtonText() {
             return CachedStrings[7] ?? ReadString(7, 96, 17);
         }
-        public static string HelpText() {
+        public static string ButtonClassName() {
             return CachedStrings[8] ?? ReadString(8, 113, 22);
         }
-        public static string ErrorMessageText() {
+        public static string ButtonToolTip() {
             return CachedStrings[9] ?? ReadString(9, 135, 43);
         }
-        public static string OkButtonText() {
+        public static string ButtonImage() {
             return CachedStrings[10] ?? ReadString(10, 178, 38);
         }
-        public static string CancelButtonText() {
+        public static string HelpUrl() {
             return CachedStrings[11] ?? ReadString(11, 216, 42);
         }
-        public static string CurrentAddinName() {
+        public static string ToolName() {
             return CachedStrings[12] ?? ReadString(12, 258, 17);
         }
         public static string EmptyText() {
@@ -175,10 +175,10 @@ namespace App.Strings
         public static string SettingsLoadPath() {
             return CachedStrings[14] ?? ReadString(14, 275, 35);
         }
-        public static string PathElementName() {
+        public static string TextStyleElementName() {
             return CachedStrings[15] ?? ReadString(15, 310, 9);
         }
-        public static string ValueElementName() {
+        public static string LineStyleElementName() {
             return CachedStrings[16] ?? ReadString(16, 319, 9);
         }
         public static string ModeElementName() {
@@ -193,25 +193,25 @@ namespace App.Strings
         public static string SettingsSavePath() {
             return CachedStrings[20] ?? ReadString(20, 341, 38);
         }
-        public static string KeyTextBoxName() {
+        public static string TextStyleTextBoxName() {
             return CachedStrings[21] ?? ReadString(21, 379, 22);
         }
         public static string FontFamilyName() {
             return CachedStrings[22] ?? ReadString(22, 401, 14);
         }
-        public static string KeyLabelName() {
+        public static string TextStyleLabelName() {
             return CachedStrings[23] ?? ReadString(23, 415, 6);
         }
-        public static string KeyLabelText() {
+        public static string TextStyleLabelText() {
             return CachedStrings[24] ?? ReadString(24, 421, 16);
         }
-        public static string ValueLabelName() {
+        public static string LineStyleLabelName() {
             return CachedStrings[25] ?? ReadString(25, 437, 6);
         }
-        public static string ValueLabelText() {
+        public static string LineStyleLabelText() {
             return CachedStrings[26] ?? ReadString(26, 443, 16);
         }
-        public static string ValueTextBoxName() {
+        public static string LineStyleTextBoxName() {
             return CachedStrings[27] ?? ReadString(27, 459, 22);
         }
         public static string SaveButtonName() {
@@ -235,16 +235,16 @@ namespace App.Strings
         public static string RadioGroupName() {
             return CachedStrings[34] ?? ReadString(34, 651, 9);
         }
-        public static string EnabledRadioName() {
+        public static string CurrentViewRadioName() {
             return CachedStrings[35] ?? ReadString(35, 660, 26);
         }
-        public static string EnabledRadioText() {
+        public static string CurrentViewRadioText() {
             return CachedStrings[36] ?? ReadString(36, 686, 17);
         }
-        public static string DisabledRadioName() {
+        public static string AllViewsRadioName() {
             return CachedStrings[37] ?? ReadString(37, 703, 19);
         }
-        public static string DisabledRadioText() {
+        public static string AllViewsRadioText() {
             return CachedStrings[38] ?? ReadString(38, 722, 9);
         }
         public static string IconResourceName() {
@@ -262,31 +262,31 @@ namespace App.Strings
         public static string LogFileSuffix() {
             return CachedStrings[43] ?? ReadString(43, 799, 4);
         }
-        public static string EnabledFlagElement() {
+        public static string AnalyticsKey() {
             return CachedStrings[44] ?? ReadString(44, 803, 9);
         }
-        public static string EnabledFlagValue() {
+        public static string AnalyticsOn() {
             return CachedStrings[45] ?? ReadString(45, 812, 2);
         }
-        public static string XmlDeclarationName() {
+        public static string XmlVersion() {
             return CachedStrings[46] ?? ReadString(46, 814, 3);
         }
-        public static string XmlVersionValue() {
+        public static string XmlEncoding() {
             return CachedStrings[47] ?? ReadString(47, 817, 5);
         }
         public static string LogRootElement() {
             return CachedStrings[48] ?? ReadString(48, 822, 4);
         }
-        public static string YearElement() {
+        public static string MonthElement() {
             return CachedStrings[49] ?? ReadString(49, 826, 5);
         }
-        public static string MonthElement() {
+        public static string MonthNumberElement() {
             return CachedStrings[50] ?? ReadString(50, 831, 12);
         }
-        public static string EntryElement() {
+        public static string ToolElement() {
             return CachedStrings[51] ?? ReadString(51, 843, 4);
         }
-        public static string UserElement() {
+        public static string ToolNameElement() {
             return CachedStrings[52] ?? ReadString(52, 847, 9);
         }
         public static string CountElement() {
@@ -295,10 +295,10 @@ namespace App.Strings
         public static string InitialCountValue() {
             return CachedStrings[54] ?? ReadString(54, 861, 1);
         }
-        public static string YearXPath() {
+        public static string MonthNumberXPath() {
             return CachedStrings[55] ?? ReadString(55, 862, 23);
         }
-        public static string UserXPath() {
+        public static string ToolNameXPath() {
             return CachedStrings[56] ?? ReadString(56, 885, 14);
         }
 
