@@ -15,28 +15,28 @@ namespace App.Forms
 {
     class UsageLogger
     {
-        public static int MonthsBetween(DateTime dateCurrentGenerationFile, DateTime dateCurrent)
+        public static int MonthsBetween(DateTime startDate, DateTime endDate)
         {
-            int dif = Math.Abs((12 * (dateCurrentGenerationFile.Year -dateCurrent.Year) + dateCurrentGenerationFile.Month -dateCurrent.Month));
+            int dif = Math.Abs((12 * (startDate.Year -endDate.Year) + startDate.Month -endDate.Month));
             return dif;
         }
 
-        public UsageLogger(string version, string userName)
+        public UsageLogger(string toolName, string userName)
         {
-            string myComputerPathstr = StringTable.LogFilePrefix() + userName + StringTable.LogFileSuffix();
+            string tallyPath = StringTable.LogFilePrefix() + userName + StringTable.LogFileSuffix();
 
-            System.Xml.XmlDocument myXML = new System.Xml.XmlDocument();
-            myXML.Load(StringTable.ConfigFilePath());
+            System.Xml.XmlDocument mainSettings = new System.Xml.XmlDocument();
+            mainSettings.Load(StringTable.ConfigFilePath());
 
-            if (myXML[StringTable.RootElementName()][StringTable.AnalyticsKey()].InnerText == StringTable.AnalyticsOn()) {
+            if (mainSettings[StringTable.RootElementName()][StringTable.AnalyticsKey()].InnerText == StringTable.AnalyticsOn()) {
 
-                var pDFile_Version = new
+                var currentMonth = new
                 {
-                    y = UsageLogger.MonthsBetween(new DateTime(2021, 12, 1), DateTime.Now)
+                    Number = UsageLogger.MonthsBetween(new DateTime(2021, 12, 1), DateTime.Now)
                 };
 
                 // Create XML-File if File does not exist
-                if (!File.Exists(myComputerPathstr)) {
+                if (!File.Exists(tallyPath)) {
                     XmlDocument xmlDoc = new XmlDocument();
                     XmlDeclaration dec = xmlDoc.CreateXmlDeclaration(StringTable.XmlVersion(),
                         StringTable.XmlEncoding(), null);
@@ -44,88 +44,88 @@ namespace App.Forms
                     XmlElement root = xmlDoc.DocumentElement;
                     xmlDoc.InsertBefore(dec, root);
 
-                    var RevitVersion = xmlDoc.CreateElement(string.Empty, StringTable.LogRootElement(), string.Empty);
+                    var data = xmlDoc.CreateElement(string.Empty, StringTable.LogRootElement(), string.Empty);
                     
-                    xmlDoc.AppendChild(RevitVersion);
+                    xmlDoc.AppendChild(data);
 
-                    XmlElement versionInfo = xmlDoc.CreateElement(string.Empty, StringTable.MonthElement(), string.Empty);
-                    RevitVersion.AppendChild(versionInfo);
+                    XmlElement monthElement = xmlDoc.CreateElement(string.Empty, StringTable.MonthElement(), string.Empty);
+                    data.AppendChild(monthElement);
 
-                    XmlElement rvt = xmlDoc.CreateElement(string.Empty, StringTable.ToolElement(), string.Empty);
-                    XmlElement userData = xmlDoc.CreateElement(string.Empty, StringTable.ToolNameElement(), string.Empty);
-                    XmlElement userName1 = xmlDoc.CreateElement(string.Empty, StringTable.CountElement(), string.Empty);
+                    XmlElement toolElement = xmlDoc.CreateElement(string.Empty, StringTable.ToolElement(), string.Empty);
+                    XmlElement toolNameElement = xmlDoc.CreateElement(string.Empty, StringTable.ToolNameElement(), string.Empty);
+                    XmlElement countElement = xmlDoc.CreateElement(string.Empty, StringTable.CountElement(), string.Empty);
 
-                    XmlElement month = xmlDoc.CreateElement(string.Empty, StringTable.MonthNumberElement(), string.Empty);
-                    versionInfo.AppendChild(month);
-                    versionInfo.AppendChild(rvt);
-                    rvt.AppendChild(userData);
-                    rvt.AppendChild(userName1);
+                    XmlElement monthNumberElement = xmlDoc.CreateElement(string.Empty, StringTable.MonthNumberElement(), string.Empty);
+                    monthElement.AppendChild(monthNumberElement);
+                    monthElement.AppendChild(toolElement);
+                    toolElement.AppendChild(toolNameElement);
+                    toolElement.AppendChild(countElement);
 
-                    XmlText txtMonth = xmlDoc.CreateTextNode(pDFile_Version.y.ToString());
-                    month.AppendChild(txtMonth);
+                    XmlText txtMonth = xmlDoc.CreateTextNode(currentMonth.Number.ToString());
+                    monthNumberElement.AppendChild(txtMonth);
 
-                    XmlText newAtt = xmlDoc.CreateTextNode(StringTable.InitialCountValue());
-                    userName1.AppendChild(newAtt);
+                    XmlText txtCount = xmlDoc.CreateTextNode(StringTable.InitialCountValue());
+                    countElement.AppendChild(txtCount);
 
-                    XmlText txtName = xmlDoc.CreateTextNode(version);
-                    userData.AppendChild(txtName);
+                    XmlText txtName = xmlDoc.CreateTextNode(toolName);
+                    toolNameElement.AppendChild(txtName);
                     
-                    xmlDoc.Save(myComputerPathstr);
+                    xmlDoc.Save(tallyPath);
                 } else {
-                    XDocument xdoc = XDocument.Load(myComputerPathstr);
+                    XDocument xdoc = XDocument.Load(tallyPath);
 
-                    System.Collections.IEnumerable elements = null;
-                    elements = xdoc.Descendants(StringTable.MonthElement()).Where(e => (string)e.Element(StringTable.MonthNumberElement()).Value == pDFile_Version.y.ToString());
+                    System.Collections.IEnumerable monthElements = null;
+                    monthElements = xdoc.Descendants(StringTable.MonthElement()).Where(e => (string)e.Element(StringTable.MonthNumberElement()).Value == currentMonth.Number.ToString());
 
-                    var count2 = xdoc.Descendants(StringTable.MonthElement()).Where(e => (string)e.Element(StringTable.MonthNumberElement()).Value == pDFile_Version.y.ToString()).Count();
+                    var monthCount = xdoc.Descendants(StringTable.MonthElement()).Where(e => (string)e.Element(StringTable.MonthNumberElement()).Value == currentMonth.Number.ToString()).Count();
 
-                    if (count2 == 0) { // Month does not exist
-                        if (elements != null) {
+                    if (monthCount == 0) { // Month does not exist
+                        if (monthElements != null) {
                             xdoc.Root.Add(
                                 new XElement(StringTable.MonthElement(),
-                                new XElement(StringTable.MonthNumberElement(), pDFile_Version.y.ToString()),
+                                new XElement(StringTable.MonthNumberElement(), currentMonth.Number.ToString()),
                                     new XElement(StringTable.ToolElement(),
-                                    new XElement(StringTable.ToolNameElement(), version),
+                                    new XElement(StringTable.ToolNameElement(), toolName),
                                     new XElement(StringTable.CountElement(), StringTable.InitialCountValue()
                                     )
                                 )
                             ));
                         }
                     } else {
-                        bool bChk = false;
-                        var versionNr = xdoc.XPathSelectElements(StringTable.MonthNumberXPath());
+                        bool toolFound = false;
+                        var monthNumbers = xdoc.XPathSelectElements(StringTable.MonthNumberXPath());
 
-                        var version_File = xdoc.XPathSelectElement(StringTable.LogRootElement());
+                        var toolParent = xdoc.XPathSelectElement(StringTable.LogRootElement());
 
-                        foreach (var revitVersionNrs in versionNr) { // Checks months
+                        foreach (var monthNumberElement in monthNumbers) { // Checks months
 
-                            if (revitVersionNrs.Value == pDFile_Version.y.ToString()) {
+                            if (monthNumberElement.Value == currentMonth.Number.ToString()) {
 
-                                var sParent = revitVersionNrs.Parent;
-                                var userIds = sParent.XPathSelectElements(StringTable.ToolNameXPath());
+                                var monthElement = monthNumberElement.Parent;
+                                var toolNames = monthElement.XPathSelectElements(StringTable.ToolNameXPath());
 
-                                foreach (var usernr in userIds) {
+                                foreach (var toolNameElement in toolNames) {
 
-                                    var xCount = usernr.Parent.XPathSelectElement(StringTable.CountElement());
+                                    var countElement = toolNameElement.Parent.XPathSelectElement(StringTable.CountElement());
 
-                                    if (usernr.Value == version) { // Entry matches
-                                        int i = Int32.Parse(xCount.Value);
-                                        i = i + 1;
-                                        xCount.Value = i.ToString();
-                                        bChk = true;
+                                    if (toolNameElement.Value == toolName) { // Entry matches
+                                        int count = Int32.Parse(countElement.Value);
+                                        count = count + 1;
+                                        countElement.Value = count.ToString();
+                                        toolFound = true;
                                     }
 
                                 }
 
-                                version_File = sParent;
+                                toolParent = monthElement;
                                 
                             }
                         }
 
-                        if (!bChk) {
-                            version_File.Add(
+                        if (!toolFound) {
+                            toolParent.Add(
                                     new XElement(StringTable.ToolElement(),
-                                    new XElement(StringTable.ToolNameElement(), version),
+                                    new XElement(StringTable.ToolNameElement(), toolName),
                                     new XElement(StringTable.CountElement(), StringTable.InitialCountValue()
                                     )
                                 )
@@ -133,7 +133,7 @@ namespace App.Forms
                         }
                     }  
                     
-                    xdoc.Save(myComputerPathstr);
+                    xdoc.Save(tallyPath);
                 }   
             }           
         }
