@@ -9,16 +9,16 @@ namespace App.Forms
     partial class SettingsForm
     {
         private IContainer components = null;
-        private TextBox tbNaviswork;
+        private TextBox textBox1_TextStyleName;
         private Label label1;
         private Label label2;
         private Button btnConfirm;
-        private TextBox tbProgData;
+        private TextBox textBox1_LineStyleName;
         private Label label3;
         private Label label4;
         private GroupBox groupBox1;
-        private RadioButton rbYes;
-        private RadioButton rbNo;
+        private RadioButton radioButtonCurrentViewOnly;
+        private RadioButton radioButtonAllViews;
 
         protected override void Dispose(bool disposing)
         {
@@ -32,25 +32,25 @@ namespace App.Forms
         private void InitializeComponent()
         {
             var resources = new System.ComponentModel.ComponentResourceManager(typeof(SettingsForm));
-            this.tbNaviswork = new TextBox();
+            this.textBox1_TextStyleName = new TextBox();
             this.label1 = new Label();
             this.label2 = new Label();
-            this.tbProgData = new TextBox();
+            this.textBox1_LineStyleName = new TextBox();
             this.btnConfirm = new Button();
             this.label3 = new Label();
             this.label4 = new Label();
             this.groupBox1 = new GroupBox();
-            this.rbYes = new RadioButton();
-            this.rbNo = new RadioButton();
+            this.radioButtonCurrentViewOnly = new RadioButton();
+            this.radioButtonAllViews = new RadioButton();
             this.groupBox1.SuspendLayout();
             this.SuspendLayout();
             // 
-            // tbNaviswork
+            // textBox1_TextStyleName
             // 
-            this.tbNaviswork.Location = new Point(130, 49);
-            this.tbNaviswork.Name = StringTable.TextStyleTextBoxName();
-            this.tbNaviswork.Size = new Size(321, 20);
-            this.tbNaviswork.TabIndex = 0;
+            this.textBox1_TextStyleName.Location = new Point(130, 49);
+            this.textBox1_TextStyleName.Name = StringTable.TextStyleTextBoxName();
+            this.textBox1_TextStyleName.Size = new Size(321, 20);
+            this.textBox1_TextStyleName.TabIndex = 0;
             // 
             // label1
             // 
@@ -72,12 +72,12 @@ namespace App.Forms
             this.label2.TabIndex = 2;
             this.label2.Text = StringTable.LineStyleLabelText();
             // 
-            // tbProgData
+            // textBox1_LineStyleName
             // 
-            this.tbProgData.Location = new Point(130, 75);
-            this.tbProgData.Name = StringTable.LineStyleTextBoxName();
-            this.tbProgData.Size = new Size(321, 20);
-            this.tbProgData.TabIndex = 3;
+            this.textBox1_LineStyleName.Location = new Point(130, 75);
+            this.textBox1_LineStyleName.Name = StringTable.LineStyleTextBoxName();
+            this.textBox1_LineStyleName.Size = new Size(321, 20);
+            this.textBox1_LineStyleName.TabIndex = 3;
             // 
             // btnConfirm
             // 
@@ -111,35 +111,35 @@ namespace App.Forms
             // 
             // groupBox1
             // 
-            this.groupBox1.Controls.Add(this.rbYes);
-            this.groupBox1.Controls.Add(this.rbNo);
+            this.groupBox1.Controls.Add(this.radioButtonCurrentViewOnly);
+            this.groupBox1.Controls.Add(this.radioButtonAllViews);
             this.groupBox1.Location = new Point(260, 96);
             this.groupBox1.Name = StringTable.RadioGroupName();
             this.groupBox1.Size = new Size(191, 28);
             this.groupBox1.TabIndex = 5;
             this.groupBox1.TabStop = false;
             // 
-            // rbYes
+            // radioButtonCurrentViewOnly
             // 
-            this.rbYes.AutoSize = true;
-            this.rbYes.Location = new Point(80, 8);
-            this.rbYes.Name = StringTable.CurrentViewRadioName();
-            this.rbYes.Size = new Size(109, 17);
-            this.rbYes.TabIndex = 0;
-            this.rbYes.TabStop = true;
-            this.rbYes.Text = StringTable.CurrentViewRadioText();
-            this.rbYes.UseVisualStyleBackColor = true;
+            this.radioButtonCurrentViewOnly.AutoSize = true;
+            this.radioButtonCurrentViewOnly.Location = new Point(80, 8);
+            this.radioButtonCurrentViewOnly.Name = StringTable.CurrentViewRadioName();
+            this.radioButtonCurrentViewOnly.Size = new Size(109, 17);
+            this.radioButtonCurrentViewOnly.TabIndex = 0;
+            this.radioButtonCurrentViewOnly.TabStop = true;
+            this.radioButtonCurrentViewOnly.Text = StringTable.CurrentViewRadioText();
+            this.radioButtonCurrentViewOnly.UseVisualStyleBackColor = true;
             // 
-            // rbNo
+            // radioButtonAllViews
             // 
-            this.rbNo.AutoSize = true;
-            this.rbNo.Location = new Point(6, 8);
-            this.rbNo.Name = StringTable.AllViewsRadioName();
-            this.rbNo.Size = new Size(67, 17);
-            this.rbNo.TabIndex = 0;
-            this.rbNo.TabStop = true;
-            this.rbNo.Text = StringTable.AllViewsRadioText();
-            this.rbNo.UseVisualStyleBackColor = true;
+            this.radioButtonAllViews.AutoSize = true;
+            this.radioButtonAllViews.Location = new Point(6, 8);
+            this.radioButtonAllViews.Name = StringTable.AllViewsRadioName();
+            this.radioButtonAllViews.Size = new Size(67, 17);
+            this.radioButtonAllViews.TabIndex = 0;
+            this.radioButtonAllViews.TabStop = true;
+            this.radioButtonAllViews.Text = StringTable.AllViewsRadioText();
+            this.radioButtonAllViews.UseVisualStyleBackColor = true;
             // 
             // SettingsForm
             // 
@@ -148,12 +148,12 @@ namespace App.Forms
             this.ClientSize = new Size(463, 136);
             this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.btnConfirm);
-            this.Controls.Add(this.tbProgData);
+            this.Controls.Add(this.textBox1_LineStyleName);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.label4);
             this.Controls.Add(this.label3);
             this.Controls.Add(this.label1);
-            this.Controls.Add(this.tbNaviswork);
+            this.Controls.Add(this.textBox1_TextStyleName);
             this.FormBorderStyle = FormBorderStyle.FixedSingle;
             this.Icon = ((Icon)(resources.GetObject(StringTable.IconResourceName())));
             this.MaximizeBox = false;

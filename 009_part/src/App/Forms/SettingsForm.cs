@@ -12,24 +12,24 @@ namespace App.Forms
         {
             InitializeComponent();
 
-            string tbStr = String.Empty;
-            string tb2Str = String.Empty;
-            string rbStr = String.Empty;
+            string textStyleName = String.Empty;
+            string lineStyleName = String.Empty;
+            string functionValue = String.Empty;
 
             XmlDocument doc = new XmlDocument();
             doc.Load(StringTable.SettingsLoadPath());
 
-            tbStr = doc[StringTable.RootElementName()][StringTable.TextStyleElementName()].InnerText;
-            tb2Str = doc[StringTable.RootElementName()][StringTable.LineStyleElementName()].InnerText;
-            rbStr = doc[StringTable.RootElementName()][StringTable.ModeElementName()].InnerText;
+            textStyleName = doc[StringTable.RootElementName()][StringTable.TextStyleElementName()].InnerText;
+            lineStyleName = doc[StringTable.RootElementName()][StringTable.LineStyleElementName()].InnerText;
+            functionValue = doc[StringTable.RootElementName()][StringTable.ModeElementName()].InnerText;
 
-            tbNaviswork.Text = tbStr;
-            tbProgData.Text = tb2Str;
+            textBox1_TextStyleName.Text = textStyleName;
+            textBox1_LineStyleName.Text = lineStyleName;
 
-            if (rbStr == StringTable.ModeEnabledValue())
-                rbYes.Checked = true;
+            if (functionValue == StringTable.ModeEnabledValue())
+                radioButtonCurrentViewOnly.Checked = true;
             else
-                rbNo.Checked = true;
+                radioButtonAllViews.Checked = true;
         }
 
         public void OnClickEvent(object sender, EventArgs e)
@@ -37,15 +37,15 @@ namespace App.Forms
             XmlDocument doc = new XmlDocument();
             doc.Load(StringTable.SettingsLoadPath());
 
-            doc[StringTable.RootElementName()][StringTable.TextStyleElementName()].InnerText = tbNaviswork.Text;
-            doc[StringTable.RootElementName()][StringTable.LineStyleElementName()].InnerText = tbProgData.Text;
+            doc[StringTable.RootElementName()][StringTable.TextStyleElementName()].InnerText = textBox1_TextStyleName.Text;
+            doc[StringTable.RootElementName()][StringTable.LineStyleElementName()].InnerText = textBox1_LineStyleName.Text;
 
-            var attributeValue = doc[StringTable.RootElementName()][StringTable.ModeElementName()];
+            var functionElement = doc[StringTable.RootElementName()][StringTable.ModeElementName()];
 
-            if (rbYes.Checked) 
-                attributeValue.InnerText = StringTable.ModeEnabledValue();
+            if (radioButtonCurrentViewOnly.Checked) 
+                functionElement.InnerText = StringTable.ModeEnabledValue();
             else
-                attributeValue.InnerText = StringTable.ModeDisabledValue();
+                functionElement.InnerText = StringTable.ModeDisabledValue();
             
             doc.Save(StringTable.SettingsSavePath());
 
