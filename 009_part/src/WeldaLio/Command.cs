@@ -22,7 +22,7 @@ namespace WeldaLio
             try
             {
                 UIApplication uiApp = revit.Application;
-                UsageLogger pr = new UsageLogger(StringTable.ToolName(), uiApp.Application.Username);
+                new UsageLogger(StringTable.ToolName(), uiApp.Application.Username);
 
                 if (winForm == null || winForm.IsDisposed)
                 {

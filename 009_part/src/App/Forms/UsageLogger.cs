@@ -74,10 +74,9 @@ namespace App.Forms
                 } else {
                     XDocument xdoc = XDocument.Load(tallyPath);
 
-                    System.Collections.IEnumerable monthElements = null;
-                    monthElements = xdoc.Descendants(StringTable.MonthElement()).Where(e => (string)e.Element(StringTable.MonthNumberElement()).Value == currentMonth.Number.ToString());
+                    System.Collections.IEnumerable monthElements = xdoc.Descendants(StringTable.MonthElement()).Where(e => e.Element(StringTable.MonthNumberElement()).Value == currentMonth.Number.ToString());
 
-                    var monthCount = xdoc.Descendants(StringTable.MonthElement()).Where(e => (string)e.Element(StringTable.MonthNumberElement()).Value == currentMonth.Number.ToString()).Count();
+                    var monthCount = xdoc.Descendants(StringTable.MonthElement()).Where(e => e.Element(StringTable.MonthNumberElement()).Value == currentMonth.Number.ToString()).Count();
 
                     if (monthCount == 0) { // Month does not exist
                         if (monthElements != null) {
