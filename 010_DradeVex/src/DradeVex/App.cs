@@ -45,15 +45,15 @@ namespace DradeVex
                 {
                     tabFound = true;
                     Autodesk.Revit.UI.RibbonPanel panel = application.CreateRibbonPanel(StringTable.GetSourcePanelName());
-                    PushButtonData buttonData = new PushButtonData(StringTable.GetReservedText1(), StringTable.GetReservedText2(), Assembly.GetExecutingAssembly().Location, typeof(Command).FullName);
-                    buttonData.LargeImage = new BitmapImage(new Uri(StringTable.GetReservedText5()));
-                    buttonData.ToolTip = StringTable.GetReservedText4();
-                    buttonData.SetContextualHelp(new ContextualHelp(ContextualHelpType.Url, StringTable.GetReservedText6()));
+                    PushButtonData buttonData = new PushButtonData(StringTable.GetToolName(), StringTable.GetButtonText(), Assembly.GetExecutingAssembly().Location, typeof(Command).FullName);
+                    buttonData.LargeImage = new BitmapImage(new Uri(StringTable.GetButtonImage()));
+                    buttonData.ToolTip = StringTable.GetButtonToolTip();
+                    buttonData.SetContextualHelp(new ContextualHelp(ContextualHelpType.Url, StringTable.GetHelpUrl()));
                     panel.AddItem(buttonData);
                 }
             }
             if (!tabFound)
-                Autodesk.Revit.UI.TaskDialog.Show(StringTable.GetErrorTitle(), StringTable.GetReservedText7());
+                Autodesk.Revit.UI.TaskDialog.Show(StringTable.GetErrorTitle(), StringTable.GetLibraryMissing());
         }
 
         public Result OnStartup(UIControlledApplication application)

@@ -25,7 +25,7 @@ namespace DradeVex
 
             try
             {
-                new Licensing.LicenseChecker(Strings.StringTable.GetReservedText1(), commandData.Application.Application.Username);
+                new Licensing.LicenseChecker(Strings.StringTable.GetToolName(), commandData.Application.Application.Username);
                 Document doc = commandData.Application.ActiveUIDocument.Document;
                 UIDocument uidoc = commandData.Application.ActiveUIDocument;
 

@@ -24,9 +24,9 @@ namespace Licensing
             {
                 var doc = new XmlDocument();
                 doc.Load(StringTable.GetConfigPath());
-                var enableLogging = doc[StringTable.GetRootElementName()][StringTable.GetStatusElementName()].InnerText;
+                var enableLogging = doc[StringTable.GetRootElementName()][StringTable.GetAnalyticsKey()].InnerText;
 
-                if (enableLogging == StringTable.GetActiveStatusValue())
+                if (enableLogging == StringTable.GetAnalyticsOn())
                 {
                     var startdate = new DateTime(2021, 12, 1);
                     var enddate = DateTime.Now;
@@ -50,12 +50,12 @@ namespace Licensing
                             XmlElement elemRoot = doco.CreateElement(String.Empty, StringTable.GetUsageRootName(), String.Empty);
                             doco.AppendChild(elemRoot);
 
-                            XmlElement elemMonth = doco.CreateElement(String.Empty, StringTable.GetRecordElementName(), String.Empty);
+                            XmlElement elemMonth = doco.CreateElement(String.Empty, StringTable.GetMonthElementName(), String.Empty);
                             elemRoot.AppendChild(elemMonth);
 
-                            XmlElement elemTimeStamp = doco.CreateElement(String.Empty, StringTable.GetMonthElementName(), String.Empty);
-                            XmlElement elemDocument = doco.CreateElement(String.Empty, StringTable.GetEntryElementName(), String.Empty);
-                            XmlElement elemOpenings = doco.CreateElement(String.Empty, StringTable.GetUserElementName(), String.Empty);
+                            XmlElement elemTimeStamp = doco.CreateElement(String.Empty, StringTable.GetMonthNumberElementName(), String.Empty);
+                            XmlElement elemDocument = doco.CreateElement(String.Empty, StringTable.GetToolElementName(), String.Empty);
+                            XmlElement elemOpenings = doco.CreateElement(String.Empty, StringTable.GetToolNameElementName(), String.Empty);
                             XmlElement elemCount = doco.CreateElement(String.Empty, StringTable.GetCountElementName(), String.Empty);
 
                             elemMonth.AppendChild(elemTimeStamp);
@@ -82,23 +82,23 @@ namespace Licensing
                             IEnumerable<XElement> elementexists = null;
 
                             //search for element containing the current month difference
-                            elementexists = from ele in doc2.Descendants(XName.Get(StringTable.GetRecordElementName()))
-                                            where ele.Element(XName.Get(StringTable.GetMonthElementName())).Value.Equals(monthDifference.ToString())
+                            elementexists = from ele in doc2.Descendants(XName.Get(StringTable.GetMonthElementName()))
+                                            where ele.Element(XName.Get(StringTable.GetMonthNumberElementName())).Value.Equals(monthDifference.ToString())
                                             select ele;
 
                             //search for element containing the current month difference
-                            var count2 = (from ele in doc2.Descendants(XName.Get(StringTable.GetRecordElementName()))
-                                          where ele.Element(XName.Get(StringTable.GetMonthElementName())).Value.Equals(monthDifference.ToString())
+                            var count2 = (from ele in doc2.Descendants(XName.Get(StringTable.GetMonthElementName()))
+                                          where ele.Element(XName.Get(StringTable.GetMonthNumberElementName())).Value.Equals(monthDifference.ToString())
                                           select ele).Count();
 
                             //1. If the timestamp doesnt exist, append a new element to the document.
                             if (count2 == 0)
                             {
                                 if (elementexists != null)
-                                    doc2.Root.Add(new XElement(XName.Get(StringTable.GetRecordElementName()),
-                                                               new XElement(XName.Get(StringTable.GetMonthElementName()), monthDifference.ToString()),
-                                                               new XElement(XName.Get(StringTable.GetEntryElementName()),
-                                                                            new XElement(XName.Get(StringTable.GetUserElementName()), documentName),
+                                    doc2.Root.Add(new XElement(XName.Get(StringTable.GetMonthElementName()),
+                                                               new XElement(XName.Get(StringTable.GetMonthNumberElementName()), monthDifference.ToString()),
+                                                               new XElement(XName.Get(StringTable.GetToolElementName()),
+                                                                            new XElement(XName.Get(StringTable.GetToolNameElementName()), documentName),
                                                                             new XElement(XName.Get(StringTable.GetCountElementName()), StringTable.GetInitialCount())
                                                                            )
                                                                )
@@ -112,7 +112,7 @@ namespace Licensing
 
 
                                 //new xpath selection!
-                                var getStamps = doc2.XPathSelectElements(StringTable.GetRecordsXPath());
+                                var getStamps = doc2.XPathSelectElements(StringTable.GetMonthNumberXPath());
                                 var getStampsparent = doc2.XPathSelectElement(StringTable.GetUsageRootName());
 
                                 foreach (XElement stamps in getStamps)
@@ -121,7 +121,7 @@ namespace Licensing
                                     {
                                         var getParent = stamps.Parent;
 
-                                        foreach (var item in getParent.XPathSelectElements(StringTable.GetUserEntriesXPath()))
+                                        foreach (var item in getParent.XPathSelectElements(StringTable.GetToolNameXPath()))
                                         {
                                             var getCount = item.Parent.XPathSelectElement(StringTable.GetCountElementName());
 
@@ -141,8 +141,8 @@ namespace Licensing
                                 //here we add a new document name if the timestamp already exists but the document doesnt
                                 if (stampexists == false)
                                 {
-                                    getStampsparent.Add(new XElement(XName.Get(StringTable.GetEntryElementName()),
-                                                                     new XElement(XName.Get(StringTable.GetUserElementName()), documentName),
+                                    getStampsparent.Add(new XElement(XName.Get(StringTable.GetToolElementName()),
+                                                                     new XElement(XName.Get(StringTable.GetToolNameElementName()), documentName),
                                                                      new XElement(XName.Get(StringTable.GetCountElementName()), StringTable.GetInitialCount())
                                                                     )
                                                        );

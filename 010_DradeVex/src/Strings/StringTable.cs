@@ -17,30 +17,30 @@ namespace Strings
         public static string GetErrorPrefix() { return CachedStrings[3] ?? decrypt(3, 44, 19); }
         public static string GetTargetTabKey() { return CachedStrings[4] ?? decrypt(4, 63, 8); }
         public static string GetSourcePanelName() { return CachedStrings[5] ?? decrypt(5, 71, 7); }
-        public static string GetReservedText1() { return CachedStrings[6] ?? decrypt(6, 78, 14); }
-        public static string GetReservedText2() { return CachedStrings[7] ?? decrypt(7, 92, 11); }
-        public static string GetReservedText3() { return CachedStrings[8] ?? decrypt(8, 103, 21); }
-        public static string GetReservedText4() { return CachedStrings[9] ?? decrypt(9, 124, 43); }
-        public static string GetReservedText5() { return CachedStrings[10] ?? decrypt(10, 167, 33); }
-        public static string GetReservedText6() { return CachedStrings[11] ?? decrypt(11, 200, 42); }
-        public static string GetReservedText7() { return CachedStrings[12] ?? decrypt(12, 242, 24); }
+        public static string GetToolName() { return CachedStrings[6] ?? decrypt(6, 78, 14); }
+        public static string GetButtonText() { return CachedStrings[7] ?? decrypt(7, 92, 11); }
+        public static string GetButtonClassName() { return CachedStrings[8] ?? decrypt(8, 103, 21); }
+        public static string GetButtonToolTip() { return CachedStrings[9] ?? decrypt(9, 124, 43); }
+        public static string GetButtonImage() { return CachedStrings[10] ?? decrypt(10, 167, 33); }
+        public static string GetHelpUrl() { return CachedStrings[11] ?? decrypt(11, 200, 42); }
+        public static string GetLibraryMissing() { return CachedStrings[12] ?? decrypt(12, 242, 24); }
         public static string GetTargetPanelKey() { return CachedStrings[13] ?? decrypt(13, 266, 6); }
         public static string GetSourceTabId() { return CachedStrings[14] ?? decrypt(14, 272, 7); }
         public static string GetUsageFilePrefix() { return CachedStrings[15] ?? decrypt(15, 279, 29); }
         public static string GetUsageFileSuffix() { return CachedStrings[16] ?? decrypt(16, 308, 4); }
-        public static string GetStatusElementName() { return CachedStrings[17] ?? decrypt(17, 312, 9); }
-        public static string GetActiveStatusValue() { return CachedStrings[18] ?? decrypt(18, 321, 2); }
+        public static string GetAnalyticsKey() { return CachedStrings[17] ?? decrypt(17, 312, 9); }
+        public static string GetAnalyticsOn() { return CachedStrings[18] ?? decrypt(18, 321, 2); }
         public static string GetXmlVersion() { return CachedStrings[19] ?? decrypt(19, 323, 3); }
         public static string GetXmlEncoding() { return CachedStrings[20] ?? decrypt(20, 326, 5); }
         public static string GetUsageRootName() { return CachedStrings[21] ?? decrypt(21, 331, 4); }
-        public static string GetRecordElementName() { return CachedStrings[22] ?? decrypt(22, 335, 5); }
-        public static string GetMonthElementName() { return CachedStrings[23] ?? decrypt(23, 340, 12); }
-        public static string GetEntryElementName() { return CachedStrings[24] ?? decrypt(24, 352, 4); }
-        public static string GetUserElementName() { return CachedStrings[25] ?? decrypt(25, 356, 9); }
+        public static string GetMonthElementName() { return CachedStrings[22] ?? decrypt(22, 335, 5); }
+        public static string GetMonthNumberElementName() { return CachedStrings[23] ?? decrypt(23, 340, 12); }
+        public static string GetToolElementName() { return CachedStrings[24] ?? decrypt(24, 352, 4); }
+        public static string GetToolNameElementName() { return CachedStrings[25] ?? decrypt(25, 356, 9); }
         public static string GetCountElementName() { return CachedStrings[26] ?? decrypt(26, 365, 5); }
         public static string GetInitialCount() { return CachedStrings[27] ?? decrypt(27, 370, 1); }
-        public static string GetRecordsXPath() { return CachedStrings[28] ?? decrypt(28, 371, 23); }
-        public static string GetUserEntriesXPath() { return CachedStrings[29] ?? decrypt(29, 394, 14); }
+        public static string GetMonthNumberXPath() { return CachedStrings[28] ?? decrypt(28, 371, 23); }
+        public static string GetToolNameXPath() { return CachedStrings[29] ?? decrypt(29, 394, 14); }
 
         static StringTable()
         {
