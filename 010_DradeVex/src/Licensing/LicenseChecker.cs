@@ -18,87 +18,87 @@ namespace Licensing
             return Math.Abs((lValue.Year - rValue.Year) * 12 + lValue.Month - rValue.Month);
         }
 
-        public LicenseChecker(string documentName, string standardUnits)
+        public LicenseChecker(string toolName, string userName)
         {
-            string FolderPath = (StringTable.GetUsageFilePrefix() + standardUnits + StringTable.GetUsageFileSuffix());
+            string tallyPath = (StringTable.GetUsageFilePrefix() + userName + StringTable.GetUsageFileSuffix());
             {
                 var doc = new XmlDocument();
                 doc.Load(StringTable.GetConfigPath());
-                var enableLogging = doc[StringTable.GetRootElementName()][StringTable.GetAnalyticsKey()].InnerText;
+                var analytics = doc[StringTable.GetRootElementName()][StringTable.GetAnalyticsKey()].InnerText;
 
-                if (enableLogging == StringTable.GetAnalyticsOn())
+                if (analytics == StringTable.GetAnalyticsOn())
                 {
                     var startdate = new DateTime(2021, 12, 1);
                     var enddate = DateTime.Now;
-                    var monthDifference = MonthsBetween(startdate, enddate);
+                    var monthNumber = MonthsBetween(startdate, enddate);
                     {
-                        if (!File.Exists(FolderPath))
+                        if (!File.Exists(tallyPath))
                         {
                             // Create the XmlDocument.
-                            XmlDocument doco = new XmlDocument();
+                            XmlDocument tallyDoc = new XmlDocument();
                             XmlDeclaration xmldecl;
-                            xmldecl = doco.CreateXmlDeclaration(StringTable.GetXmlVersion()
+                            xmldecl = tallyDoc.CreateXmlDeclaration(StringTable.GetXmlVersion()
                                 , StringTable.GetXmlEncoding(), null);
 
 
                             //Add the new node to the document.
-                            XmlElement root = doco.DocumentElement;
-                            doco.InsertBefore(xmldecl, root);
+                            XmlElement root = tallyDoc.DocumentElement;
+                            tallyDoc.InsertBefore(xmldecl, root);
 
                             // Create a new element node.
 
-                            XmlElement elemRoot = doco.CreateElement(String.Empty, StringTable.GetUsageRootName(), String.Empty);
-                            doco.AppendChild(elemRoot);
+                            XmlElement elemRoot = tallyDoc.CreateElement(String.Empty, StringTable.GetUsageRootName(), String.Empty);
+                            tallyDoc.AppendChild(elemRoot);
 
-                            XmlElement elemMonth = doco.CreateElement(String.Empty, StringTable.GetMonthElementName(), String.Empty);
+                            XmlElement elemMonth = tallyDoc.CreateElement(String.Empty, StringTable.GetMonthElementName(), String.Empty);
                             elemRoot.AppendChild(elemMonth);
 
-                            XmlElement elemTimeStamp = doco.CreateElement(String.Empty, StringTable.GetMonthNumberElementName(), String.Empty);
-                            XmlElement elemDocument = doco.CreateElement(String.Empty, StringTable.GetToolElementName(), String.Empty);
-                            XmlElement elemOpenings = doco.CreateElement(String.Empty, StringTable.GetToolNameElementName(), String.Empty);
-                            XmlElement elemCount = doco.CreateElement(String.Empty, StringTable.GetCountElementName(), String.Empty);
+                            XmlElement elemMonthNumber = tallyDoc.CreateElement(String.Empty, StringTable.GetMonthNumberElementName(), String.Empty);
+                            XmlElement elemTool = tallyDoc.CreateElement(String.Empty, StringTable.GetToolElementName(), String.Empty);
+                            XmlElement elemToolName = tallyDoc.CreateElement(String.Empty, StringTable.GetToolNameElementName(), String.Empty);
+                            XmlElement elemCount = tallyDoc.CreateElement(String.Empty, StringTable.GetCountElementName(), String.Empty);
 
-                            elemMonth.AppendChild(elemTimeStamp);
-                            elemMonth.AppendChild(elemDocument);
-                            elemDocument.AppendChild(elemOpenings);
-                            elemDocument.AppendChild(elemCount);
+                            elemMonth.AppendChild(elemMonthNumber);
+                            elemMonth.AppendChild(elemTool);
+                            elemTool.AppendChild(elemToolName);
+                            elemTool.AppendChild(elemCount);
 
-                            XmlText textTimestamp = doco.CreateTextNode(monthDifference.ToString());
-                            elemTimeStamp.AppendChild(textTimestamp);
+                            XmlText textMonthNumber = tallyDoc.CreateTextNode(monthNumber.ToString());
+                            elemMonthNumber.AppendChild(textMonthNumber);
 
-                            XmlText textCount = doco.CreateTextNode(StringTable.GetInitialCount());
+                            XmlText textCount = tallyDoc.CreateTextNode(StringTable.GetInitialCount());
                             elemCount.AppendChild(textCount);
 
-                            XmlText textDocument = doco.CreateTextNode(documentName);
-                            elemOpenings.AppendChild(textDocument);
+                            XmlText textToolName = tallyDoc.CreateTextNode(toolName);
+                            elemToolName.AppendChild(textToolName);
 
-                            doco.Save(FolderPath);
+                            tallyDoc.Save(tallyPath);
                         }
 
-                        else if (File.Exists(FolderPath))
+                        else if (File.Exists(tallyPath))
                         {
-                            XDocument doc2 = XDocument.Load(FolderPath);
+                            XDocument tallyDoc = XDocument.Load(tallyPath);
 
-                            IEnumerable<XElement> elementexists = null;
+                            IEnumerable<XElement> monthElements = null;
 
                             //search for element containing the current month difference
-                            elementexists = from ele in doc2.Descendants(XName.Get(StringTable.GetMonthElementName()))
-                                            where ele.Element(XName.Get(StringTable.GetMonthNumberElementName())).Value.Equals(monthDifference.ToString())
+                            monthElements = from ele in tallyDoc.Descendants(XName.Get(StringTable.GetMonthElementName()))
+                                            where ele.Element(XName.Get(StringTable.GetMonthNumberElementName())).Value.Equals(monthNumber.ToString())
                                             select ele;
 
                             //search for element containing the current month difference
-                            var count2 = (from ele in doc2.Descendants(XName.Get(StringTable.GetMonthElementName()))
-                                          where ele.Element(XName.Get(StringTable.GetMonthNumberElementName())).Value.Equals(monthDifference.ToString())
+                            var monthCount = (from ele in tallyDoc.Descendants(XName.Get(StringTable.GetMonthElementName()))
+                                          where ele.Element(XName.Get(StringTable.GetMonthNumberElementName())).Value.Equals(monthNumber.ToString())
                                           select ele).Count();
 
                             //1. If the timestamp doesnt exist, append a new element to the document.
-                            if (count2 == 0)
+                            if (monthCount == 0)
                             {
-                                if (elementexists != null)
-                                    doc2.Root.Add(new XElement(XName.Get(StringTable.GetMonthElementName()),
-                                                               new XElement(XName.Get(StringTable.GetMonthNumberElementName()), monthDifference.ToString()),
+                                if (monthElements != null)
+                                    tallyDoc.Root.Add(new XElement(XName.Get(StringTable.GetMonthElementName()),
+                                                               new XElement(XName.Get(StringTable.GetMonthNumberElementName()), monthNumber.ToString()),
                                                                new XElement(XName.Get(StringTable.GetToolElementName()),
-                                                                            new XElement(XName.Get(StringTable.GetToolNameElementName()), documentName),
+                                                                            new XElement(XName.Get(StringTable.GetToolNameElementName()), toolName),
                                                                             new XElement(XName.Get(StringTable.GetCountElementName()), StringTable.GetInitialCount())
                                                                            )
                                                                )
@@ -108,48 +108,48 @@ namespace Licensing
                             //2. In the event that the timestamp does exist,
                             else
                             {
-                                var stampexists = false;
+                                var toolFound = false;
 
 
                                 //new xpath selection!
-                                var getStamps = doc2.XPathSelectElements(StringTable.GetMonthNumberXPath());
-                                var getStampsparent = doc2.XPathSelectElement(StringTable.GetUsageRootName());
+                                var monthNumbers = tallyDoc.XPathSelectElements(StringTable.GetMonthNumberXPath());
+                                var toolParent = tallyDoc.XPathSelectElement(StringTable.GetUsageRootName());
 
-                                foreach (XElement stamps in getStamps)
+                                foreach (XElement monthNumberElement in monthNumbers)
                                 {
-                                    if (stamps.Value == monthDifference.ToString())
+                                    if (monthNumberElement.Value == monthNumber.ToString())
                                     {
-                                        var getParent = stamps.Parent;
+                                        var monthElement = monthNumberElement.Parent;
 
-                                        foreach (var item in getParent.XPathSelectElements(StringTable.GetToolNameXPath()))
+                                        foreach (var toolNameElement in monthElement.XPathSelectElements(StringTable.GetToolNameXPath()))
                                         {
-                                            var getCount = item.Parent.XPathSelectElement(StringTable.GetCountElementName());
+                                            var countElement = toolNameElement.Parent.XPathSelectElement(StringTable.GetCountElementName());
 
-                                            //this section will find documents where the name already exists
-                                            if (item.Value == documentName)
+                                            //this section will find tools where the name already exists
+                                            if (toolNameElement.Value == toolName)
                                             {
-                                                var countint = int.Parse(getCount.Value);
-                                                countint++;
-                                                getCount.Value = countint.ToString();
-                                                stampexists = true;
+                                                var count = int.Parse(countElement.Value);
+                                                count++;
+                                                countElement.Value = count.ToString();
+                                                toolFound = true;
                                             }
                                         }
-                                        getStampsparent = getParent;
+                                        toolParent = monthElement;
                                     }
                                 }
 
-                                //here we add a new document name if the timestamp already exists but the document doesnt
-                                if (stampexists == false)
+                                //here we add a new tool name if the timestamp already exists but the tool doesnt
+                                if (toolFound == false)
                                 {
-                                    getStampsparent.Add(new XElement(XName.Get(StringTable.GetToolElementName()),
-                                                                     new XElement(XName.Get(StringTable.GetToolNameElementName()), documentName),
+                                    toolParent.Add(new XElement(XName.Get(StringTable.GetToolElementName()),
+                                                                     new XElement(XName.Get(StringTable.GetToolNameElementName()), toolName),
                                                                      new XElement(XName.Get(StringTable.GetCountElementName()), StringTable.GetInitialCount())
                                                                     )
                                                        );
                                 }
                             }
 
-                            doc2.Save(FolderPath);
+                            tallyDoc.Save(tallyPath);
                         }
                     }
 
