@@ -18,15 +18,15 @@ namespace DradeVex
     class App : IExternalApplication
     {
         readonly string originalRibbonName = StringTable.GetSourcePanelName();
-        string Provider(string variable)
+        string ReadSetting(string key)
         {
             try
             {
                 var doc = new XmlDocument();
                 doc.Load(StringTable.GetConfigPath());
-                var id = doc[StringTable.GetRootElementName()][variable].InnerText;
+                var value = doc[StringTable.GetRootElementName()][key].InnerText;
 
-                return id;
+                return value;
             }
             catch (Exception ex)
             {
@@ -38,7 +38,7 @@ namespace DradeVex
         void AddRibbonPanel(UIControlledApplication application)
         {
             bool tabFound = false;
-            string agToolsTab = Provider(StringTable.GetTargetTabKey());
+            string agToolsTab = ReadSetting(StringTable.GetTargetTabKey());
             foreach (RibbonTab ribbonTab in ComponentManager.Ribbon.Tabs)
             {
                 if (ribbonTab.Id == agToolsTab)
@@ -73,8 +73,8 @@ namespace DradeVex
 
         void OnApplicationInitialized(object sender, ApplicationInitializedEventArgs e)
         {
-            string ribbonToSearch = Provider(StringTable.GetTargetTabKey());
-            string panelLocationString = Provider(StringTable.GetTargetPanelKey());
+            string ribbonToSearch = ReadSetting(StringTable.GetTargetTabKey());
+            string panelLocationString = ReadSetting(StringTable.GetTargetPanelKey());
 
             // Method to move the panel
             MovePanel(

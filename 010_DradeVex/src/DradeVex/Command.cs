@@ -49,9 +49,9 @@ namespace DradeVex
 
                         if (viewport.ViewId == activeView.Id)
                         {
-                            ViewSheet sheetID = doc.GetElement(sheet.Id) as ViewSheet;
+                            ViewSheet viewSheet = doc.GetElement(sheet.Id) as ViewSheet;
 
-                            uidoc.ActiveView = sheetID;
+                            uidoc.ActiveView = viewSheet;
                         }
 
                     }
