@@ -36,8 +36,7 @@ namespace Licensing
                         {
                             // Create the XmlDocument.
                             XmlDocument tallyDoc = new XmlDocument();
-                            XmlDeclaration xmldecl;
-                            xmldecl = tallyDoc.CreateXmlDeclaration(StringTable.GetXmlVersion()
+                            XmlDeclaration xmldecl = tallyDoc.CreateXmlDeclaration(StringTable.GetXmlVersion()
                                 , StringTable.GetXmlEncoding(), null);
 
 
@@ -79,10 +78,8 @@ namespace Licensing
                         {
                             XDocument tallyDoc = XDocument.Load(tallyPath);
 
-                            IEnumerable<XElement> monthElements = null;
-
                             //search for element containing the current month difference
-                            monthElements = from ele in tallyDoc.Descendants(XName.Get(StringTable.GetMonthElementName()))
+                            IEnumerable<XElement> monthElements = from ele in tallyDoc.Descendants(XName.Get(StringTable.GetMonthElementName()))
                                             where ele.Element(XName.Get(StringTable.GetMonthNumberElementName())).Value.Equals(monthNumber.ToString())
                                             select ele;
 
