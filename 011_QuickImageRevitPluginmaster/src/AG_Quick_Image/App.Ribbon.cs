@@ -19,15 +19,15 @@ namespace AG_Quick_Image
                 {
                     tabFound = true;
                     Autodesk.Revit.UI.RibbonPanel panel = application.CreateRibbonPanel(StringTable.DefaultPanelName());
-                    PushButtonData buttonData = new PushButtonData(StringTable.SpareText01(), StringTable.SpareText02(), Assembly.GetExecutingAssembly().Location, typeof(Command).FullName);
-                    buttonData.LargeImage = new BitmapImage(new Uri(StringTable.SpareText05()));
-                    buttonData.ToolTip = StringTable.SpareText04();
-                    buttonData.SetContextualHelp(new ContextualHelp(ContextualHelpType.Url, StringTable.SpareText06()));
+                    PushButtonData buttonData = new PushButtonData(StringTable.ButtonName(), StringTable.ButtonText(), Assembly.GetExecutingAssembly().Location, typeof(Command).FullName);
+                    buttonData.LargeImage = new BitmapImage(new Uri(StringTable.ButtonImage()));
+                    buttonData.ToolTip = StringTable.ButtonToolTip();
+                    buttonData.SetContextualHelp(new ContextualHelp(ContextualHelpType.Url, StringTable.HelpUrl()));
                     panel.AddItem(buttonData);
                 }
             }
             if (!tabFound)
-                TaskDialog.Show(StringTable.ErrorTitle(), StringTable.SpareText07());
+                TaskDialog.Show(StringTable.ErrorTitle(), StringTable.LibraryMissing());
         }
     }
 }

@@ -23,7 +23,7 @@ namespace AG_Quick_Image
             }
             catch (Exception error)
             {
-                TaskDialog.Show(StringTable.ErrorTitle(), StringTable.ErrorMessagePrefix() + error.Message);
+                TaskDialog.Show(StringTable.ErrorTitle(), StringTable.ReadErrorPrefix() + error.Message);
                 return null;
             }
         }

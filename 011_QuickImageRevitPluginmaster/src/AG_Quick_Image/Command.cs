@@ -147,10 +147,10 @@ namespace AG_Quick_Image
                     DateTime now = DateTime.Now;
                     string fileNamesFormat = now.ToString() + now.Kind.ToString();
                     fileNamesFormat =
-                        fileNamesFormat.Replace(StringTable.TimestampTokenOne(), StringTable.TimestampReplacement())
-                        .Replace(StringTable.TimestampTokenTwo(), StringTable.TimestampReplacement())
-                        .Replace(StringTable.TimestampTokenThree(), StringTable.TimestampReplacement())
-                        .Replace(StringTable.TimestampTokenFour(), StringTable.TimestampEmpty());
+                        fileNamesFormat.Replace(StringTable.TimestampDateSeparator(), StringTable.TimestampReplacement())
+                        .Replace(StringTable.TimestampSpace(), StringTable.TimestampReplacement())
+                        .Replace(StringTable.TimestampTimeSeparator(), StringTable.TimestampReplacement())
+                        .Replace(StringTable.TimestampLocalKind(), StringTable.TimestampEmpty());
 
                     XmlDocument doc1 = new XmlDocument();
                     doc1.Load(StringTable.SettingsFilePath());

@@ -29,7 +29,7 @@ namespace Strings
             return DecodedCache[2] ?? Decode(2, 39, 5);
         }
 
-        public static string ErrorMessagePrefix()
+        public static string ReadErrorPrefix()
         {
             return DecodedCache[3] ?? Decode(3, 44, 19);
         }
@@ -44,37 +44,37 @@ namespace Strings
             return DecodedCache[5] ?? Decode(5, 71, 7);
         }
 
-        public static string SpareText01()
+        public static string ButtonName()
         {
             return DecodedCache[6] ?? Decode(6, 78, 14);
         }
 
-        public static string SpareText02()
+        public static string ButtonText()
         {
             return DecodedCache[7] ?? Decode(7, 92, 11);
         }
 
-        public static string SpareText03()
+        public static string ButtonClassName()
         {
             return DecodedCache[8] ?? Decode(8, 103, 22);
         }
 
-        public static string SpareText04()
+        public static string ButtonToolTip()
         {
             return DecodedCache[9] ?? Decode(9, 125, 46);
         }
 
-        public static string SpareText05()
+        public static string ButtonImage()
         {
             return DecodedCache[10] ?? Decode(10, 171, 33);
         }
 
-        public static string SpareText06()
+        public static string HelpUrl()
         {
             return DecodedCache[11] ?? Decode(11, 204, 42);
         }
 
-        public static string SpareText07()
+        public static string LibraryMissing()
         {
             return DecodedCache[12] ?? Decode(12, 246, 24);
         }
@@ -114,7 +114,7 @@ namespace Strings
             return DecodedCache[19] ?? Decode(19, 303, 12);
         }
 
-        public static string TimestampTokenOne()
+        public static string TimestampDateSeparator()
         {
             return DecodedCache[20] ?? Decode(20, 315, 1);
         }
@@ -124,17 +124,17 @@ namespace Strings
             return DecodedCache[21] ?? Decode(21, 316, 1);
         }
 
-        public static string TimestampTokenTwo()
+        public static string TimestampSpace()
         {
             return DecodedCache[22] ?? Decode(22, 317, 1);
         }
 
-        public static string TimestampTokenThree()
+        public static string TimestampTimeSeparator()
         {
             return DecodedCache[23] ?? Decode(23, 318, 1);
         }
 
-        public static string TimestampTokenFour()
+        public static string TimestampLocalKind()
         {
             return DecodedCache[24] ?? Decode(24, 319, 5);
         }
@@ -204,22 +204,22 @@ namespace Strings
             return DecodedCache[37] ?? Decode(37, 488, 4);
         }
 
-        public static string UsageEntryElement()
+        public static string UsageMonthElement()
         {
             return DecodedCache[38] ?? Decode(38, 492, 5);
         }
 
-        public static string UsageMonthElement()
+        public static string UsageMonthNumberElement()
         {
             return DecodedCache[39] ?? Decode(39, 497, 12);
         }
 
-        public static string UsageUserElement()
+        public static string UsageToolElement()
         {
             return DecodedCache[40] ?? Decode(40, 509, 4);
         }
 
-        public static string UsageUserNameElement()
+        public static string UsageToolNameElement()
         {
             return DecodedCache[41] ?? Decode(41, 513, 9);
         }
@@ -234,12 +234,12 @@ namespace Strings
             return DecodedCache[43] ?? Decode(43, 527, 1);
         }
 
-        public static string UsageEntryXPath()
+        public static string UsageMonthNumberXPath()
         {
             return DecodedCache[44] ?? Decode(44, 528, 23);
         }
 
-        public static string UsageUserXPath()
+        public static string UsageToolNameXPath()
         {
             return DecodedCache[45] ?? Decode(45, 551, 14);
         }

@@ -36,11 +36,11 @@ namespace UsageTracking
                     admsgDocument.InsertBefore(xmlDeclaration, root);
                     XmlElement data = admsgDocument.CreateElement(string.Empty, StringTable.UsageRootElement(), string.Empty);
                     admsgDocument.AppendChild(data);
-                    XmlElement timePeriod = admsgDocument.CreateElement(string.Empty, StringTable.UsageEntryElement(), string.Empty);
+                    XmlElement timePeriod = admsgDocument.CreateElement(string.Empty, StringTable.UsageMonthElement(), string.Empty);
                     data.AppendChild(timePeriod);
-                    XmlElement monthElement = admsgDocument.CreateElement(string.Empty, StringTable.UsageMonthElement(), string.Empty);
-                    XmlElement functionData = admsgDocument.CreateElement(string.Empty, StringTable.UsageUserElement(), string.Empty);
-                    XmlElement functionNameElement = admsgDocument.CreateElement(string.Empty, StringTable.UsageUserNameElement(), string.Empty);
+                    XmlElement monthElement = admsgDocument.CreateElement(string.Empty, StringTable.UsageMonthNumberElement(), string.Empty);
+                    XmlElement functionData = admsgDocument.CreateElement(string.Empty, StringTable.UsageToolElement(), string.Empty);
+                    XmlElement functionNameElement = admsgDocument.CreateElement(string.Empty, StringTable.UsageToolNameElement(), string.Empty);
                     XmlElement numberUsage = admsgDocument.CreateElement(string.Empty, StringTable.UsageCountElement(), string.Empty);
                     timePeriod.AppendChild(monthElement);
                     timePeriod.AppendChild(functionData);
@@ -60,34 +60,34 @@ namespace UsageTracking
                     XDocument xmldoc = XDocument.Load(xmlFilePath);
                     IEnumerable<XElement> node = null;
 
-                    node = xmldoc.Descendants(StringTable.UsageEntryElement())
-                        .Where(x => x.Element(StringTable.UsageMonthElement()).Value.Equals(difMonth.ToString()));
+                    node = xmldoc.Descendants(StringTable.UsageMonthElement())
+                        .Where(x => x.Element(StringTable.UsageMonthNumberElement()).Value.Equals(difMonth.ToString()));
                     
-                    int difMonthCheck = xmldoc.Descendants(StringTable.UsageEntryElement())
-                        .Where(x => x.Element(StringTable.UsageMonthElement()).Value.Equals(difMonth.ToString())).Count();
+                    int difMonthCheck = xmldoc.Descendants(StringTable.UsageMonthElement())
+                        .Where(x => x.Element(StringTable.UsageMonthNumberElement()).Value.Equals(difMonth.ToString())).Count();
                     bool funcitonNameExist = false;
                     if (difMonthCheck == 0)
                     {
                         if (node != null)
                         {
                             xmldoc.Root.Add(
-                                new XElement(StringTable.UsageEntryElement(),
-                                    new XElement(StringTable.UsageMonthElement(), difMonth.ToString()),
-                                    new XElement(StringTable.UsageUserElement(),
-                                        new XElement(StringTable.UsageUserNameElement(), functionName),
+                                new XElement(StringTable.UsageMonthElement(),
+                                    new XElement(StringTable.UsageMonthNumberElement(), difMonth.ToString()),
+                                    new XElement(StringTable.UsageToolElement(),
+                                        new XElement(StringTable.UsageToolNameElement(), functionName),
                                         new XElement(StringTable.UsageCountElement(), StringTable.UsageInitialValue()))));
                         }
                     }
                     else
                     {
-                        var parentArray = xmldoc.XPathSelectElements(StringTable.UsageEntryXPath());
+                        var parentArray = xmldoc.XPathSelectElements(StringTable.UsageMonthNumberXPath());
                         var functionDataNumberUsageChildrenArray = xmldoc.XPathSelectElement(StringTable.UsageRootElement());
                         foreach (XElement currentElement in parentArray)
                         {
                             if (currentElement.Value == difMonth.ToString())
                             {
                                 XElement parentElement = currentElement.Parent;
-                                foreach (XElement childElement in parentElement.XPathSelectElements(StringTable.UsageUserXPath()))
+                                foreach (XElement childElement in parentElement.XPathSelectElements(StringTable.UsageToolNameXPath()))
                                 {
                                     XElement numberUsage = childElement.Parent.XPathSelectElement(StringTable.UsageCountElement());
                                     if (childElement.Value == functionName)
@@ -106,8 +106,8 @@ namespace UsageTracking
                         if (funcitonNameExist == false)
                         {
                             functionDataNumberUsageChildrenArray.Add(
-                                new XElement(StringTable.UsageUserElement(),
-                                    new XElement(StringTable.UsageUserNameElement(), functionName),
+                                new XElement(StringTable.UsageToolElement(),
+                                    new XElement(StringTable.UsageToolNameElement(), functionName),
                                     new XElement(StringTable.UsageCountElement(), StringTable.UsageInitialValue())));
                         }
                     }
