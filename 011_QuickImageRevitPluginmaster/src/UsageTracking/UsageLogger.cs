@@ -16,102 +16,102 @@ namespace UsageTracking
             return Math.Abs((lValue.Year - rValue.Year) *12 + lValue.Month - rValue.Month);
         }
 
-        public UsageLogger(string functionName, string user)
+        public UsageLogger(string toolName, string userName)
         {
-            string xmlFilePath = StringTable.UsageLogPathPrefix() + user + StringTable.UsageLogPathSuffix();
-            XmlDocument doc1 = new XmlDocument();
-            doc1.Load(StringTable.ConfigFilePath());
-            XmlNode configHandler = doc1[StringTable.RootElementName()][StringTable.UsageEnabledSettingKey()];
-            if (configHandler.InnerText == StringTable.UsageEnabledValue())
+            string tallyPath = StringTable.UsageLogPathPrefix() + userName + StringTable.UsageLogPathSuffix();
+            XmlDocument mainSettings = new XmlDocument();
+            mainSettings.Load(StringTable.ConfigFilePath());
+            XmlNode analytics = mainSettings[StringTable.RootElementName()][StringTable.UsageEnabledSettingKey()];
+            if (analytics.InnerText == StringTable.UsageEnabledValue())
             {
-                DateTime firstData = new DateTime(2021, 12, 01);
-                DateTime secondData = DateTime.Now;
-                int difMonth = MonthsBetween(firstData, secondData);
-                if (!File.Exists(xmlFilePath))
+                DateTime startDate = new DateTime(2021, 12, 01);
+                DateTime endDate = DateTime.Now;
+                int monthNumber = MonthsBetween(startDate, endDate);
+                if (!File.Exists(tallyPath))
                 {
-                    XmlDocument admsgDocument = new XmlDocument();
+                    XmlDocument xmlDoc = new XmlDocument();
                     XmlDeclaration xmlDeclaration;
-                    xmlDeclaration = admsgDocument.CreateXmlDeclaration(StringTable.XmlVersion(), StringTable.XmlEncoding(), null);
-                    XmlElement root = admsgDocument.DocumentElement;
-                    admsgDocument.InsertBefore(xmlDeclaration, root);
-                    XmlElement data = admsgDocument.CreateElement(string.Empty, StringTable.UsageRootElement(), string.Empty);
-                    admsgDocument.AppendChild(data);
-                    XmlElement timePeriod = admsgDocument.CreateElement(string.Empty, StringTable.UsageMonthElement(), string.Empty);
-                    data.AppendChild(timePeriod);
-                    XmlElement monthElement = admsgDocument.CreateElement(string.Empty, StringTable.UsageMonthNumberElement(), string.Empty);
-                    XmlElement functionData = admsgDocument.CreateElement(string.Empty, StringTable.UsageToolElement(), string.Empty);
-                    XmlElement functionNameElement = admsgDocument.CreateElement(string.Empty, StringTable.UsageToolNameElement(), string.Empty);
-                    XmlElement numberUsage = admsgDocument.CreateElement(string.Empty, StringTable.UsageCountElement(), string.Empty);
-                    timePeriod.AppendChild(monthElement);
-                    timePeriod.AppendChild(functionData);
-                    functionData.AppendChild(functionNameElement);
-                    functionData.AppendChild(numberUsage);
-                    XmlText nodeText1 = admsgDocument.CreateTextNode(difMonth.ToString());
-                    monthElement.AppendChild(nodeText1);
-                    XmlText nodeText2 = admsgDocument.CreateTextNode(StringTable.UsageInitialValue());
-                    numberUsage.AppendChild(nodeText2);
-                    XmlText nodeText3 = admsgDocument.CreateTextNode(functionName);
-                    functionNameElement.AppendChild(nodeText3);
-                    admsgDocument.Save(xmlFilePath);
+                    xmlDeclaration = xmlDoc.CreateXmlDeclaration(StringTable.XmlVersion(), StringTable.XmlEncoding(), null);
+                    XmlElement root = xmlDoc.DocumentElement;
+                    xmlDoc.InsertBefore(xmlDeclaration, root);
+                    XmlElement data = xmlDoc.CreateElement(string.Empty, StringTable.UsageRootElement(), string.Empty);
+                    xmlDoc.AppendChild(data);
+                    XmlElement monthElement = xmlDoc.CreateElement(string.Empty, StringTable.UsageMonthElement(), string.Empty);
+                    data.AppendChild(monthElement);
+                    XmlElement monthNumberElement = xmlDoc.CreateElement(string.Empty, StringTable.UsageMonthNumberElement(), string.Empty);
+                    XmlElement toolElement = xmlDoc.CreateElement(string.Empty, StringTable.UsageToolElement(), string.Empty);
+                    XmlElement toolNameElement = xmlDoc.CreateElement(string.Empty, StringTable.UsageToolNameElement(), string.Empty);
+                    XmlElement countElement = xmlDoc.CreateElement(string.Empty, StringTable.UsageCountElement(), string.Empty);
+                    monthElement.AppendChild(monthNumberElement);
+                    monthElement.AppendChild(toolElement);
+                    toolElement.AppendChild(toolNameElement);
+                    toolElement.AppendChild(countElement);
+                    XmlText monthNumberText = xmlDoc.CreateTextNode(monthNumber.ToString());
+                    monthNumberElement.AppendChild(monthNumberText);
+                    XmlText countText = xmlDoc.CreateTextNode(StringTable.UsageInitialValue());
+                    countElement.AppendChild(countText);
+                    XmlText toolNameText = xmlDoc.CreateTextNode(toolName);
+                    toolNameElement.AppendChild(toolNameText);
+                    xmlDoc.Save(tallyPath);
                     
                 }
                 else
                 {
-                    XDocument xmldoc = XDocument.Load(xmlFilePath);
-                    IEnumerable<XElement> node = null;
+                    XDocument xmldoc = XDocument.Load(tallyPath);
+                    IEnumerable<XElement> monthElements = null;
 
-                    node = xmldoc.Descendants(StringTable.UsageMonthElement())
-                        .Where(x => x.Element(StringTable.UsageMonthNumberElement()).Value.Equals(difMonth.ToString()));
+                    monthElements = xmldoc.Descendants(StringTable.UsageMonthElement())
+                        .Where(x => x.Element(StringTable.UsageMonthNumberElement()).Value.Equals(monthNumber.ToString()));
                     
-                    int difMonthCheck = xmldoc.Descendants(StringTable.UsageMonthElement())
-                        .Where(x => x.Element(StringTable.UsageMonthNumberElement()).Value.Equals(difMonth.ToString())).Count();
-                    bool funcitonNameExist = false;
-                    if (difMonthCheck == 0)
+                    int monthCount = xmldoc.Descendants(StringTable.UsageMonthElement())
+                        .Where(x => x.Element(StringTable.UsageMonthNumberElement()).Value.Equals(monthNumber.ToString())).Count();
+                    bool toolFound = false;
+                    if (monthCount == 0)
                     {
-                        if (node != null)
+                        if (monthElements != null)
                         {
                             xmldoc.Root.Add(
                                 new XElement(StringTable.UsageMonthElement(),
-                                    new XElement(StringTable.UsageMonthNumberElement(), difMonth.ToString()),
+                                    new XElement(StringTable.UsageMonthNumberElement(), monthNumber.ToString()),
                                     new XElement(StringTable.UsageToolElement(),
-                                        new XElement(StringTable.UsageToolNameElement(), functionName),
+                                        new XElement(StringTable.UsageToolNameElement(), toolName),
                                         new XElement(StringTable.UsageCountElement(), StringTable.UsageInitialValue()))));
                         }
                     }
                     else
                     {
-                        var parentArray = xmldoc.XPathSelectElements(StringTable.UsageMonthNumberXPath());
-                        var functionDataNumberUsageChildrenArray = xmldoc.XPathSelectElement(StringTable.UsageRootElement());
-                        foreach (XElement currentElement in parentArray)
+                        var monthNumbers = xmldoc.XPathSelectElements(StringTable.UsageMonthNumberXPath());
+                        var toolParent = xmldoc.XPathSelectElement(StringTable.UsageRootElement());
+                        foreach (XElement monthNumberElement in monthNumbers)
                         {
-                            if (currentElement.Value == difMonth.ToString())
+                            if (monthNumberElement.Value == monthNumber.ToString())
                             {
-                                XElement parentElement = currentElement.Parent;
-                                foreach (XElement childElement in parentElement.XPathSelectElements(StringTable.UsageToolNameXPath()))
+                                XElement monthElement = monthNumberElement.Parent;
+                                foreach (XElement toolNameElement in monthElement.XPathSelectElements(StringTable.UsageToolNameXPath()))
                                 {
-                                    XElement numberUsage = childElement.Parent.XPathSelectElement(StringTable.UsageCountElement());
-                                    if (childElement.Value == functionName)
+                                    XElement countElement = toolNameElement.Parent.XPathSelectElement(StringTable.UsageCountElement());
+                                    if (toolNameElement.Value == toolName)
                                     {
-                                        int numberUsageOrder = int.Parse(numberUsage.Value);
-                                        numberUsageOrder += 1;
-                                        numberUsage.Value = numberUsageOrder.ToString();
-                                        funcitonNameExist = true;
+                                        int count = int.Parse(countElement.Value);
+                                        count += 1;
+                                        countElement.Value = count.ToString();
+                                        toolFound = true;
                                     }
                                     
                                 }
-                                functionDataNumberUsageChildrenArray = parentElement;
+                                toolParent = monthElement;
                             }
                         }
 
-                        if (funcitonNameExist == false)
+                        if (toolFound == false)
                         {
-                            functionDataNumberUsageChildrenArray.Add(
+                            toolParent.Add(
                                 new XElement(StringTable.UsageToolElement(),
-                                    new XElement(StringTable.UsageToolNameElement(), functionName),
+                                    new XElement(StringTable.UsageToolNameElement(), toolName),
                                     new XElement(StringTable.UsageCountElement(), StringTable.UsageInitialValue())));
                         }
                     }
-                    xmldoc.Save(xmlFilePath);
+                    xmldoc.Save(tallyPath);
                 }
             }
         }
