@@ -18,8 +18,8 @@ namespace AG_Quick_Image
             {
                 XmlDocument doc = new XmlDocument();
                 doc.Load(StringTable.ConfigFilePath());
-                XmlNode temelSystem = doc[StringTable.RootElementName()][key];
-                return temelSystem.InnerText;
+                XmlNode setting = doc[StringTable.RootElementName()][key];
+                return setting.InnerText;
             }
             catch (Exception error)
             {
@@ -41,10 +41,10 @@ namespace AG_Quick_Image
         /*HERE YOU CAN SEE THAT YOU ARE ABLE TO ACCESS RIBBONPANEL AFTER APPLICAYION FULLY LOADED*/
         private void OnApplicationInitialized(object sender, ApplicationInitializedEventArgs e)
         {
-            string text1 = ReadConfig(StringTable.TargetTabSettingKey());
-            string text2 = ReadConfig(StringTable.PanelNameSettingKey());
+            string targetTab = ReadConfig(StringTable.TargetTabSettingKey());
+            string targetPanel = ReadConfig(StringTable.PanelNameSettingKey());
             
-            this.MovePanel(this.PanelName, StringTable.SourceTabId(), text1, text2);
+            this.MovePanel(this.PanelName, StringTable.SourceTabId(), targetTab, targetPanel);
         }
         
         public Result OnShutdown(UIControlledApplication application)

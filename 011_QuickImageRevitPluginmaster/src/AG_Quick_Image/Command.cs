@@ -141,27 +141,27 @@ namespace AG_Quick_Image
                 {
                     trans.Start(StringTable.TransactionName());
                     
-                    string picturePath =
+                    string desktopPath =
                         Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
                     View view = doc.ActiveView;
                     DateTime now = DateTime.Now;
-                    string fileNamesFormat = now.ToString() + now.Kind.ToString();
-                    fileNamesFormat =
-                        fileNamesFormat.Replace(StringTable.TimestampDateSeparator(), StringTable.TimestampReplacement())
+                    string timestamp = now.ToString() + now.Kind.ToString();
+                    timestamp =
+                        timestamp.Replace(StringTable.TimestampDateSeparator(), StringTable.TimestampReplacement())
                         .Replace(StringTable.TimestampSpace(), StringTable.TimestampReplacement())
                         .Replace(StringTable.TimestampTimeSeparator(), StringTable.TimestampReplacement())
                         .Replace(StringTable.TimestampLocalKind(), StringTable.TimestampEmpty());
 
-                    XmlDocument doc1 = new XmlDocument();
-                    doc1.Load(StringTable.SettingsFilePath());
-                    XmlNode temelSystem = doc1[StringTable.RootElementName()][StringTable.FolderSettingKey()];
-                    if (temelSystem.InnerText.ToLower() == StringTable.DesktopKeyword())
+                    XmlDocument settings = new XmlDocument();
+                    settings.Load(StringTable.SettingsFilePath());
+                    XmlNode location = settings[StringTable.RootElementName()][StringTable.FolderSettingKey()];
+                    if (location.InnerText.ToLower() == StringTable.DesktopKeyword())
                     {
-                        file_path = Path.Combine(picturePath, view.Name + fileNamesFormat);
+                        file_path = Path.Combine(desktopPath, view.Name + timestamp);
                     }
                     else
                     {
-                        file_path = Path.Combine(temelSystem.InnerText, view.Name + fileNamesFormat);
+                        file_path = Path.Combine(location.InnerText, view.Name + timestamp);
                     }
 
                     ImageExportOptions options = new ImageExportOptions()
