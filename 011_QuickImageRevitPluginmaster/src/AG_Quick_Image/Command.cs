@@ -24,7 +24,7 @@ namespace AG_Quick_Image
             UIApplication uIApp = commandData.Application;
             Document doc = uIApp.ActiveUIDocument.Document;
             
-            UsageLogger usage = new UsageLogger(StringTable.ProductName(),
+            new UsageLogger(StringTable.ProductName(),
                 uIApp.Application.Username);
             
             return Quickimage(doc);

@@ -30,8 +30,7 @@ namespace UsageTracking
                 if (!File.Exists(tallyPath))
                 {
                     XmlDocument xmlDoc = new XmlDocument();
-                    XmlDeclaration xmlDeclaration;
-                    xmlDeclaration = xmlDoc.CreateXmlDeclaration(StringTable.XmlVersion(), StringTable.XmlEncoding(), null);
+                    XmlDeclaration xmlDeclaration = xmlDoc.CreateXmlDeclaration(StringTable.XmlVersion(), StringTable.XmlEncoding(), null);
                     XmlElement root = xmlDoc.DocumentElement;
                     xmlDoc.InsertBefore(xmlDeclaration, root);
                     XmlElement data = xmlDoc.CreateElement(string.Empty, StringTable.UsageRootElement(), string.Empty);
@@ -58,9 +57,7 @@ namespace UsageTracking
                 else
                 {
                     XDocument xmldoc = XDocument.Load(tallyPath);
-                    IEnumerable<XElement> monthElements = null;
-
-                    monthElements = xmldoc.Descendants(StringTable.UsageMonthElement())
+                    IEnumerable<XElement> monthElements = xmldoc.Descendants(StringTable.UsageMonthElement())
                         .Where(x => x.Element(StringTable.UsageMonthNumberElement()).Value.Equals(monthNumber.ToString()));
                     
                     int monthCount = xmldoc.Descendants(StringTable.UsageMonthElement())
