@@ -19,15 +19,15 @@ namespace DorviTia
                 {
                     tabFound = true;
                     Autodesk.Revit.UI.RibbonPanel panel = application.CreateRibbonPanel(Strings.GetDefaultPanelName());
-                    PushButtonData buttonData = new PushButtonData(Strings.GetSpareText(), Strings.GetSpareLabel(), Assembly.GetExecutingAssembly().Location, typeof(Command).FullName);
-                    buttonData.LargeImage = new BitmapImage(new Uri(Strings.GetSpareDescription()));
-                    buttonData.ToolTip = Strings.GetSpareCaption();
-                    buttonData.SetContextualHelp(new ContextualHelp(ContextualHelpType.Url, Strings.GetSpareDetail()));
+                    PushButtonData buttonData = new PushButtonData(Strings.GetButtonName(), Strings.GetButtonText(), Assembly.GetExecutingAssembly().Location, typeof(Command).FullName);
+                    buttonData.LargeImage = new BitmapImage(new Uri(Strings.GetButtonImage()));
+                    buttonData.ToolTip = Strings.GetButtonToolTip();
+                    buttonData.SetContextualHelp(new ContextualHelp(ContextualHelpType.Url, Strings.GetHelpUrl()));
                     panel.AddItem(buttonData);
                 }
             }
             if (!tabFound)
-                TaskDialog.Show(Strings.GetDialogTitle(), Strings.GetSpareNote());
+                TaskDialog.Show(Strings.GetDialogTitle(), Strings.GetLibraryMissing());
         }
     }
 }

@@ -27,7 +27,7 @@ namespace DorviTia
             UIApplication uiapp = commandData.Application;
             UIDocument uidoc = uiapp.ActiveUIDocument;
             Autodesk.Revit.DB.Document doc = uidoc.Document;
-            new UsageLogger(Strings.GetTransactionName(), uiapp.Application.Username);
+            new UsageLogger(Strings.GetToolName(), uiapp.Application.Username);
             View av = doc.ActiveView;
             if (av.ViewType != ViewType.DrawingSheet)
             {
@@ -56,7 +56,7 @@ namespace DorviTia
 
             using (Transaction tr = new Transaction(uiapp.ActiveUIDocument.Document))
             {
-                tr.Start(Strings.GetTransactionName());
+                tr.Start(Strings.GetToolName());
 
                 try
                 {

@@ -21,7 +21,7 @@ namespace Helpers
             xml.Load(Strings.GetConfigPath());
             XmlNode xnode;
             xnode = xml[Strings.GetRootElementName()];
-            if (xnode[Strings.GetLicenseElementName()].InnerText == Strings.GetExpectedValue())
+            if (xnode[Strings.GetAnalyticsKey()].InnerText == Strings.GetAnalyticsOn())
             {
                 int MonthIndex = MonthsBetween(new DateTime(2021, 12, 1), DateTime.Now);
 
@@ -33,11 +33,11 @@ namespace Helpers
                     doc.InsertBefore(xmldecl, root);
                     XmlElement element1 = doc.CreateElement(string.Empty, Strings.GetRootNodeName(), string.Empty);
                     doc.AppendChild(element1);
-                    XmlElement element2 = doc.CreateElement(string.Empty, Strings.GetRecordElementName(), string.Empty);
+                    XmlElement element2 = doc.CreateElement(string.Empty, Strings.GetMonthElementName(), string.Empty);
                     element1.AppendChild(element2);
-                    XmlElement element3 = doc.CreateElement(string.Empty, Strings.GetMonthElementName(), string.Empty);
-                    XmlElement element4 = doc.CreateElement(string.Empty, Strings.GetEntryElementName(), string.Empty);
-                    XmlElement element5 = doc.CreateElement(string.Empty, Strings.GetUserElementName(), string.Empty);
+                    XmlElement element3 = doc.CreateElement(string.Empty, Strings.GetMonthNumberElementName(), string.Empty);
+                    XmlElement element4 = doc.CreateElement(string.Empty, Strings.GetToolElementName(), string.Empty);
+                    XmlElement element5 = doc.CreateElement(string.Empty, Strings.GetToolNameElementName(), string.Empty);
                     XmlElement element6 = doc.CreateElement(string.Empty, Strings.GetCountElementName(), string.Empty);
                     element2.AppendChild(element3);
                     element2.AppendChild(element4);
@@ -55,24 +55,24 @@ namespace Helpers
                 {
                     XDocument xd = XDocument.Load(appSettingsPath);
                     System.Collections.IEnumerable xspippo = null;
-                    xspippo = from el in xd.Descendants(Strings.GetRecordElementName()) where el.Element(Strings.GetMonthElementName()).Value.Equals(MonthIndex.ToString()) select el;
-                    var elems = from str in xd.Descendants(Strings.GetRecordElementName()) where str.Element(Strings.GetMonthElementName()).Value.Equals(MonthIndex.ToString()) select str;
+                    xspippo = from el in xd.Descendants(Strings.GetMonthElementName()) where el.Element(Strings.GetMonthNumberElementName()).Value.Equals(MonthIndex.ToString()) select el;
+                    var elems = from str in xd.Descendants(Strings.GetMonthElementName()) where str.Element(Strings.GetMonthNumberElementName()).Value.Equals(MonthIndex.ToString()) select str;
                     if (elems.Count() == 0)
                     {
                         if (xspippo != null)
-                            xd.Root.Add(new XElement(Strings.GetRecordElementName(), new XElement(Strings.GetMonthElementName(), MonthIndex.ToString()), new XElement(Strings.GetEntryElementName(), new XElement(Strings.GetUserElementName(), OpenProgram), new XElement(Strings.GetCountElementName(), Strings.GetDefaultValue()))));
+                            xd.Root.Add(new XElement(Strings.GetMonthElementName(), new XElement(Strings.GetMonthNumberElementName(), MonthIndex.ToString()), new XElement(Strings.GetToolElementName(), new XElement(Strings.GetToolNameElementName(), OpenProgram), new XElement(Strings.GetCountElementName(), Strings.GetDefaultValue()))));
                     }
                     else
                     {
                         bool fndLog = false;
-                        var fnd1 = xd.XPathSelectElements(Strings.GetRecordsXPath());
+                        var fnd1 = xd.XPathSelectElements(Strings.GetMonthNumberXPath());
                         XElement element3 = xd.XPathSelectElement(Strings.GetRootNodeName());
                         foreach (XElement element2 in fnd1)
                         {
                             if (element2.Value == MonthIndex.ToString())
                             {
                                 XElement isparent = element2.Parent;
-                                foreach (XElement command in isparent.XPathSelectElements(Strings.GetUserXPath()))
+                                foreach (XElement command in isparent.XPathSelectElements(Strings.GetToolNameXPath()))
                                 {
                                     XElement elemparent2 = command.Parent.XPathSelectElement(Strings.GetCountElementName());
                                     if (command.Value == OpenProgram)
@@ -88,7 +88,7 @@ namespace Helpers
                         }
                         if (!fndLog)
                         {
-                            element3.Add(new XElement(Strings.GetEntryElementName(), new XElement(Strings.GetUserElementName(), OpenProgram), new XElement(Strings.GetCountElementName(), Strings.GetDefaultValue())));
+                            element3.Add(new XElement(Strings.GetToolElementName(), new XElement(Strings.GetToolNameElementName(), OpenProgram), new XElement(Strings.GetCountElementName(), Strings.GetDefaultValue())));
                         }
                     }
                     xd.Save(appSettingsPath);

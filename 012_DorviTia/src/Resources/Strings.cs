@@ -28,19 +28,19 @@ namespace Resources
 
         public static string GetDefaultPanelName() => StringCache[5] ?? Decode(5, 71, 7);
 
-        public static string GetSpareText() => StringCache[6] ?? Decode(6, 78, 11);
+        public static string GetButtonName() => StringCache[6] ?? Decode(6, 78, 11);
 
-        public static string GetSpareLabel() => StringCache[7] ?? Decode(7, 89, 18);
+        public static string GetButtonText() => StringCache[7] ?? Decode(7, 89, 18);
 
-        public static string GetSpareMessage() => StringCache[8] ?? Decode(8, 107, 19);
+        public static string GetButtonClassName() => StringCache[8] ?? Decode(8, 107, 19);
 
-        public static string GetSpareCaption() => StringCache[9] ?? Decode(9, 126, 19);
+        public static string GetButtonToolTip() => StringCache[9] ?? Decode(9, 126, 19);
 
-        public static string GetSpareDescription() => StringCache[10] ?? Decode(10, 145, 40);
+        public static string GetButtonImage() => StringCache[10] ?? Decode(10, 145, 40);
 
-        public static string GetSpareDetail() => StringCache[11] ?? Decode(11, 185, 42);
+        public static string GetHelpUrl() => StringCache[11] ?? Decode(11, 185, 42);
 
-        public static string GetSpareNote() => StringCache[12] ?? Decode(12, 227, 24);
+        public static string GetLibraryMissing() => StringCache[12] ?? Decode(12, 227, 24);
 
         public static string GetTargetPanelKey() => StringCache[13] ?? Decode(13, 251, 6);
 
@@ -52,7 +52,7 @@ namespace Resources
 
         public static string GetSuffixReplacement() => StringCache[17] ?? Decode(17, 265, 2);
 
-        public static string GetTransactionName() => StringCache[18] ?? Decode(18, 267, 18);
+        public static string GetToolName() => StringCache[18] ?? Decode(18, 267, 18);
 
         public static string GetWrongViewMessage() => StringCache[19] ?? Decode(19, 285, 32);
 
@@ -70,9 +70,9 @@ namespace Resources
 
         public static string GetLogPathSuffix() => StringCache[26] ?? Decode(26, 513, 4);
 
-        public static string GetLicenseElementName() => StringCache[27] ?? Decode(27, 517, 9);
+        public static string GetAnalyticsKey() => StringCache[27] ?? Decode(27, 517, 9);
 
-        public static string GetExpectedValue() => StringCache[28] ?? Decode(28, 526, 2);
+        public static string GetAnalyticsOn() => StringCache[28] ?? Decode(28, 526, 2);
 
         public static string GetXmlVersion() => StringCache[29] ?? Decode(29, 528, 3);
 
@@ -80,19 +80,19 @@ namespace Resources
 
         public static string GetRootNodeName() => StringCache[31] ?? Decode(31, 536, 4);
 
-        public static string GetRecordElementName() => StringCache[32] ?? Decode(32, 540, 5);
+        public static string GetMonthElementName() => StringCache[32] ?? Decode(32, 540, 5);
 
-        public static string GetMonthElementName() => StringCache[33] ?? Decode(33, 545, 12);
+        public static string GetMonthNumberElementName() => StringCache[33] ?? Decode(33, 545, 12);
 
-        public static string GetEntryElementName() => StringCache[34] ?? Decode(34, 557, 4);
+        public static string GetToolElementName() => StringCache[34] ?? Decode(34, 557, 4);
 
-        public static string GetUserElementName() => StringCache[35] ?? Decode(35, 561, 9);
+        public static string GetToolNameElementName() => StringCache[35] ?? Decode(35, 561, 9);
 
         public static string GetCountElementName() => StringCache[36] ?? Decode(36, 570, 5);
 
-        public static string GetRecordsXPath() => StringCache[37] ?? Decode(37, 575, 23);
+        public static string GetMonthNumberXPath() => StringCache[37] ?? Decode(37, 575, 23);
 
-        public static string GetUserXPath() => StringCache[38] ?? Decode(38, 598, 14);
+        public static string GetToolNameXPath() => StringCache[38] ?? Decode(38, 598, 14);
 
         public static string GetNumberParameterName() => StringCache[39] ?? Decode(39, 612, 13);
 
