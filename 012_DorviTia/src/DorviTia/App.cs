@@ -39,17 +39,17 @@ namespace DorviTia
 
         private void OnAppInitialized(object sender, Autodesk.Revit.DB.Events.ApplicationInitializedEventArgs e)
         {
-            string xmlRibbonName1 = ReadXML(Strings.GetTargetTabKey());
-            string xmlRibbonName2 = ReadXML(Strings.GetTargetPanelKey());
+            string tabName = ReadXML(Strings.GetTargetTabKey());
+            string panelName = ReadXML(Strings.GetTargetPanelKey());
 
-            RibbonUserInterface(Strings.GetSourceTabId(), _strProgramName, xmlRibbonName1, xmlRibbonName2);
+            RibbonUserInterface(Strings.GetSourceTabId(), _panelName, tabName, panelName);
         }
         public Result OnShutdown(UIControlledApplication application)
         {
             return Result.Succeeded;
         }
 
-        private void RibbonUserInterface(string xmlRibbonName, string xmlRibbonName2, string TabPanelSource, string TabPanelDestination)
+        private void RibbonUserInterface(string sourceTabId, string sourcePanelName, string targetTabId, string targetPanelName)
         {
             try
             {
@@ -59,12 +59,12 @@ namespace DorviTia
                 var ribbonTabs = Autodesk.Windows.ComponentManager.Ribbon.Tabs;
                 foreach (var ribbonTab in ribbonTabs)
                 {
-                    if (ribbonTab.Id.Equals(xmlRibbonName, StringComparison.OrdinalIgnoreCase))
+                    if (ribbonTab.Id.Equals(sourceTabId, StringComparison.OrdinalIgnoreCase))
                     {
                         var ribbonTabPanels = ribbonTab.Panels;
                         foreach (var ribbonTabPanel in ribbonTabPanels)
                         {
-                            if (ribbonTabPanel.Source.AutomationName.Equals(xmlRibbonName2, StringComparison.OrdinalIgnoreCase))
+                            if (ribbonTabPanel.Source.AutomationName.Equals(sourcePanelName, StringComparison.OrdinalIgnoreCase))
                             {
                                 ribbonPanel = ribbonTabPanel;
                                 ribbonPanelTabPanels = ribbonTabPanels;
@@ -82,13 +82,13 @@ namespace DorviTia
                     var ribbonTabs2 = Autodesk.Windows.ComponentManager.Ribbon.Tabs;
                     foreach (var ribbonTab in ribbonTabs2)
                     {
-                        if (ribbonTab.Id.Equals(TabPanelSource, StringComparison.OrdinalIgnoreCase))
+                        if (ribbonTab.Id.Equals(targetTabId, StringComparison.OrdinalIgnoreCase))
                         {
                             var ribbonTabPanels = ribbonTab.Panels;
 
                             foreach (var ribbonTabPanel in ribbonTabPanels)
                             {
-                                if (ribbonTabPanel.Source.AutomationName.Equals(TabPanelDestination, StringComparison.OrdinalIgnoreCase))
+                                if (ribbonTabPanel.Source.AutomationName.Equals(targetPanelName, StringComparison.OrdinalIgnoreCase))
                                 {
                                     foreach (var item in ribbonPanel.Source.Items)
                                     {
@@ -107,6 +107,6 @@ namespace DorviTia
             {
             }
         }
-        private string _strProgramName = Strings.GetDefaultPanelName();
+        private string _panelName = Strings.GetDefaultPanelName();
     }
 }

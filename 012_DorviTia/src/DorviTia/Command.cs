@@ -65,11 +65,11 @@ namespace DorviTia
                         uidoc.Selection.SetElementIds(new List<ElementId> { viewportElement.Id });
                         Reference reference = uidoc.Selection.PickObject(ObjectType.Element, Strings.GetPickPrompt());
                         if (reference == null) break;
-                        var temp = viewportElements.Where(e => e.LookupParameter(Strings.GetNumberParameterName()).AsString() == currentNumber.ToString());
-                        Int64 utc = DateTime.Now.Ticks / 10000;
-                        if (temp.Any())
+                        var numberHolders = viewportElements.Where(e => e.LookupParameter(Strings.GetNumberParameterName()).AsString() == currentNumber.ToString());
+                        Int64 temporaryNumber = DateTime.Now.Ticks / 10000;
+                        if (numberHolders.Any())
                         {
-                            temp.First().get_Parameter(BuiltInParameter.VIEWPORT_DETAIL_NUMBER).Set(utc.ToString());
+                            numberHolders.First().get_Parameter(BuiltInParameter.VIEWPORT_DETAIL_NUMBER).Set(temporaryNumber.ToString());
                             doc.GetElement(reference).get_Parameter(BuiltInParameter.VIEWPORT_DETAIL_NUMBER).Set(currentNumber.ToString());
                             currentNumber = LabelIncrementer.NextLabel(currentNumber);
                         }

@@ -30,8 +30,8 @@ namespace Helpers
                 int interval = Math.Abs(currentEnd - currentStart) + 1;
                 int delta = Math.Abs(c - currentStart);
                 int newTurning = (delta + Math.Abs(chars)) % interval;
-                char x = (char)(currentStart + newTurning * direction);
-                returnString += x;
+                char nextChar = (char)(currentStart + newTurning * direction);
+                returnString += nextChar;
 
                 chars = (delta + Math.Abs(chars)) / interval * direction;
                 if (editPrefix && cc == 0)
