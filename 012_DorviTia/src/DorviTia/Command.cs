@@ -65,17 +65,17 @@ namespace DorviTia
                         uidoc.Selection.SetElementIds(new List<ElementId> { viewportElement.Id });
                         Reference reference = uidoc.Selection.PickObject(ObjectType.Element, Strings.GetPickPrompt());
                         if (reference == null) break;
-                        var numberHolders = viewportElements.Where(e => e.LookupParameter(Strings.GetNumberParameterName()).AsString() == currentNumber.ToString());
+                        var numberHolders = viewportElements.Where(e => e.LookupParameter(Strings.GetNumberParameterName()).AsString() == currentNumber);
                         Int64 temporaryNumber = DateTime.Now.Ticks / 10000;
                         if (numberHolders.Any())
                         {
                             numberHolders.First().get_Parameter(BuiltInParameter.VIEWPORT_DETAIL_NUMBER).Set(temporaryNumber.ToString());
-                            doc.GetElement(reference).get_Parameter(BuiltInParameter.VIEWPORT_DETAIL_NUMBER).Set(currentNumber.ToString());
+                            doc.GetElement(reference).get_Parameter(BuiltInParameter.VIEWPORT_DETAIL_NUMBER).Set(currentNumber);
                             currentNumber = LabelIncrementer.NextLabel(currentNumber);
                         }
                         else
                         {
-                            doc.GetElement(reference).get_Parameter(BuiltInParameter.VIEWPORT_DETAIL_NUMBER).Set(currentNumber.ToString());
+                            doc.GetElement(reference).get_Parameter(BuiltInParameter.VIEWPORT_DETAIL_NUMBER).Set(currentNumber);
                             currentNumber = LabelIncrementer.NextLabel(currentNumber);
                         }
                     }

@@ -54,8 +54,7 @@ namespace Helpers
                 else
                 {
                     XDocument xd = XDocument.Load(tallyPath);
-                    System.Collections.IEnumerable matchingMonths = null;
-                    matchingMonths = from el in xd.Descendants(Strings.GetMonthElementName()) where el.Element(Strings.GetMonthNumberElementName()).Value.Equals(monthNumber.ToString()) select el;
+                    System.Collections.IEnumerable matchingMonths = from el in xd.Descendants(Strings.GetMonthElementName()) where el.Element(Strings.GetMonthNumberElementName()).Value.Equals(monthNumber.ToString()) select el;
                     var elems = from str in xd.Descendants(Strings.GetMonthElementName()) where str.Element(Strings.GetMonthNumberElementName()).Value.Equals(monthNumber.ToString()) select str;
                     if (elems.Count() == 0)
                     {
