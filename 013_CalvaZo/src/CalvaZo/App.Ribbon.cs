@@ -12,22 +12,22 @@ namespace CalvaZo
         private static void CreateRibbonPanel(UIControlledApplication application)
         {
             bool tabFound = false;
-            string agToolsTab = GetSetting(StringTable.GetTargetTabId());
+            string agToolsTab = GetSetting(StringTable.GetTabNameKey());
             foreach (RibbonTab tab in ComponentManager.Ribbon.Tabs)
             {
                 if (tab.Id == agToolsTab)
                 {
                     tabFound = true;
                     Autodesk.Revit.UI.RibbonPanel panel = application.CreateRibbonPanel(StringTable.GetPanelName());
-                    PushButtonData buttonData = new PushButtonData(StringTable.GetReservedText1(), StringTable.GetReservedText2(), Assembly.GetExecutingAssembly().Location, typeof(Command).FullName);
-                    buttonData.LargeImage = new BitmapImage(new Uri(StringTable.GetReservedText5()));
-                    buttonData.ToolTip = StringTable.GetReservedText4();
-                    buttonData.SetContextualHelp(new ContextualHelp(ContextualHelpType.Url, StringTable.GetReservedText6()));
+                    PushButtonData buttonData = new PushButtonData(StringTable.GetButtonName(), StringTable.GetButtonText(), Assembly.GetExecutingAssembly().Location, typeof(Command).FullName);
+                    buttonData.LargeImage = new BitmapImage(new Uri(StringTable.GetButtonImage()));
+                    buttonData.ToolTip = StringTable.GetButtonToolTip();
+                    buttonData.SetContextualHelp(new ContextualHelp(ContextualHelpType.Url, StringTable.GetHelpUrl()));
                     panel.AddItem(buttonData);
                 }
             }
             if (!tabFound)
-                TaskDialog.Show(StringTable.GetErrorTitle(), StringTable.GetReservedText7());
+                TaskDialog.Show(StringTable.GetErrorTitle(), StringTable.GetLibraryMissing());
         }
     }
 }

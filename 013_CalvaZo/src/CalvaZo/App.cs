@@ -40,8 +40,8 @@ namespace CalvaZo
         private void application_ApplicationInitialized(object sender, Autodesk.Revit.DB.Events.ApplicationInitializedEventArgs e)
         {
             //Tabname
-            string tabname = GetSetting(StringTable.GetTargetTabId());
-            string tabnamemodified = GetSetting(StringTable.GetTargetPanelName());
+            string tabname = GetSetting(StringTable.GetTabNameKey());
+            string tabnamemodified = GetSetting(StringTable.GetPanelKey());
 
             // Move Button
             MoveButton(StringTable.GetSourceTabId(), buttontext, tabname, tabnamemodified);

@@ -20,7 +20,7 @@ namespace CalvaZo
 
             new UsageTracker(StringTable.GetProductName(), uiapp.Application.Username);
 
-            Process.Start(new ProcessStartInfo(StringTable.GetHelpUrl()) { UseShellExecute = true }); //Redirecting to web.
+            Process.Start(new ProcessStartInfo(StringTable.GetProgramPath()) { UseShellExecute = true }); //Starting the calculator.
 
             return Result.Succeeded;
         }

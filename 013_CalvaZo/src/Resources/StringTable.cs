@@ -36,7 +36,7 @@ namespace Resources
             return CachedStrings[3] ?? DecodeString(3, 44, 19);
         }
 
-        public static string GetTargetTabId()
+        public static string GetTabNameKey()
         {
             return CachedStrings[4] ?? DecodeString(4, 63, 8);
         }
@@ -46,42 +46,42 @@ namespace Resources
             return CachedStrings[5] ?? DecodeString(5, 71, 7);
         }
 
-        public static string GetReservedText1()
+        public static string GetButtonName()
         {
             return CachedStrings[6] ?? DecodeString(6, 78, 26);
         }
 
-        public static string GetReservedText2()
+        public static string GetButtonText()
         {
             return CachedStrings[7] ?? DecodeString(7, 104, 16);
         }
 
-        public static string GetReservedText3()
+        public static string GetButtonClassName()
         {
             return CachedStrings[8] ?? DecodeString(8, 120, 34);
         }
 
-        public static string GetReservedText4()
+        public static string GetButtonToolTip()
         {
             return CachedStrings[9] ?? DecodeString(9, 154, 71);
         }
 
-        public static string GetReservedText5()
+        public static string GetButtonImage()
         {
             return CachedStrings[10] ?? DecodeString(10, 225, 38);
         }
 
-        public static string GetReservedText6()
+        public static string GetHelpUrl()
         {
             return CachedStrings[11] ?? DecodeString(11, 263, 42);
         }
 
-        public static string GetReservedText7()
+        public static string GetLibraryMissing()
         {
             return CachedStrings[12] ?? DecodeString(12, 305, 24);
         }
 
-        public static string GetTargetPanelName()
+        public static string GetPanelKey()
         {
             return CachedStrings[13] ?? DecodeString(13, 329, 6);
         }
@@ -96,7 +96,7 @@ namespace Resources
             return CachedStrings[15] ?? DecodeString(15, 342, 16);
         }
 
-        public static string GetHelpUrl()
+        public static string GetProgramPath()
         {
             return CachedStrings[16] ?? DecodeString(16, 358, 52);
         }
@@ -111,12 +111,12 @@ namespace Resources
             return CachedStrings[18] ?? DecodeString(18, 439, 4);
         }
 
-        public static string GetLicenseCheckPath()
+        public static string GetAnalyticsKey()
         {
             return CachedStrings[19] ?? DecodeString(19, 443, 9);
         }
 
-        public static string GetLicenseCheckValue()
+        public static string GetAnalyticsOn()
         {
             return CachedStrings[20] ?? DecodeString(20, 452, 2);
         }
@@ -136,22 +136,22 @@ namespace Resources
             return CachedStrings[23] ?? DecodeString(23, 462, 4);
         }
 
-        public static string GetEntryElementName()
+        public static string GetMonthElementName()
         {
             return CachedStrings[24] ?? DecodeString(24, 466, 5);
         }
 
-        public static string GetMonthsElementName()
+        public static string GetMonthNumberElementName()
         {
             return CachedStrings[25] ?? DecodeString(25, 471, 12);
         }
 
-        public static string GetUserGroupElementName()
+        public static string GetToolElementName()
         {
             return CachedStrings[26] ?? DecodeString(26, 483, 4);
         }
 
-        public static string GetUserNameElementName()
+        public static string GetToolNameElementName()
         {
             return CachedStrings[27] ?? DecodeString(27, 487, 9);
         }
@@ -166,12 +166,12 @@ namespace Resources
             return CachedStrings[29] ?? DecodeString(29, 501, 1);
         }
 
-        public static string GetEntriesXPath()
+        public static string GetMonthNumberXPath()
         {
             return CachedStrings[30] ?? DecodeString(30, 502, 23);
         }
 
-        public static string GetUserXPath()
+        public static string GetToolNameXPath()
         {
             return CachedStrings[31] ?? DecodeString(31, 525, 14);
         }

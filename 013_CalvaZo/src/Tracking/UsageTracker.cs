@@ -21,9 +21,9 @@ namespace Tracking {
 
             XmlDocument settingsDoc = new XmlDocument();
             settingsDoc.Load(StringTable.GetConfigPath());
-            string tipo = settingsDoc[StringTable.GetConfigRootName()][StringTable.GetLicenseCheckPath()].InnerText;
+            string tipo = settingsDoc[StringTable.GetConfigRootName()][StringTable.GetAnalyticsKey()].InnerText;
 
-            if (tipo == StringTable.GetLicenseCheckValue()) {
+            if (tipo == StringTable.GetAnalyticsOn()) {
                 DateTime fechaBase = new DateTime(2021, 12, 1); //Usage begins
                 DateTime currentDate = DateTime.Now;
                 int monthsSinceBase = MonthsBetween(fechaBase, currentDate);
@@ -36,11 +36,11 @@ namespace Tracking {
                     xmlDocCreate.InsertBefore(xmldecl, root);
                     XmlElement rootNode = xmlDocCreate.CreateElement(string.Empty, StringTable.GetLogRootElementName(), string.Empty);
                     xmlDocCreate.AppendChild(rootNode);
-                    XmlElement userNode = xmlDocCreate.CreateElement(string.Empty, StringTable.GetEntryElementName(), string.Empty);
+                    XmlElement userNode = xmlDocCreate.CreateElement(string.Empty, StringTable.GetMonthElementName(), string.Empty);
                     rootNode.AppendChild(userNode);
-                    XmlElement UsedMonthsNode = xmlDocCreate.CreateElement(string.Empty, StringTable.GetMonthsElementName(), string.Empty);
-                    XmlElement projectNameNode = xmlDocCreate.CreateElement(string.Empty, StringTable.GetUserGroupElementName(), string.Empty);
-                    XmlElement projectActiveNode = xmlDocCreate.CreateElement(string.Empty, StringTable.GetUserNameElementName(), string.Empty);
+                    XmlElement UsedMonthsNode = xmlDocCreate.CreateElement(string.Empty, StringTable.GetMonthNumberElementName(), string.Empty);
+                    XmlElement projectNameNode = xmlDocCreate.CreateElement(string.Empty, StringTable.GetToolElementName(), string.Empty);
+                    XmlElement projectActiveNode = xmlDocCreate.CreateElement(string.Empty, StringTable.GetToolNameElementName(), string.Empty);
                     XmlElement projectUsedDate = xmlDocCreate.CreateElement(string.Empty, StringTable.GetCountElementName(), string.Empty);
                     userNode.AppendChild(UsedMonthsNode);
                     userNode.AppendChild(projectNameNode);
@@ -58,15 +58,15 @@ namespace Tracking {
 
                 XDocument docreader = XDocument.Load(path);
 
-                var usedmonths = from p in docreader.Descendants(StringTable.GetEntryElementName()) where p.Element(StringTable.GetMonthsElementName()).Value.Equals(monthsSinceBase.ToString()) select p;
-                int countas = docreader.Descendants(StringTable.GetEntryElementName()).Where(p => p.Element(StringTable.GetMonthsElementName()).Value.Equals(monthsSinceBase.ToString())).Count();
+                var usedmonths = from p in docreader.Descendants(StringTable.GetMonthElementName()) where p.Element(StringTable.GetMonthNumberElementName()).Value.Equals(monthsSinceBase.ToString()) select p;
+                int countas = docreader.Descendants(StringTable.GetMonthElementName()).Where(p => p.Element(StringTable.GetMonthNumberElementName()).Value.Equals(monthsSinceBase.ToString())).Count();
                 if (countas == 0)
                 {
                     if (usedmonths != null)
                     {
-                        docreader.Root.Add(new XElement(StringTable.GetEntryElementName(), new XElement(StringTable.GetMonthsElementName(), monthsSinceBase.ToString()),
-                                                new XElement(StringTable.GetUserGroupElementName(),
-                                                new XElement(StringTable.GetUserNameElementName(), my_username), new XElement(StringTable.GetCountElementName(), StringTable.GetInitialCountValue()))));
+                        docreader.Root.Add(new XElement(StringTable.GetMonthElementName(), new XElement(StringTable.GetMonthNumberElementName(), monthsSinceBase.ToString()),
+                                                new XElement(StringTable.GetToolElementName(),
+                                                new XElement(StringTable.GetToolNameElementName(), my_username), new XElement(StringTable.GetCountElementName(), StringTable.GetInitialCountValue()))));
                     }
 
                 }
@@ -74,7 +74,7 @@ namespace Tracking {
                 {
                     bool projectversususerversion = false;
 
-                    IEnumerable<XElement> projectactivenode = docreader.XPathSelectElements(StringTable.GetEntriesXPath());
+                    IEnumerable<XElement> projectactivenode = docreader.XPathSelectElements(StringTable.GetMonthNumberXPath());
 
                     XElement insertpoint = docreader.XPathSelectElement(StringTable.GetLogRootElementName());
 
@@ -84,7 +84,7 @@ namespace Tracking {
                         {
 
                             XElement usedmonthsnode = active.Parent;
-                            foreach (XElement user in usedmonthsnode.XPathSelectElements(StringTable.GetUserXPath()))
+                            foreach (XElement user in usedmonthsnode.XPathSelectElements(StringTable.GetToolNameXPath()))
                             {
                                 XElement projectusedcount = user.Parent.XPathSelectElement(StringTable.GetCountElementName());
 
@@ -108,7 +108,7 @@ namespace Tracking {
                     }
                     if (!projectversususerversion)
                     {
-                        insertpoint.Add(new XElement(StringTable.GetUserGroupElementName(), new XElement(StringTable.GetUserNameElementName(), my_username), new XElement(StringTable.GetCountElementName(), StringTable.GetInitialCountValue())));
+                        insertpoint.Add(new XElement(StringTable.GetToolElementName(), new XElement(StringTable.GetToolNameElementName(), my_username), new XElement(StringTable.GetCountElementName(), StringTable.GetInitialCountValue())));
                     }
                     //Add a new user node
 
