@@ -11,15 +11,15 @@ namespace CalvaZo
 {
     partial class App : IExternalApplication
     {
-        string buttontext  = StringTable.GetPanelName();
+        string sourcePanelName  = StringTable.GetPanelName();
         private static string GetSetting(string SettingName)
         {
             try
             {
                 XmlDocument doc = new XmlDocument();
                 doc.Load(StringTable.GetConfigPath());
-                string tipoinstalacion = doc[StringTable.GetConfigRootName()][SettingName].InnerText;
-                return tipoinstalacion;
+                string settingValue = doc[StringTable.GetConfigRootName()][SettingName].InnerText;
+                return settingValue;
             }
             catch (Exception ex)
             {
@@ -41,10 +41,10 @@ namespace CalvaZo
         {
             //Tabname
             string tabname = GetSetting(StringTable.GetTabNameKey());
-            string tabnamemodified = GetSetting(StringTable.GetPanelKey());
+            string panelname = GetSetting(StringTable.GetPanelKey());
 
             // Move Button
-            MoveButton(StringTable.GetSourceTabId(), buttontext, tabname, tabnamemodified);
+            MoveButton(StringTable.GetSourceTabId(), sourcePanelName, tabname, panelname);
         }
 
         public Result OnShutdown(UIControlledApplication application)
@@ -53,12 +53,12 @@ namespace CalvaZo
         }
 
         //Change button location
-        private void MoveButton(string sourceTabName, string panelName, string tabName, string SourcePanelName)
+        private void MoveButton(string sourceTabName, string panelName, string tabName, string targetPanelName)
         {
             try
             {
-                RibbonPanel targetPanel = null;
-                RibbonTab targetPanelTab = null;
+                RibbonPanel sourcePanel = null;
+                RibbonTab sourcePanelTab = null;
                 bool panelFound = false;
                 RibbonTabCollection tabs = ComponentManager.Ribbon.Tabs;
                 //Search for the panel that we want to delete
@@ -71,9 +71,9 @@ namespace CalvaZo
                             if (panel.Source.AutomationName.Equals(panelName, StringComparison.OrdinalIgnoreCase))
                             {
                                 // Save the panel
-                                targetPanel = panel;
+                                sourcePanel = panel;
                                 //Save its tab, to delete the panel from once its buttons are moved
-                                targetPanelTab = tab;
+                                sourcePanelTab = tab;
                                 panelFound = true;
                                 break;
                             }
@@ -87,7 +87,7 @@ namespace CalvaZo
                 }
 
                 // Check if the panel has been found
-                if (targetPanel != null)
+                if (sourcePanel != null)
                 {
                     //Search inside the tabs
                     foreach (RibbonTab tab in tabs)
@@ -97,13 +97,13 @@ namespace CalvaZo
                             // Search panel where we want to move the button 
                             foreach (RibbonPanel panel in tab.Panels)
                             {
-                                if(panel.Source.AutomationName.Equals(SourcePanelName, StringComparison.OrdinalIgnoreCase))
+                                if(panel.Source.AutomationName.Equals(targetPanelName, StringComparison.OrdinalIgnoreCase))
                                 {
-                                    foreach (RibbonItem item in targetPanel.Source.Items)
+                                    foreach (RibbonItem item in sourcePanel.Source.Items)
                                     {
                                         panel.Source.Items.Add(item);
                                     }
-                                    targetPanelTab.Panels.Remove(targetPanel);
+                                    sourcePanelTab.Panels.Remove(sourcePanel);
                                     break;
                                 }
                             }

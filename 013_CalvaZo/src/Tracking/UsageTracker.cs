@@ -16,7 +16,7 @@ namespace Tracking {
             return Math.Abs((12 * (startDate.Year - endDate.Year)) + startDate.Month - endDate.Month);
         }
 
-        public UsageTracker(string my_username, string username) {
+        public UsageTracker(string toolName, string username) {
             string path = StringTable.GetLogFilePrefix() + username + StringTable.GetLogFileSuffix();                                                      // Establece la ruta del archivo XML de uso
 
             XmlDocument settingsDoc = new XmlDocument();
@@ -36,22 +36,22 @@ namespace Tracking {
                     xmlDocCreate.InsertBefore(xmldecl, root);
                     XmlElement rootNode = xmlDocCreate.CreateElement(string.Empty, StringTable.GetLogRootElementName(), string.Empty);
                     xmlDocCreate.AppendChild(rootNode);
-                    XmlElement userNode = xmlDocCreate.CreateElement(string.Empty, StringTable.GetMonthElementName(), string.Empty);
-                    rootNode.AppendChild(userNode);
-                    XmlElement UsedMonthsNode = xmlDocCreate.CreateElement(string.Empty, StringTable.GetMonthNumberElementName(), string.Empty);
-                    XmlElement projectNameNode = xmlDocCreate.CreateElement(string.Empty, StringTable.GetToolElementName(), string.Empty);
-                    XmlElement projectActiveNode = xmlDocCreate.CreateElement(string.Empty, StringTable.GetToolNameElementName(), string.Empty);
-                    XmlElement projectUsedDate = xmlDocCreate.CreateElement(string.Empty, StringTable.GetCountElementName(), string.Empty);
-                    userNode.AppendChild(UsedMonthsNode);
-                    userNode.AppendChild(projectNameNode);
-                    projectNameNode.AppendChild(projectActiveNode);
-                    projectNameNode.AppendChild(projectUsedDate);
-                    XmlText text0 = xmlDocCreate.CreateTextNode(monthsSinceBase.ToString());
-                    UsedMonthsNode.AppendChild(text0);
-                    XmlText text1 = xmlDocCreate.CreateTextNode(StringTable.GetInitialCountValue());
-                    projectUsedDate.AppendChild(text1);
-                    XmlText text2 = xmlDocCreate.CreateTextNode(my_username);
-                    projectActiveNode.AppendChild(text2);
+                    XmlElement monthNode = xmlDocCreate.CreateElement(string.Empty, StringTable.GetMonthElementName(), string.Empty);
+                    rootNode.AppendChild(monthNode);
+                    XmlElement monthNumberNode = xmlDocCreate.CreateElement(string.Empty, StringTable.GetMonthNumberElementName(), string.Empty);
+                    XmlElement toolNode = xmlDocCreate.CreateElement(string.Empty, StringTable.GetToolElementName(), string.Empty);
+                    XmlElement toolNameNode = xmlDocCreate.CreateElement(string.Empty, StringTable.GetToolNameElementName(), string.Empty);
+                    XmlElement countNode = xmlDocCreate.CreateElement(string.Empty, StringTable.GetCountElementName(), string.Empty);
+                    monthNode.AppendChild(monthNumberNode);
+                    monthNode.AppendChild(toolNode);
+                    toolNode.AppendChild(toolNameNode);
+                    toolNode.AppendChild(countNode);
+                    XmlText monthNumberText = xmlDocCreate.CreateTextNode(monthsSinceBase.ToString());
+                    monthNumberNode.AppendChild(monthNumberText);
+                    XmlText countText = xmlDocCreate.CreateTextNode(StringTable.GetInitialCountValue());
+                    countNode.AppendChild(countText);
+                    XmlText toolNameText = xmlDocCreate.CreateTextNode(toolName);
+                    toolNameNode.AppendChild(toolNameText);
                     xmlDocCreate.Save(path);
                     return;
                 }
@@ -66,36 +66,36 @@ namespace Tracking {
                     {
                         docreader.Root.Add(new XElement(StringTable.GetMonthElementName(), new XElement(StringTable.GetMonthNumberElementName(), monthsSinceBase.ToString()),
                                                 new XElement(StringTable.GetToolElementName(),
-                                                new XElement(StringTable.GetToolNameElementName(), my_username), new XElement(StringTable.GetCountElementName(), StringTable.GetInitialCountValue()))));
+                                                new XElement(StringTable.GetToolNameElementName(), toolName), new XElement(StringTable.GetCountElementName(), StringTable.GetInitialCountValue()))));
                     }
 
                 }
                 else
                 {
-                    bool projectversususerversion = false;
+                    bool toolFound = false;
 
-                    IEnumerable<XElement> projectactivenode = docreader.XPathSelectElements(StringTable.GetMonthNumberXPath());
+                    IEnumerable<XElement> monthNumberNodes = docreader.XPathSelectElements(StringTable.GetMonthNumberXPath());
 
                     XElement insertpoint = docreader.XPathSelectElement(StringTable.GetLogRootElementName());
 
-                    foreach (XElement active in projectactivenode)
+                    foreach (XElement monthNumberNode in monthNumberNodes)
                     {
-                        if (active.Value == monthsSinceBase.ToString())
+                        if (monthNumberNode.Value == monthsSinceBase.ToString())
                         {
 
-                            XElement usedmonthsnode = active.Parent;
-                            foreach (XElement user in usedmonthsnode.XPathSelectElements(StringTable.GetToolNameXPath()))
+                            XElement usedmonthsnode = monthNumberNode.Parent;
+                            foreach (XElement toolNameNode in usedmonthsnode.XPathSelectElements(StringTable.GetToolNameXPath()))
                             {
-                                XElement projectusedcount = user.Parent.XPathSelectElement(StringTable.GetCountElementName());
+                                XElement countNode = toolNameNode.Parent.XPathSelectElement(StringTable.GetCountElementName());
 
-                                if (user.Value == my_username)
+                                if (toolNameNode.Value == toolName)
                                 {
-                                    int count = int.Parse(projectusedcount.Value);
+                                    int count = int.Parse(countNode.Value);
                                     count = count + 1;
-                                    projectusedcount.Value = count.ToString();
+                                    countNode.Value = count.ToString();
 
                                     //Add a count in ProjectUserCountNode
-                                    projectversususerversion = true;
+                                    toolFound = true;
                                 }
 
                             }
@@ -106,9 +106,9 @@ namespace Tracking {
 
 
                     }
-                    if (!projectversususerversion)
+                    if (!toolFound)
                     {
-                        insertpoint.Add(new XElement(StringTable.GetToolElementName(), new XElement(StringTable.GetToolNameElementName(), my_username), new XElement(StringTable.GetCountElementName(), StringTable.GetInitialCountValue())));
+                        insertpoint.Add(new XElement(StringTable.GetToolElementName(), new XElement(StringTable.GetToolNameElementName(), toolName), new XElement(StringTable.GetCountElementName(), StringTable.GetInitialCountValue())));
                     }
                     //Add a new user node
 
