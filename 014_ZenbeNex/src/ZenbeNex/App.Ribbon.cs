@@ -19,15 +19,15 @@ namespace ZenbeNex
                 {
                     tabFound = true;
                     Autodesk.Revit.UI.RibbonPanel panel = a.CreateRibbonPanel(Strings.SourcePanelName());
-                    PushButtonData buttonData = new PushButtonData(Strings.RibbonText1(), Strings.RibbonText2(), Assembly.GetExecutingAssembly().Location, typeof(Command).FullName);
-                    buttonData.LargeImage = new BitmapImage(new Uri(Strings.RibbonText5()));
-                    buttonData.ToolTip = Strings.RibbonText4();
-                    buttonData.SetContextualHelp(new ContextualHelp(ContextualHelpType.Url, Strings.RibbonText6()));
+                    PushButtonData buttonData = new PushButtonData(Strings.ButtonName(), Strings.ButtonText(), Assembly.GetExecutingAssembly().Location, typeof(Command).FullName);
+                    buttonData.LargeImage = new BitmapImage(new Uri(Strings.ButtonImage()));
+                    buttonData.ToolTip = Strings.ButtonToolTip();
+                    buttonData.SetContextualHelp(new ContextualHelp(ContextualHelpType.Url, Strings.HelpUrl()));
                     panel.AddItem(buttonData);
                 }
             }
             if (!tabFound)
-                TaskDialog.Show(Strings.MessageTitle(), Strings.RibbonText7());
+                TaskDialog.Show(Strings.MessageTitle(), Strings.LibraryMissing());
         }
     }
 }

@@ -124,37 +124,37 @@ namespace ZenbeNex.Common
             return cache[5] ?? Decode(5, 71, 7);
         }
 
-        public static string RibbonText1()
+        public static string ButtonName()
         {
             return cache[6] ?? Decode(6, 78, 14);
         }
 
-        public static string RibbonText2()
+        public static string ButtonText()
         {
             return cache[7] ?? Decode(7, 92, 11);
         }
 
-        public static string RibbonText3()
+        public static string ButtonClassName()
         {
             return cache[8] ?? Decode(8, 103, 22);
         }
 
-        public static string RibbonText4()
+        public static string ButtonToolTip()
         {
             return cache[9] ?? Decode(9, 125, 58);
         }
 
-        public static string RibbonText5()
+        public static string ButtonImage()
         {
             return cache[10] ?? Decode(10, 183, 33);
         }
 
-        public static string RibbonText6()
+        public static string HelpUrl()
         {
             return cache[11] ?? Decode(11, 216, 42);
         }
 
-        public static string RibbonText7()
+        public static string LibraryMissing()
         {
             return cache[12] ?? Decode(12, 258, 24);
         }
