@@ -15,8 +15,8 @@ namespace ZenbeNex.Dialogs
 {
     public class Window1 : System.Windows.Forms.Form
     {
-        private double _nourriture;
-        private double _soif;
+        private double _floorDistance;
+        private double _wallSectionDistance;
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.TextBox textBox1;
@@ -27,8 +27,8 @@ namespace ZenbeNex.Dialogs
         private System.Windows.Forms.Button button1;
         private System.Windows.Forms.Label label5;
         private System.Windows.Forms.Label label6;
-        public double FloorDistance { get { return _nourriture; } set { _nourriture = value; } }
-        public double WallSectionDistance { get { return _soif; } set { _soif = value; } }
+        public double FloorDistance { get { return _floorDistance; } set { _floorDistance = value; } }
+        public double WallSectionDistance { get { return _wallSectionDistance; } set { _wallSectionDistance = value; } }
 
         public Window1()
         {
@@ -37,30 +37,30 @@ namespace ZenbeNex.Dialogs
             // Chargez les valeurs précédemment enregistrées dans les TextBox
             XmlDocument xdoc = new XmlDocument();
             xdoc.Load(Strings.FormSettingsPath());
-            XmlNode nourritureNode = xdoc[Strings.SettingsRootName()][Strings.FloorDistanceNodeName()];
-            textBox2.Text = nourritureNode.InnerText;
-            XmlNode soifNode = xdoc[Strings.SettingsRootName()][Strings.WallSectionDistanceNodeName()];
-            textBox1.Text = soifNode.InnerText;
+            XmlNode floorDistanceNode = xdoc[Strings.SettingsRootName()][Strings.FloorDistanceNodeName()];
+            textBox2.Text = floorDistanceNode.InnerText;
+            XmlNode wallSectionDistanceNode = xdoc[Strings.SettingsRootName()][Strings.WallSectionDistanceNodeName()];
+            textBox1.Text = wallSectionDistanceNode.InnerText;
         }
         private void button1_Click(object sender, EventArgs e)
         {
-            double nourriture;
-            double soif;
-            bool isNourritureValid = double.TryParse(textBox2.Text, out nourriture);
-            bool isSoifValid = double.TryParse(textBox1.Text, out soif);
+            double floorDistance;
+            double wallSectionDistance;
+            bool isFloorDistanceValid = double.TryParse(textBox2.Text, out floorDistance);
+            bool isWallSectionDistanceValid = double.TryParse(textBox1.Text, out wallSectionDistance);
             bool isValid = true;
-            if (!isNourritureValid || !isSoifValid)
+            if (!isFloorDistanceValid || !isWallSectionDistanceValid)
             {
                 isValid = false;
                 MessageBox.Show(Strings.InvalidNumberMessage(), Strings.MessageTitle(), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            if (soif < 0)
+            if (wallSectionDistance < 0)
             {
                 isValid = false;
                 MessageBox.Show(Strings.NegativeValueMessage(), Strings.MessageTitle(), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-            if (nourriture + 1 >= soif)
+            if (floorDistance + 1 >= wallSectionDistance)
             {
                 isValid = false;
                 MessageBox.Show(Strings.InvalidRangeMessage(), Strings.MessageTitle(), MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -71,17 +71,17 @@ namespace ZenbeNex.Dialogs
                 {
                     XmlDocument xdoc = new XmlDocument();
                     xdoc.Load(Strings.FormSettingsPath());
-                    // Remplacer la valeur de nourriture dans le fichier XML
-                    XmlNode nourritureNode = xdoc.SelectSingleNode(Strings.FloorDistanceXPath());
-                    if (nourritureNode != null) nourritureNode.InnerText = nourriture.ToString();
-                    // Remplacer la valeur de soif dans le fichier XML
-                    XmlNode soifNode = xdoc.SelectSingleNode(Strings.WallSectionDistanceXPath());
-                    if (soifNode != null) soifNode.InnerText = soif.ToString();
+                    // Remplacer la valeur de floorDistance dans le fichier XML
+                    XmlNode floorDistanceNode = xdoc.SelectSingleNode(Strings.FloorDistanceXPath());
+                    if (floorDistanceNode != null) floorDistanceNode.InnerText = floorDistance.ToString();
+                    // Remplacer la valeur de wallSectionDistance dans le fichier XML
+                    XmlNode wallSectionDistanceNode = xdoc.SelectSingleNode(Strings.WallSectionDistanceXPath());
+                    if (wallSectionDistanceNode != null) wallSectionDistanceNode.InnerText = wallSectionDistance.ToString();
                     // Sauvegarder le document XML
                     xdoc.Save(Strings.FormSettingsPath());
-                    // Assignez les valeurs de nourriture et soif aux propriétés
-                    FloorDistance = nourriture;
-                    WallSectionDistance = soif;
+                    // Assignez les valeurs de floorDistance et wallSectionDistance aux propriétés
+                    FloorDistance = floorDistance;
+                    WallSectionDistance = wallSectionDistance;
                     DialogResult = DialogResult.OK;
                     Close();
                 }
