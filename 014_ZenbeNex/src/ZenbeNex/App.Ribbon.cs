@@ -9,7 +9,7 @@ namespace ZenbeNex
 {
     internal partial class App
     {
-        private static void CreateRibbon(UIControlledApplication a)
+        private static void CreateRibbon(UIControlledApplication application)
         {
             bool tabFound = false;
             string agToolsTab = GetXmlSettingValue(Strings.TabSettingName());
@@ -18,7 +18,7 @@ namespace ZenbeNex
                 if (tab.Id == agToolsTab)
                 {
                     tabFound = true;
-                    Autodesk.Revit.UI.RibbonPanel panel = a.CreateRibbonPanel(Strings.SourcePanelName());
+                    Autodesk.Revit.UI.RibbonPanel panel = application.CreateRibbonPanel(Strings.SourcePanelName());
                     PushButtonData buttonData = new PushButtonData(Strings.ButtonName(), Strings.ButtonText(), Assembly.GetExecutingAssembly().Location, typeof(Command).FullName);
                     buttonData.LargeImage = new BitmapImage(new Uri(Strings.ButtonImage()));
                     buttonData.ToolTip = Strings.ButtonToolTip();

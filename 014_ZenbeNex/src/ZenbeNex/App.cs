@@ -11,7 +11,7 @@ namespace ZenbeNex
 {
     internal partial class App : IExternalApplication
     {
-        private string tabName = Strings.SourcePanelName();
+        private string panelName = Strings.SourcePanelName();
         private static string GetXmlSettingValue(string nodeName)
         {
             try
@@ -27,30 +27,30 @@ namespace ZenbeNex
                 return null;
             }
         }
-        public Result OnStartup(UIControlledApplication a)
+        public Result OnStartup(UIControlledApplication application)
         {
-            CreateRibbon(a);
-            a.ControlledApplication.ApplicationInitialized += OnApplicationInitialized;
+            CreateRibbon(application);
+            application.ControlledApplication.ApplicationInitialized += OnApplicationInitialized;
             return Result.Succeeded;
         }
         private void OnApplicationInitialized(object sender, Autodesk.Revit.DB.Events.ApplicationInitializedEventArgs e)
         {
             string CommandTabName = GetXmlSettingValue(Strings.TabSettingName());
             string CommandPanelName = GetXmlSettingValue(Strings.PanelSettingName());
-            MoveCommandButtonBeforeCreateView(Strings.HomeTabId(), tabName, CommandTabName, CommandPanelName);
+            MoveCommandButton(Strings.HomeTabId(), panelName, CommandTabName, CommandPanelName);
         }
-        public Result OnShutdown(UIControlledApplication a)
+        public Result OnShutdown(UIControlledApplication application)
         {
             return Result.Succeeded;
         }
         //Déplace les boutons du panneau de l'onglet d'origine vers le panneau cible
-        private void MoveCommandButtonBeforeCreateView(string homeTabName, string sourcePanelName, string targetTabName, string targetPanelName)
+        private void MoveCommandButton(string homeTabName, string sourcePanelName, string targetTabName, string targetPanelName)
         {
             try
             {
                 Autodesk.Windows.RibbonPanel panelToMove = null;
                 Autodesk.Windows.RibbonTab homeTab = null;
-                bool panelRemoved = false;
+                bool panelFound = false;
                 var tabs = Autodesk.Windows.ComponentManager.Ribbon.Tabs;
                 foreach (Autodesk.Windows.RibbonTab tab in tabs)
                 {
@@ -62,11 +62,11 @@ namespace ZenbeNex
                             {
                                 panelToMove = panel;
                                 homeTab = tab;
-                                panelRemoved = true;
+                                panelFound = true;
                                 break;
                             }
                         }
-                        if (panelRemoved)
+                        if (panelFound)
                             break;
                     }
                 }
