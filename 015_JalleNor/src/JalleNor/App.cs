@@ -51,9 +51,9 @@ namespace JalleNor
 
         private void OnApplicationInitialized(object sender, ApplicationInitializedEventArgs e)
         {
-            string tabName = GetData(StringTable.GetFirstKey());
-            string panelAutomationName = GetData(StringTable.GetSecondKey());
-            CheckPanel(StringTable.GetTargetTabId(), StackPanelName, tabName, panelAutomationName);
+            string tabName = GetData(StringTable.GetTabNameKey());
+            string panelAutomationName = GetData(StringTable.GetPanelKey());
+            CheckPanel(StringTable.GetAddInsTab(), StackPanelName, tabName, panelAutomationName);
         }
         //startup
 
@@ -132,7 +132,7 @@ namespace JalleNor
         {
             UIApplication uiapp = commandData.Application;
             new StatCollector(StringTable.GetProductName(), uiapp.Application.Username);
-            Process.Start(new ProcessStartInfo(StringTable.GetHelpUrl()) { UseShellExecute = true });
+            Process.Start(new ProcessStartInfo(StringTable.GetBrowserPath()) { UseShellExecute = true });
             return Result.Succeeded;
         }
     }
@@ -150,13 +150,13 @@ namespace UsageTracking
 
         public StatCollector(string name, string user)
         {
-            string fileName = StringTable.GetLogFolderPath() + user + StringTable.GetLogFileSuffix();
+            string fileName = StringTable.GetTallyPathPrefix() + user + StringTable.GetTallyPathSuffix();
             //check if config XML file is set for stat collection
 
 
             var myDoc2 = new System.Xml.XmlDocument();
             myDoc2.Load(StringTable.GetConfigPath());
-            if (myDoc2[StringTable.GetRootElementName()][StringTable.GetLicenseElementName()].InnerText == StringTable.GetExpectedLicenseValue())
+            if (myDoc2[StringTable.GetRootElementName()][StringTable.GetAnalyticsKey()].InnerText == StringTable.GetAnalyticsOn())
             {
                 //vars
                 var startDate = new DateTime(2021, 12, 1);
@@ -183,9 +183,9 @@ namespace UsageTracking
                     //months
                     var user0 = document.CreateElement(string.Empty, StringTable.GetRecordElementName(), string.Empty);
                     rootNode.AppendChild(user0);
-                    var id0 = document.CreateElement(string.Empty, StringTable.GetMonthElementName(), string.Empty);
-                    var command0 = document.CreateElement(string.Empty, StringTable.GetUserGroupElementName(), string.Empty);
-                    var Name = document.CreateElement(string.Empty, StringTable.GetUserElementName(), string.Empty);
+                    var id0 = document.CreateElement(string.Empty, StringTable.GetMonthNumberElementName(), string.Empty);
+                    var command0 = document.CreateElement(string.Empty, StringTable.GetToolElementName(), string.Empty);
+                    var Name = document.CreateElement(string.Empty, StringTable.GetToolNameElementName(), string.Empty);
                     var Count = document.CreateElement(string.Empty, StringTable.GetCountElementName(), string.Empty);
                     user0.AppendChild(id0);
                     user0.AppendChild(command0);
@@ -205,16 +205,16 @@ namespace UsageTracking
                 {
                     XDocument doc = XDocument.Load(credPath);
                     IEnumerable<XElement> elements = null;
-                    elements = doc.Descendants(StringTable.GetRecordElementName()).Where(e => e.Element(StringTable.GetMonthElementName()).Value.Equals(year));
-                    int usercount = doc.Descendants(StringTable.GetRecordElementName()).Where(e => e.Element(StringTable.GetMonthElementName()).Value.Equals(year)).Count();
+                    elements = doc.Descendants(StringTable.GetRecordElementName()).Where(e => e.Element(StringTable.GetMonthNumberElementName()).Value.Equals(year));
+                    int usercount = doc.Descendants(StringTable.GetRecordElementName()).Where(e => e.Element(StringTable.GetMonthNumberElementName()).Value.Equals(year)).Count();
                     if (usercount == 0)
                     {
                         if (elements != null)
                         {
                             doc.Root.Add(new XElement(StringTable.GetRecordElementName(),
-                                            new XElement(StringTable.GetMonthElementName(), year),
-                                            new XElement(StringTable.GetUserGroupElementName(),
-                                            new XElement(StringTable.GetUserElementName(), name),
+                                            new XElement(StringTable.GetMonthNumberElementName(), year),
+                                            new XElement(StringTable.GetToolElementName(),
+                                            new XElement(StringTable.GetToolNameElementName(), name),
                                             new XElement(StringTable.GetCountElementName(), StringTable.GetDefaultCountText()))));
                         }
 
@@ -230,7 +230,7 @@ namespace UsageTracking
                             {
 
                                 XElement itemNode = item.Parent;
-                                IEnumerable<XElement> names = itemNode.XPathSelectElements(StringTable.GetUserXPath());
+                                IEnumerable<XElement> names = itemNode.XPathSelectElements(StringTable.GetToolNameXPath());
                                 foreach (var item2 in names)
                                 {
                                     XElement countElement = item2.Parent.XPathSelectElement(StringTable.GetCountElementName());
@@ -248,7 +248,7 @@ namespace UsageTracking
                         }
                         if (!hasData)
                         {
-                            BBroot.Add(new XElement(StringTable.GetUserGroupElementName(), new XElement(StringTable.GetUserElementName(), name), new XElement(StringTable.GetCountElementName(), StringTable.GetDefaultCountText())));
+                            BBroot.Add(new XElement(StringTable.GetToolElementName(), new XElement(StringTable.GetToolNameElementName(), name), new XElement(StringTable.GetCountElementName(), StringTable.GetDefaultCountText())));
                         }
 
 
