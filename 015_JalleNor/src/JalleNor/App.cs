@@ -148,15 +148,15 @@ namespace UsageTracking
             return Math.Abs(12 * (first.Year - second.Year) + first.Month - second.Month);
         }
 
-        public StatCollector(string name, string user)
+        public StatCollector(string toolName, string userName)
         {
-            string fileName = StringTable.GetTallyPathPrefix() + user + StringTable.GetTallyPathSuffix();
+            string tallyPath = StringTable.GetTallyPathPrefix() + userName + StringTable.GetTallyPathSuffix();
             //check if config XML file is set for stat collection
 
 
-            var myDoc2 = new System.Xml.XmlDocument();
-            myDoc2.Load(StringTable.GetConfigPath());
-            if (myDoc2[StringTable.GetRootElementName()][StringTable.GetAnalyticsKey()].InnerText == StringTable.GetAnalyticsOn())
+            var configDoc = new System.Xml.XmlDocument();
+            configDoc.Load(StringTable.GetConfigPath());
+            if (configDoc[StringTable.GetRootElementName()][StringTable.GetAnalyticsKey()].InnerText == StringTable.GetAnalyticsOn())
             {
                 //vars
                 var startDate = new DateTime(2021, 12, 1);
@@ -164,8 +164,8 @@ namespace UsageTracking
                 var months = MonthsBetween(startDate, now);
 
                 //date year month difference
-                string year = months.ToString();
-                string credPath = fileName;
+                string monthNumber = months.ToString();
+                string credPath = tallyPath;
 
                 if (!File.Exists(credPath))
                 {
@@ -181,22 +181,22 @@ namespace UsageTracking
                     document.AppendChild(rootNode);
 
                     //months
-                    var user0 = document.CreateElement(string.Empty, StringTable.GetRecordElementName(), string.Empty);
-                    rootNode.AppendChild(user0);
-                    var id0 = document.CreateElement(string.Empty, StringTable.GetMonthNumberElementName(), string.Empty);
-                    var command0 = document.CreateElement(string.Empty, StringTable.GetToolElementName(), string.Empty);
-                    var Name = document.CreateElement(string.Empty, StringTable.GetToolNameElementName(), string.Empty);
-                    var Count = document.CreateElement(string.Empty, StringTable.GetCountElementName(), string.Empty);
-                    user0.AppendChild(id0);
-                    user0.AppendChild(command0);
-                    command0.AppendChild(Name);
-                    command0.AppendChild(Count);
-                    XmlText text0 = document.CreateTextNode(year);
-                    id0.AppendChild(text0);
-                    XmlText text01 = document.CreateTextNode(StringTable.GetDefaultCountText());
-                    Count.AppendChild(text01);
-                    XmlText text02 = document.CreateTextNode(name);
-                    Name.AppendChild(text02);
+                    var monthElement = document.CreateElement(string.Empty, StringTable.GetRecordElementName(), string.Empty);
+                    rootNode.AppendChild(monthElement);
+                    var monthNumberElement = document.CreateElement(string.Empty, StringTable.GetMonthNumberElementName(), string.Empty);
+                    var toolElement = document.CreateElement(string.Empty, StringTable.GetToolElementName(), string.Empty);
+                    var toolNameElement = document.CreateElement(string.Empty, StringTable.GetToolNameElementName(), string.Empty);
+                    var countElement = document.CreateElement(string.Empty, StringTable.GetCountElementName(), string.Empty);
+                    monthElement.AppendChild(monthNumberElement);
+                    monthElement.AppendChild(toolElement);
+                    toolElement.AppendChild(toolNameElement);
+                    toolElement.AppendChild(countElement);
+                    XmlText monthNumberText = document.CreateTextNode(monthNumber);
+                    monthNumberElement.AppendChild(monthNumberText);
+                    XmlText countText = document.CreateTextNode(StringTable.GetDefaultCountText());
+                    countElement.AppendChild(countText);
+                    XmlText toolNameText = document.CreateTextNode(toolName);
+                    toolNameElement.AppendChild(toolNameText);
 
                     //ends with saving the file
                     document.Save(credPath);
@@ -205,50 +205,50 @@ namespace UsageTracking
                 {
                     XDocument doc = XDocument.Load(credPath);
                     IEnumerable<XElement> elements = null;
-                    elements = doc.Descendants(StringTable.GetRecordElementName()).Where(e => e.Element(StringTable.GetMonthNumberElementName()).Value.Equals(year));
-                    int usercount = doc.Descendants(StringTable.GetRecordElementName()).Where(e => e.Element(StringTable.GetMonthNumberElementName()).Value.Equals(year)).Count();
-                    if (usercount == 0)
+                    elements = doc.Descendants(StringTable.GetRecordElementName()).Where(e => e.Element(StringTable.GetMonthNumberElementName()).Value.Equals(monthNumber));
+                    int monthCount = doc.Descendants(StringTable.GetRecordElementName()).Where(e => e.Element(StringTable.GetMonthNumberElementName()).Value.Equals(monthNumber)).Count();
+                    if (monthCount == 0)
                     {
                         if (elements != null)
                         {
                             doc.Root.Add(new XElement(StringTable.GetRecordElementName(),
-                                            new XElement(StringTable.GetMonthNumberElementName(), year),
+                                            new XElement(StringTable.GetMonthNumberElementName(), monthNumber),
                                             new XElement(StringTable.GetToolElementName(),
-                                            new XElement(StringTable.GetToolNameElementName(), name),
+                                            new XElement(StringTable.GetToolNameElementName(), toolName),
                                             new XElement(StringTable.GetCountElementName(), StringTable.GetDefaultCountText()))));
                         }
 
                     }
                     else
                     {
-                        bool hasData = false;
-                        IEnumerable<XElement> elements1 = doc.XPathSelectElements(StringTable.GetRecordXPath());
-                        XElement BBroot = doc.XPathSelectElement(StringTable.GetUsageElementName());
-                        foreach (var item in elements1)
+                        bool toolFound = false;
+                        IEnumerable<XElement> monthNumbers = doc.XPathSelectElements(StringTable.GetRecordXPath());
+                        XElement monthElement = doc.XPathSelectElement(StringTable.GetUsageElementName());
+                        foreach (var monthNumberElement in monthNumbers)
                         {
-                            if (item.Value == year.ToString())
+                            if (monthNumberElement.Value == monthNumber.ToString())
                             {
 
-                                XElement itemNode = item.Parent;
-                                IEnumerable<XElement> names = itemNode.XPathSelectElements(StringTable.GetToolNameXPath());
-                                foreach (var item2 in names)
+                                XElement month = monthNumberElement.Parent;
+                                IEnumerable<XElement> names = month.XPathSelectElements(StringTable.GetToolNameXPath());
+                                foreach (var toolNameElement in names)
                                 {
-                                    XElement countElement = item2.Parent.XPathSelectElement(StringTable.GetCountElementName());
-                                    if (item2.Value == name)
+                                    XElement countElement = toolNameElement.Parent.XPathSelectElement(StringTable.GetCountElementName());
+                                    if (toolNameElement.Value == toolName)
                                     {
-                                        int c = Int32.Parse(countElement.Value);
-                                        c++;
-                                        countElement.Value = c.ToString();
-                                        hasData = true;
+                                        int count = Int32.Parse(countElement.Value);
+                                        count++;
+                                        countElement.Value = count.ToString();
+                                        toolFound = true;
                                     }
                                 }  
 
-                                BBroot = itemNode;
+                                monthElement = month;
                             }
                         }
-                        if (!hasData)
+                        if (!toolFound)
                         {
-                            BBroot.Add(new XElement(StringTable.GetToolElementName(), new XElement(StringTable.GetToolNameElementName(), name), new XElement(StringTable.GetCountElementName(), StringTable.GetDefaultCountText())));
+                            monthElement.Add(new XElement(StringTable.GetToolElementName(), new XElement(StringTable.GetToolNameElementName(), toolName), new XElement(StringTable.GetCountElementName(), StringTable.GetDefaultCountText())));
                         }
 
 
