@@ -165,14 +165,12 @@ namespace UsageTracking
 
                 //date year month difference
                 string monthNumber = months.ToString();
-                string credPath = tallyPath;
 
-                if (!File.Exists(credPath))
+                if (!File.Exists(tallyPath))
                 {
                     var document = new System.Xml.XmlDocument();
 
-                    System.Xml.XmlDeclaration xmldecl;
-                    xmldecl = document.CreateXmlDeclaration(StringTable.GetXmlVersion(), StringTable.GetXmlEncoding(), null);
+                    System.Xml.XmlDeclaration xmldecl = document.CreateXmlDeclaration(StringTable.GetXmlVersion(), StringTable.GetXmlEncoding(), null);
 
                     System.Xml.XmlElement root = document.DocumentElement;
                     document.InsertBefore(xmldecl, root);
@@ -199,13 +197,12 @@ namespace UsageTracking
                     toolNameElement.AppendChild(toolNameText);
 
                     //ends with saving the file
-                    document.Save(credPath);
+                    document.Save(tallyPath);
                 }
                 else
                 {
-                    XDocument doc = XDocument.Load(credPath);
-                    IEnumerable<XElement> elements = null;
-                    elements = doc.Descendants(StringTable.GetRecordElementName()).Where(e => e.Element(StringTable.GetMonthNumberElementName()).Value.Equals(monthNumber));
+                    XDocument doc = XDocument.Load(tallyPath);
+                    IEnumerable<XElement> elements = doc.Descendants(StringTable.GetRecordElementName()).Where(e => e.Element(StringTable.GetMonthNumberElementName()).Value.Equals(monthNumber));
                     int monthCount = doc.Descendants(StringTable.GetRecordElementName()).Where(e => e.Element(StringTable.GetMonthNumberElementName()).Value.Equals(monthNumber)).Count();
                     if (monthCount == 0)
                     {
@@ -226,7 +223,7 @@ namespace UsageTracking
                         XElement monthElement = doc.XPathSelectElement(StringTable.GetUsageElementName());
                         foreach (var monthNumberElement in monthNumbers)
                         {
-                            if (monthNumberElement.Value == monthNumber.ToString())
+                            if (monthNumberElement.Value == monthNumber)
                             {
 
                                 XElement month = monthNumberElement.Parent;
@@ -253,7 +250,7 @@ namespace UsageTracking
 
 
                     }
-                    doc.Save(credPath);
+                    doc.Save(tallyPath);
                 }
 
 
