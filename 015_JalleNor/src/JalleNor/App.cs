@@ -21,7 +21,7 @@ namespace JalleNor
     partial class App : IExternalApplication
 
     {
-        private string StackPanelName = StringTable.GetPanelTitle();
+        private string PanelName = StringTable.GetPanelTitle();
         static string GetData(String optionName) //function for reading the configuration file
         {
             {
@@ -53,7 +53,7 @@ namespace JalleNor
         {
             string tabName = GetData(StringTable.GetTabNameKey());
             string panelAutomationName = GetData(StringTable.GetPanelKey());
-            CheckPanel(StringTable.GetAddInsTab(), StackPanelName, tabName, panelAutomationName);
+            MovePanel(StringTable.GetAddInsTab(), PanelName, tabName, panelAutomationName);
         }
         //startup
 
@@ -65,8 +65,8 @@ namespace JalleNor
         //shutdown
 
 
-        //function to check panel
-        private void CheckPanel(string sourceTabId, string sourcePanelAutomationName, string tabName, string panelAutomationName)
+        //function to move panel
+        private void MovePanel(string sourceTabId, string sourcePanelAutomationName, string tabName, string panelAutomationName)
         {
             try
             {
