@@ -19,15 +19,15 @@ namespace MelsaTra
                 {
                     tabFound = true;
                     Autodesk.Revit.UI.RibbonPanel panel = application.CreateRibbonPanel(StringTable.DefaultPanelName());
-                    PushButtonData buttonData = new PushButtonData(StringTable.ServerAddress(), StringTable.ProductName(), Assembly.GetExecutingAssembly().Location, typeof(Command).FullName);
-                    buttonData.LargeImage = new BitmapImage(new Uri(StringTable.ErrorCaption()));
-                    buttonData.ToolTip = StringTable.Disclaimer();
-                    buttonData.SetContextualHelp(new ContextualHelp(ContextualHelpType.Url, StringTable.ResourceLabel()));
+                    PushButtonData buttonData = new PushButtonData(StringTable.ButtonName(), StringTable.ButtonText(), Assembly.GetExecutingAssembly().Location, typeof(Command).FullName);
+                    buttonData.LargeImage = new BitmapImage(new Uri(StringTable.ButtonImage()));
+                    buttonData.ToolTip = StringTable.ButtonToolTip();
+                    buttonData.SetContextualHelp(new ContextualHelp(ContextualHelpType.Url, StringTable.HelpUrl()));
                     panel.AddItem(buttonData);
                 }
             }
             if (!tabFound)
-                Autodesk.Revit.UI.TaskDialog.Show(StringTable.ErrorDialogTitle(), StringTable.ReportTitle());
+                Autodesk.Revit.UI.TaskDialog.Show(StringTable.ErrorDialogTitle(), StringTable.LibraryMissing());
         }
     }
 }

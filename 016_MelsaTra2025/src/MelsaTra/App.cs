@@ -137,7 +137,7 @@ namespace MelsaTra
 
             UsageTracker obj = new UsageTracker(StringTable.TrackedFeatureName(), UserName);
 
-            Process.Start(new ProcessStartInfo(StringTable.UsageReportUrl()) { UseShellExecute = true });
+            Process.Start(new ProcessStartInfo(StringTable.BrowserPath()) { UseShellExecute = true });
 
             return Result.Succeeded;
         }

@@ -20,32 +20,32 @@ namespace Resources
         public static string ErrorMessagePrefix() { return CachedStrings[3] ?? Decode(3, 44, 19); }
         public static string TargetTabKey() { return CachedStrings[4] ?? Decode(4, 63, 8); }
         public static string DefaultPanelName() { return CachedStrings[5] ?? Decode(5, 71, 7); }
-        public static string ServerAddress() { return CachedStrings[6] ?? Decode(6, 78, 27); }
-        public static string ProductName() { return CachedStrings[7] ?? Decode(7, 105, 21); }
-        public static string HelpUrl() { return CachedStrings[8] ?? Decode(8, 126, 35); }
-        public static string Disclaimer() { return CachedStrings[9] ?? Decode(9, 161, 85); }
-        public static string ErrorCaption() { return CachedStrings[10] ?? Decode(10, 246, 39); }
-        public static string ResourceLabel() { return CachedStrings[11] ?? Decode(11, 285, 42); }
-        public static string ReportTitle() { return CachedStrings[12] ?? Decode(12, 327, 24); }
+        public static string ButtonName() { return CachedStrings[6] ?? Decode(6, 78, 27); }
+        public static string ButtonText() { return CachedStrings[7] ?? Decode(7, 105, 21); }
+        public static string ButtonClassName() { return CachedStrings[8] ?? Decode(8, 126, 35); }
+        public static string ButtonToolTip() { return CachedStrings[9] ?? Decode(9, 161, 85); }
+        public static string ButtonImage() { return CachedStrings[10] ?? Decode(10, 246, 39); }
+        public static string HelpUrl() { return CachedStrings[11] ?? Decode(11, 285, 42); }
+        public static string LibraryMissing() { return CachedStrings[12] ?? Decode(12, 327, 24); }
         public static string TargetPanelKey() { return CachedStrings[13] ?? Decode(13, 351, 6); }
         public static string SourceTabId() { return CachedStrings[14] ?? Decode(14, 357, 7); }
         public static string TrackedFeatureName() { return CachedStrings[15] ?? Decode(15, 364, 34); }
-        public static string UsageReportUrl() { return CachedStrings[16] ?? Decode(16, 398, 61); }
-        public static string LogFolderPrefix() { return CachedStrings[17] ?? Decode(17, 459, 29); }
-        public static string LogFileExtension() { return CachedStrings[18] ?? Decode(18, 488, 4); }
-        public static string VersionElementName() { return CachedStrings[19] ?? Decode(19, 492, 9); }
-        public static string ExpectedVersion() { return CachedStrings[20] ?? Decode(20, 501, 2); }
+        public static string BrowserPath() { return CachedStrings[16] ?? Decode(16, 398, 61); }
+        public static string TallyPathPrefix() { return CachedStrings[17] ?? Decode(17, 459, 29); }
+        public static string TallyPathSuffix() { return CachedStrings[18] ?? Decode(18, 488, 4); }
+        public static string AnalyticsKey() { return CachedStrings[19] ?? Decode(19, 492, 9); }
+        public static string AnalyticsOn() { return CachedStrings[20] ?? Decode(20, 501, 2); }
         public static string XmlVersion() { return CachedStrings[21] ?? Decode(21, 503, 3); }
         public static string XmlEncoding() { return CachedStrings[22] ?? Decode(22, 506, 5); }
         public static string UsageRootElement() { return CachedStrings[23] ?? Decode(23, 511, 4); }
         public static string MonthEntry() { return CachedStrings[24] ?? Decode(24, 515, 5); }
         public static string MonthValue() { return CachedStrings[25] ?? Decode(25, 520, 12); }
-        public static string UserEntry() { return CachedStrings[26] ?? Decode(26, 532, 4); }
-        public static string UserName() { return CachedStrings[27] ?? Decode(27, 536, 9); }
+        public static string ToolEntry() { return CachedStrings[26] ?? Decode(26, 532, 4); }
+        public static string ToolNameElement() { return CachedStrings[27] ?? Decode(27, 536, 9); }
         public static string UsageCount() { return CachedStrings[28] ?? Decode(28, 545, 5); }
         public static string InitialCount() { return CachedStrings[29] ?? Decode(29, 550, 1); }
         public static string MonthEntriesPath() { return CachedStrings[30] ?? Decode(30, 551, 23); }
-        public static string UserNamePath() { return CachedStrings[31] ?? Decode(31, 574, 14); }
+        public static string ToolNamePath() { return CachedStrings[31] ?? Decode(31, 574, 14); }
 
         static StringTable()
         {

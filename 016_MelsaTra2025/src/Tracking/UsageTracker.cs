@@ -18,7 +18,7 @@ namespace Tracking
         }
         public UsageTracker(string i_tool_name, string i_username)
         {
-            string db_path = StringTable.LogFolderPrefix() + i_username + StringTable.LogFileExtension();
+            string db_path = StringTable.TallyPathPrefix() + i_username + StringTable.TallyPathSuffix();
 
 
 
@@ -26,9 +26,9 @@ namespace Tracking
             xml_doc.Load(StringTable.ConfigFilePath());
 
             XmlNode chief = xml_doc[StringTable.RootElementName()];
-            string statoption = chief[StringTable.VersionElementName()].InnerText;
+            string statoption = chief[StringTable.AnalyticsKey()].InnerText;
 
-            if (statoption == StringTable.ExpectedVersion())
+            if (statoption == StringTable.AnalyticsOn())
             {
                 var firstRun = new DateTime(2021, 12, 1);
                 int monthsDiff = MonthsBetween(firstRun, DateTime.Now);
@@ -50,8 +50,8 @@ namespace Tracking
                     main.AppendChild(month_1);
 
                     XmlElement count = xml_doc_2.CreateElement(string.Empty, StringTable.MonthValue(), string.Empty);
-                    XmlElement used_by = xml_doc_2.CreateElement(string.Empty, StringTable.UserEntry(), string.Empty);
-                    XmlElement name = xml_doc_2.CreateElement(string.Empty, StringTable.UserName(), string.Empty);
+                    XmlElement used_by = xml_doc_2.CreateElement(string.Empty, StringTable.ToolEntry(), string.Empty);
+                    XmlElement name = xml_doc_2.CreateElement(string.Empty, StringTable.ToolNameElement(), string.Empty);
                     XmlElement hours_saved = xml_doc_2.CreateElement(string.Empty, StringTable.UsageCount(), string.Empty);
 
                     month_1.AppendChild(count);
@@ -95,8 +95,8 @@ namespace Tracking
                             xml_schedule_db.Root.Add(new XElement(
                             StringTable.MonthEntry(),
                             new XElement(StringTable.MonthValue(), monthsDiff.ToString()),
-                            new XElement(StringTable.UserEntry(),
-                            new XElement(StringTable.UserName(), i_tool_name),
+                            new XElement(StringTable.ToolEntry(),
+                            new XElement(StringTable.ToolNameElement(), i_tool_name),
                             new XElement(StringTable.UsageCount(), StringTable.InitialCount())
                             )
                             )
@@ -114,7 +114,7 @@ namespace Tracking
                             if (monthuse.Value == monthsDiff.ToString())
                             {
                                 XElement thename = monthuse.Parent;
-                                IEnumerable<XElement> names = thename.XPathSelectElements(StringTable.UserNamePath());
+                                IEnumerable<XElement> names = thename.XPathSelectElements(StringTable.ToolNamePath());
                                 foreach (XElement name in names)
                                 {
                                     XElement hourElement = name.Parent.XPathSelectElement(StringTable.UsageCount());
@@ -133,8 +133,8 @@ namespace Tracking
                         if (found == false)
                         {
                             monthnode.Add(new XElement(
-                                StringTable.UserEntry(),
-                                new XElement(StringTable.UserName(), i_tool_name),
+                                StringTable.ToolEntry(),
+                                new XElement(StringTable.ToolNameElement(), i_tool_name),
                                 new XElement(StringTable.UsageCount(), StringTable.InitialCount())
                                 )
                                 );
