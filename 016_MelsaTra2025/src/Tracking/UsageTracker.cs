@@ -18,81 +18,81 @@ namespace Tracking
         }
         public UsageTracker(string i_tool_name, string i_username)
         {
-            string db_path = StringTable.TallyPathPrefix() + i_username + StringTable.TallyPathSuffix();
+            string tally_path = StringTable.TallyPathPrefix() + i_username + StringTable.TallyPathSuffix();
 
 
 
             XmlDocument xml_doc = new XmlDocument();
             xml_doc.Load(StringTable.ConfigFilePath());
 
-            XmlNode chief = xml_doc[StringTable.RootElementName()];
-            string statoption = chief[StringTable.AnalyticsKey()].InnerText;
+            XmlNode settings = xml_doc[StringTable.RootElementName()];
+            string statoption = settings[StringTable.AnalyticsKey()].InnerText;
 
             if (statoption == StringTable.AnalyticsOn())
             {
                 var firstRun = new DateTime(2021, 12, 1);
                 int monthsDiff = MonthsBetween(firstRun, DateTime.Now);
 
-                if (!System.IO.File.Exists(db_path))
+                if (!System.IO.File.Exists(tally_path))
                 {
                     //Create file
-                    XmlDocument xml_doc_2 = new XmlDocument();
+                    XmlDocument tally_doc = new XmlDocument();
 
-                    XmlDeclaration xml_declaration = xml_doc_2.CreateXmlDeclaration(StringTable.XmlVersion(), StringTable.XmlEncoding(), null);
-                    XmlElement root = xml_doc_2.DocumentElement;
+                    XmlDeclaration xml_declaration = tally_doc.CreateXmlDeclaration(StringTable.XmlVersion(), StringTable.XmlEncoding(), null);
+                    XmlElement root = tally_doc.DocumentElement;
 
-                    xml_doc_2.InsertBefore(xml_declaration, root);
+                    tally_doc.InsertBefore(xml_declaration, root);
 
-                    XmlElement main = xml_doc_2.CreateElement(String.Empty, StringTable.UsageRootElement(), String.Empty);
-                    xml_doc_2.AppendChild(main);
+                    XmlElement main = tally_doc.CreateElement(String.Empty, StringTable.UsageRootElement(), String.Empty);
+                    tally_doc.AppendChild(main);
 
-                    XmlElement month_1 = xml_doc_2.CreateElement(String.Empty, StringTable.MonthEntry(), String.Empty);
-                    main.AppendChild(month_1);
+                    XmlElement month = tally_doc.CreateElement(String.Empty, StringTable.MonthEntry(), String.Empty);
+                    main.AppendChild(month);
 
-                    XmlElement count = xml_doc_2.CreateElement(string.Empty, StringTable.MonthValue(), string.Empty);
-                    XmlElement used_by = xml_doc_2.CreateElement(string.Empty, StringTable.ToolEntry(), string.Empty);
-                    XmlElement name = xml_doc_2.CreateElement(string.Empty, StringTable.ToolNameElement(), string.Empty);
-                    XmlElement hours_saved = xml_doc_2.CreateElement(string.Empty, StringTable.UsageCount(), string.Empty);
+                    XmlElement month_number = tally_doc.CreateElement(string.Empty, StringTable.MonthValue(), string.Empty);
+                    XmlElement tool = tally_doc.CreateElement(string.Empty, StringTable.ToolEntry(), string.Empty);
+                    XmlElement name = tally_doc.CreateElement(string.Empty, StringTable.ToolNameElement(), string.Empty);
+                    XmlElement count = tally_doc.CreateElement(string.Empty, StringTable.UsageCount(), string.Empty);
 
-                    month_1.AppendChild(count);
-                    month_1.AppendChild(used_by);
-                    used_by.AppendChild(name);
-                    used_by.AppendChild(hours_saved);
+                    month.AppendChild(month_number);
+                    month.AppendChild(tool);
+                    tool.AppendChild(name);
+                    tool.AppendChild(count);
 
-                    XmlText count_val = xml_doc_2.CreateTextNode(monthsDiff.ToString());
+                    XmlText month_number_val = tally_doc.CreateTextNode(monthsDiff.ToString());
+                    month_number.AppendChild(month_number_val);
+
+                    XmlText count_val = tally_doc.CreateTextNode(StringTable.InitialCount());
                     count.AppendChild(count_val);
 
-                    XmlText hours_val = xml_doc_2.CreateTextNode(StringTable.InitialCount());
-                    hours_saved.AppendChild(hours_val);
-
-                    XmlText name_val = xml_doc_2.CreateTextNode(i_tool_name);
+                    XmlText name_val = tally_doc.CreateTextNode(i_tool_name);
                     name.AppendChild(name_val);
 
-                    xml_doc_2.Save(db_path);
+                    tally_doc.Save(tally_path);
                 }
 
                 else
                 {
                     //Updating file
-                    XDocument xml_schedule_db = XDocument.Load(db_path);
+                    XDocument tally_doc = XDocument.Load(tally_path);
                     IEnumerable<XElement> targetnode = null;
 
                     targetnode =
-                        from month_Element in xml_schedule_db.Descendants(StringTable.MonthEntry())
+                        from month_Element in tally_doc.Descendants(StringTable.MonthEntry())
                         where month_Element.Element(StringTable.MonthValue()).Value.Equals(monthsDiff.ToString())
                         select month_Element;
 
-                    var dd__ =
-                        from DD in xml_schedule_db.Descendants(StringTable.MonthEntry())
-                        where DD.Element(StringTable.MonthValue()).Value.Equals(monthsDiff.ToString())
-                        select DD;
-                    var myCount = dd__.Count();
+                    var month_nodes =
+                        from month_Element in tally_doc.Descendants(StringTable.MonthEntry())
+                        where month_Element.Element(StringTable.MonthValue()).Value.Equals(monthsDiff.ToString())
+                        select month_Element;
+                    var month_count = month_nodes.Count();
 
-                    if (myCount == 0)
+                    if (month_count == 0)
                     {
                         if (targetnode != null)
                         {
-                            xml_schedule_db.Root.Add(new XElement(
+                            tally_doc.Root.Add(new XElement(
                             StringTable.MonthEntry(),
                             new XElement(StringTable.MonthValue(), monthsDiff.ToString()),
                             new XElement(StringTable.ToolEntry(),
@@ -106,28 +106,28 @@ namespace Tracking
                     else
                     {
                         bool found = false;
-                        IEnumerable<XElement> used_by = xml_schedule_db.XPathSelectElements(StringTable.MonthEntriesPath());
-                        XElement monthnode = xml_schedule_db.XPathSelectElement(StringTable.UsageRootElement());
+                        IEnumerable<XElement> month_numbers = tally_doc.XPathSelectElements(StringTable.MonthEntriesPath());
+                        XElement monthnode = tally_doc.XPathSelectElement(StringTable.UsageRootElement());
 
-                        foreach (XElement monthuse in used_by)
+                        foreach (XElement month_number in month_numbers)
                         {
-                            if (monthuse.Value == monthsDiff.ToString())
+                            if (month_number.Value == monthsDiff.ToString())
                             {
-                                XElement thename = monthuse.Parent;
-                                IEnumerable<XElement> names = thename.XPathSelectElements(StringTable.ToolNamePath());
+                                XElement month = month_number.Parent;
+                                IEnumerable<XElement> names = month.XPathSelectElements(StringTable.ToolNamePath());
                                 foreach (XElement name in names)
                                 {
-                                    XElement hourElement = name.Parent.XPathSelectElement(StringTable.UsageCount());
+                                    XElement count_element = name.Parent.XPathSelectElement(StringTable.UsageCount());
                                     if (name.Value == i_tool_name)
                                     {
-                                        int toolcount = int.Parse(hourElement.Value);
+                                        int toolcount = int.Parse(count_element.Value);
                                         toolcount++;
-                                        hourElement.Value = toolcount.ToString();
+                                        count_element.Value = toolcount.ToString();
                                         found = true;
                                     }
                                 }
 
-                                monthnode = thename;
+                                monthnode = month;
                             }
                         }
                         if (found == false)
@@ -141,7 +141,7 @@ namespace Tracking
                         }
                     }
 
-                    xml_schedule_db.Save(db_path);
+                    tally_doc.Save(tally_path);
                 }
             }
         }
