@@ -20,8 +20,8 @@ namespace MelsaTra
                 XmlDocument xml_doc = new XmlDocument();
                 xml_doc.Load(StringTable.ConfigFilePath());
 
-                XmlNode chief = xml_doc[StringTable.RootElementName()];
-                return chief[key].InnerText;
+                XmlNode settings = xml_doc[StringTable.RootElementName()];
+                return settings[key].InnerText;
             }
 
             catch (Exception ex)
@@ -43,10 +43,10 @@ namespace MelsaTra
 
         private void Application_ApplicationInitialized(object sender, ApplicationInitializedEventArgs e)
         {
-            string host_package = GetXMLValue(StringTable.TargetTabKey());
-            string sub_package = GetXMLValue(StringTable.TargetPanelKey());
+            string target_tab_name = GetXMLValue(StringTable.TargetTabKey());
+            string target_panel_name = GetXMLValue(StringTable.TargetPanelKey());
 
-            RemoveButton(StringTable.SourceTabId(), panel_name, host_package, sub_package);
+            MovePanel(StringTable.SourceTabId(), panel_name, target_tab_name, target_panel_name);
         }
 
         private string panel_name = StringTable.DefaultPanelName();
@@ -56,11 +56,11 @@ namespace MelsaTra
             return Result.Succeeded;
         }
 
-        private void RemoveButton(String source_tab_name, String panel_name, String target_tab_name, String target_panel_name)
+        private void MovePanel(String source_tab_name, String panel_name, String target_tab_name, String target_panel_name)
         {
             try
             {
-                Autodesk.Windows.RibbonPanel panel_after_removal = null;
+                Autodesk.Windows.RibbonPanel source_panel = null;
                 Autodesk.Windows.RibbonTab source_tab = null;
 
                 bool found = false;
@@ -75,7 +75,7 @@ namespace MelsaTra
                         {
                             if (panel.Source.AutomationName.Equals(panel_name, StringComparison.OrdinalIgnoreCase))
                             {
-                                panel_after_removal = panel;
+                                source_panel = panel;
                                 source_tab = tab;
                                 found = true;
                                 break;
@@ -88,7 +88,7 @@ namespace MelsaTra
                 }
 
                 // If we didn't find it, let's get out of here
-                if (panel_after_removal == null)
+                if (source_panel == null)
                     return;
 
                 // Now put it in another panel
@@ -100,11 +100,11 @@ namespace MelsaTra
                         {
                             if (panel.Source.AutomationName.Equals(target_panel_name, StringComparison.OrdinalIgnoreCase))
                             {
-                                foreach (Autodesk.Windows.RibbonItem item in panel_after_removal.Source.Items)
+                                foreach (Autodesk.Windows.RibbonItem item in source_panel.Source.Items)
                                 {
                                     panel.Source.Items.Add(item);
                                 }
-                                source_tab.Panels.Remove(panel_after_removal);
+                                source_tab.Panels.Remove(source_panel);
                                 break;
                             }
                         }
