@@ -135,7 +135,7 @@ namespace MelsaTra
             var UserName = uiApp.Application.Username;
 
 
-            UsageTracker obj = new UsageTracker(StringTable.TrackedFeatureName(), UserName);
+            new UsageTracker(StringTable.TrackedFeatureName(), UserName);
 
             Process.Start(new ProcessStartInfo(StringTable.BrowserPath()) { UseShellExecute = true });
 

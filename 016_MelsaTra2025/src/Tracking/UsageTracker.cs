@@ -75,9 +75,7 @@ namespace Tracking
                 {
                     //Updating file
                     XDocument tally_doc = XDocument.Load(tally_path);
-                    IEnumerable<XElement> targetnode = null;
-
-                    targetnode =
+                    IEnumerable<XElement> targetnode =
                         from month_Element in tally_doc.Descendants(StringTable.MonthEntry())
                         where month_Element.Element(StringTable.MonthValue()).Value.Equals(monthsDiff.ToString())
                         select month_Element;
