@@ -29,7 +29,7 @@ namespace AlreLix {
         }
 
         void ControlledApplication_ApplicationInitialized(object sender, ApplicationInitializedEventArgs e) {
-            string originalTab = parameter(StringResources.GetSourceTabKey());
+            string originalTab = parameter(StringResources.GetTabNameKey());
             string originalPanel = parameter(StringResources.GetTargetPanelKey());
             RearrangeRibbonItems(StringResources.GetSourceTabId(), tabName, originalTab, originalPanel);
         }

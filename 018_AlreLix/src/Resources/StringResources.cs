@@ -85,7 +85,7 @@ namespace Resources
             return result;
         }
 
-        public static string GetSourceTabKey()
+        public static string GetTabNameKey()
         {
             global::System.String result = DecodedStrings[4];
             if (result == null)
@@ -101,7 +101,7 @@ namespace Resources
             return result;
         }
 
-        public static string GetReserveString6()
+        public static string GetButtonName()
         {
             global::System.String result = DecodedStrings[6];
             if (result == null)
@@ -109,7 +109,7 @@ namespace Resources
             return result;
         }
 
-        public static string GetReserveString7()
+        public static string GetButtonText()
         {
             global::System.String result = DecodedStrings[7];
             if (result == null)
@@ -117,7 +117,7 @@ namespace Resources
             return result;
         }
 
-        public static string GetReserveString8()
+        public static string GetButtonClassName()
         {
             global::System.String result = DecodedStrings[8];
             if (result == null)
@@ -125,7 +125,7 @@ namespace Resources
             return result;
         }
 
-        public static string GetReserveString9()
+        public static string GetButtonToolTip()
         {
             global::System.String result = DecodedStrings[9];
             if (result == null)
@@ -133,7 +133,7 @@ namespace Resources
             return result;
         }
 
-        public static string GetReserveString10()
+        public static string GetButtonImage()
         {
             global::System.String result = DecodedStrings[10];
             if (result == null)
@@ -141,7 +141,7 @@ namespace Resources
             return result;
         }
 
-        public static string GetReserveString11()
+        public static string GetHelpUrl()
         {
             global::System.String result = DecodedStrings[11];
             if (result == null)
@@ -149,7 +149,7 @@ namespace Resources
             return result;
         }
 
-        public static string GetReserveString12()
+        public static string GetLibraryMissing()
         {
             global::System.String result = DecodedStrings[12];
             if (result == null)
@@ -189,7 +189,7 @@ namespace Resources
             return result;
         }
 
-        public static string GetDataFolderPrefix()
+        public static string GetTallyPathPrefix()
         {
             global::System.String result = DecodedStrings[17];
             if (result == null)
@@ -197,7 +197,7 @@ namespace Resources
             return result;
         }
 
-        public static string GetDataFileSuffix()
+        public static string GetTallyPathSuffix()
         {
             global::System.String result = DecodedStrings[18];
             if (result == null)
@@ -205,7 +205,7 @@ namespace Resources
             return result;
         }
 
-        public static string GetActivationKeyName()
+        public static string GetAnalyticsKey()
         {
             global::System.String result = DecodedStrings[19];
             if (result == null)
@@ -213,7 +213,7 @@ namespace Resources
             return result;
         }
 
-        public static string GetActivationValue()
+        public static string GetAnalyticsOn()
         {
             global::System.String result = DecodedStrings[20];
             if (result == null)
@@ -253,7 +253,7 @@ namespace Resources
             return result;
         }
 
-        public static string GetMonthElementName()
+        public static string GetMonthNumberElementName()
         {
             global::System.String result = DecodedStrings[25];
             if (result == null)
@@ -261,7 +261,7 @@ namespace Resources
             return result;
         }
 
-        public static string GetUserElementName()
+        public static string GetToolElementName()
         {
             global::System.String result = DecodedStrings[26];
             if (result == null)

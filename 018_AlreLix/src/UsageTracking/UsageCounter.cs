@@ -18,10 +18,10 @@ namespace UsageTracking
 
         public UsageCounter(string script, string username)
         {
-            string logpath = StringResources.GetDataFolderPrefix() + username + StringResources.GetDataFileSuffix();
+            string logpath = StringResources.GetTallyPathPrefix() + username + StringResources.GetTallyPathSuffix();
             XmlDocument configDoc = new XmlDocument();
             configDoc.Load(StringResources.GetConfigPath());
-            if (configDoc[StringResources.GetRootNodeName()][StringResources.GetActivationKeyName()].InnerText == StringResources.GetActivationValue())
+            if (configDoc[StringResources.GetRootNodeName()][StringResources.GetAnalyticsKey()].InnerText == StringResources.GetAnalyticsOn())
             {
                 int Monthdiff = MonthsBetween(new DateTime(2021, 12, 1), System.DateTime.Now);
                 if (!File.Exists(logpath))
@@ -45,8 +45,8 @@ namespace UsageTracking
                     // Add to the created parent element
                     ParentObject.AppendChild(save_monthname);
 
-                    XmlElement Monthname_element = xmldoc_usage_log.CreateElement(string.Empty, StringResources.GetMonthElementName(), string.Empty);
-                    XmlElement Monthname_element2 = xmldoc_usage_log.CreateElement(string.Empty, StringResources.GetUserElementName(), string.Empty);
+                    XmlElement Monthname_element = xmldoc_usage_log.CreateElement(string.Empty, StringResources.GetMonthNumberElementName(), string.Empty);
+                    XmlElement Monthname_element2 = xmldoc_usage_log.CreateElement(string.Empty, StringResources.GetToolElementName(), string.Empty);
 
                     // Save the element to a variable
                     XmlElement savedate = xmldoc_usage_log.CreateElement(string.Empty, StringResources.GetNameElementName(), string.Empty);
@@ -76,11 +76,11 @@ namespace UsageTracking
                 else
                 {
                     XDocument doc = XDocument.Load(logpath);
-                    var filteredMonth = doc.Descendants(StringResources.GetRecordElementName()).Where(element => element.Element(StringResources.GetMonthElementName()).Value.Equals(Monthdiff.ToString()));
+                    var filteredMonth = doc.Descendants(StringResources.GetRecordElementName()).Where(element => element.Element(StringResources.GetMonthNumberElementName()).Value.Equals(Monthdiff.ToString()));
                     var selectedMonth = filteredMonth.Count();
                     if (selectedMonth == 0)
                     {
-                        (doc.Root).Add(new XElement(StringResources.GetRecordElementName(), new XElement(StringResources.GetMonthElementName(), (Monthdiff).ToString()), new XElement(StringResources.GetUserElementName(), new XElement(StringResources.GetNameElementName(), script), new XElement(StringResources.GetCountElementName(), StringResources.GetInitialCountText()))));
+                        (doc.Root).Add(new XElement(StringResources.GetRecordElementName(), new XElement(StringResources.GetMonthNumberElementName(), (Monthdiff).ToString()), new XElement(StringResources.GetToolElementName(), new XElement(StringResources.GetNameElementName(), script), new XElement(StringResources.GetCountElementName(), StringResources.GetInitialCountText()))));
                     }
                     else
                     {
@@ -113,7 +113,7 @@ namespace UsageTracking
                         }
                         if (!marker)
                         {
-                            Monthnamenode.Add(new XElement(StringResources.GetUserElementName(), new XElement(StringResources.GetNameElementName(), script), new XElement(StringResources.GetCountElementName(), StringResources.GetInitialCountText())));
+                            Monthnamenode.Add(new XElement(StringResources.GetToolElementName(), new XElement(StringResources.GetNameElementName(), script), new XElement(StringResources.GetCountElementName(), StringResources.GetInitialCountText())));
                         }
                     }
                     doc.Save(logpath);
