@@ -16,7 +16,7 @@ namespace UsageTracking
             return Math.Abs((12 * (startDate.Year - endDate.Year)) + startDate.Month - endDate.Month);
         }
 
-        public UsageCounter(string script, string username)
+        public UsageCounter(string toolName, string username)
         {
             string logpath = StringResources.GetTallyPathPrefix() + username + StringResources.GetTallyPathSuffix();
             XmlDocument configDoc = new XmlDocument();
@@ -30,45 +30,45 @@ namespace UsageTracking
                     XmlDocument xmldoc_usage_log = new XmlDocument();
 
                     // Declaration section
-                    XmlDeclaration AfterEncoded = xmldoc_usage_log.CreateXmlDeclaration(StringResources.GetXmlVersion(), StringResources.GetXmlEncoding(), null);
+                    XmlDeclaration declaration = xmldoc_usage_log.CreateXmlDeclaration(StringResources.GetXmlVersion(), StringResources.GetXmlEncoding(), null);
                     XmlElement root = xmldoc_usage_log.DocumentElement;
-                    xmldoc_usage_log.InsertBefore(AfterEncoded, root);
+                    xmldoc_usage_log.InsertBefore(declaration, root);
 
                     // Root element
                     // Save the element to a variable
-                    XmlElement ParentObject = xmldoc_usage_log.CreateElement(string.Empty, StringResources.GetRootElementName(), string.Empty);
-                    xmldoc_usage_log.AppendChild(ParentObject);
+                    XmlElement dataElement = xmldoc_usage_log.CreateElement(string.Empty, StringResources.GetRootElementName(), string.Empty);
+                    xmldoc_usage_log.AppendChild(dataElement);
 
                     // Save the element to a variable
-                    XmlElement save_monthname = xmldoc_usage_log.CreateElement(string.Empty, StringResources.GetRecordElementName(), string.Empty);
+                    XmlElement monthElement = xmldoc_usage_log.CreateElement(string.Empty, StringResources.GetRecordElementName(), string.Empty);
 
                     // Add to the created parent element
-                    ParentObject.AppendChild(save_monthname);
+                    dataElement.AppendChild(monthElement);
 
-                    XmlElement Monthname_element = xmldoc_usage_log.CreateElement(string.Empty, StringResources.GetMonthNumberElementName(), string.Empty);
-                    XmlElement Monthname_element2 = xmldoc_usage_log.CreateElement(string.Empty, StringResources.GetToolElementName(), string.Empty);
+                    XmlElement monthNumberElement = xmldoc_usage_log.CreateElement(string.Empty, StringResources.GetMonthNumberElementName(), string.Empty);
+                    XmlElement toolElement = xmldoc_usage_log.CreateElement(string.Empty, StringResources.GetToolElementName(), string.Empty);
 
                     // Save the element to a variable
-                    XmlElement savedate = xmldoc_usage_log.CreateElement(string.Empty, StringResources.GetNameElementName(), string.Empty);
-                    XmlElement save_period = xmldoc_usage_log.CreateElement(string.Empty, StringResources.GetCountElementName(), string.Empty);
+                    XmlElement toolNameElement = xmldoc_usage_log.CreateElement(string.Empty, StringResources.GetNameElementName(), string.Empty);
+                    XmlElement countElement = xmldoc_usage_log.CreateElement(string.Empty, StringResources.GetCountElementName(), string.Empty);
 
                     // Add elements to the detailed parent element
-                    save_monthname.AppendChild(Monthname_element);
-                    save_monthname.AppendChild(Monthname_element2);
+                    monthElement.AppendChild(monthNumberElement);
+                    monthElement.AppendChild(toolElement);
 
                     // Add elements to the detailed parent element
-                    Monthname_element2.AppendChild(savedate);
-                    Monthname_element2.AppendChild(save_period);
+                    toolElement.AppendChild(toolNameElement);
+                    toolElement.AppendChild(countElement);
 
                     // Create the text to be added to the element
                     XmlText month = xmldoc_usage_log.CreateTextNode(Monthdiff.ToString());
                     XmlText cnt = xmldoc_usage_log.CreateTextNode(StringResources.GetInitialCountText());
-                    XmlText org = xmldoc_usage_log.CreateTextNode(script);
+                    XmlText name = xmldoc_usage_log.CreateTextNode(toolName);
 
                     // Add the text to the element
-                    Monthname_element.AppendChild(month);
-                    save_period.AppendChild(cnt);
-                    savedate.AppendChild(org);
+                    monthNumberElement.AppendChild(month);
+                    countElement.AppendChild(cnt);
+                    toolNameElement.AppendChild(name);
 
                     // Save the created xml
                     xmldoc_usage_log.Save(logpath);
@@ -77,43 +77,43 @@ namespace UsageTracking
                 {
                     XDocument doc = XDocument.Load(logpath);
                     var filteredMonth = doc.Descendants(StringResources.GetRecordElementName()).Where(element => element.Element(StringResources.GetMonthNumberElementName()).Value.Equals(Monthdiff.ToString()));
-                    var selectedMonth = filteredMonth.Count();
-                    if (selectedMonth == 0)
+                    var monthCount = filteredMonth.Count();
+                    if (monthCount == 0)
                     {
-                        (doc.Root).Add(new XElement(StringResources.GetRecordElementName(), new XElement(StringResources.GetMonthNumberElementName(), (Monthdiff).ToString()), new XElement(StringResources.GetToolElementName(), new XElement(StringResources.GetNameElementName(), script), new XElement(StringResources.GetCountElementName(), StringResources.GetInitialCountText()))));
+                        (doc.Root).Add(new XElement(StringResources.GetRecordElementName(), new XElement(StringResources.GetMonthNumberElementName(), (Monthdiff).ToString()), new XElement(StringResources.GetToolElementName(), new XElement(StringResources.GetNameElementName(), toolName), new XElement(StringResources.GetCountElementName(), StringResources.GetInitialCountText()))));
                     }
                     else
                     {
-                        bool marker = false;
+                        bool toolFound = false;
 
-                        IEnumerable<XElement> officeIDs = doc.XPathSelectElements(StringResources.GetRecordXPath());
+                        IEnumerable<XElement> monthNumbers = doc.XPathSelectElements(StringResources.GetRecordXPath());
                         XElement Monthnamenode = doc.XPathSelectElement(StringResources.GetRootElementName());
 
-                        foreach (XElement monthNameAttribute in officeIDs)
+                        foreach (XElement monthNumber in monthNumbers)
                         {
-                            if (monthNameAttribute.Value == (Monthdiff).ToString())
+                            if (monthNumber.Value == (Monthdiff).ToString())
                             {
-                                XElement parentElement = monthNameAttribute.Parent;
+                                XElement parentElement = monthNumber.Parent;
                                 foreach (XElement current in parentElement.XPathSelectElements(StringResources.GetNameXPath()))
                                 {
-                                    XElement year = current.Parent.XPathSelectElement(StringResources.GetCountElementName());
+                                    XElement countElement = current.Parent.XPathSelectElement(StringResources.GetCountElementName());
 
                                     // Change the count
-                                    if (current.Value == script)
+                                    if (current.Value == toolName)
                                     {
-                                        int val = (Int32.Parse(year.Value));
+                                        int val = (Int32.Parse(countElement.Value));
                                         val += 1;
 
-                                        year.Value = val.ToString();
-                                        marker = true;
+                                        countElement.Value = val.ToString();
+                                        toolFound = true;
                                     }
                                 }
                                 Monthnamenode = parentElement;
                             }
                         }
-                        if (!marker)
+                        if (!toolFound)
                         {
-                            Monthnamenode.Add(new XElement(StringResources.GetToolElementName(), new XElement(StringResources.GetNameElementName(), script), new XElement(StringResources.GetCountElementName(), StringResources.GetInitialCountText())));
+                            Monthnamenode.Add(new XElement(StringResources.GetToolElementName(), new XElement(StringResources.GetNameElementName(), toolName), new XElement(StringResources.GetCountElementName(), StringResources.GetInitialCountText())));
                         }
                     }
                     doc.Save(logpath);
