@@ -7,9 +7,9 @@ using Resources;
 
 namespace AlreLix {
     partial class App {
-        static void parameter(UIControlledApplication application) {
+        static void CreateRibbon(UIControlledApplication application) {
             bool tabFound = false;
-            string agToolsTab = parameter(StringResources.GetTabNameKey());
+            string agToolsTab = GetSetting(StringResources.GetTabNameKey());
             foreach (RibbonTab tab in ComponentManager.Ribbon.Tabs) {
                 if (tab.Id == agToolsTab) {
                     tabFound = true;

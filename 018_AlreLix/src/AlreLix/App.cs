@@ -9,7 +9,7 @@ using RibbonItem = Autodesk.Windows.RibbonItem;
 
 namespace AlreLix {
     partial class App : IExternalApplication {
-        static string parameter(string item) {
+        static string GetSetting(string item) {
             try {
                 XmlDocument doc = new XmlDocument();
                 doc.Load(StringResources.GetConfigPath());
@@ -23,54 +23,54 @@ namespace AlreLix {
         }
 
         public Result OnStartup(UIControlledApplication application) {
-            parameter(application);
+            CreateRibbon(application);
             application.ControlledApplication.ApplicationInitialized += ControlledApplication_ApplicationInitialized;
             return Result.Succeeded;
         }
 
         void ControlledApplication_ApplicationInitialized(object sender, ApplicationInitializedEventArgs e) {
-            string originalTab = parameter(StringResources.GetTabNameKey());
-            string originalPanel = parameter(StringResources.GetTargetPanelKey());
-            RearrangeRibbonItems(StringResources.GetSourceTabId(), tabName, originalTab, originalPanel);
+            string targetTab = GetSetting(StringResources.GetTabNameKey());
+            string targetPanel = GetSetting(StringResources.GetTargetPanelKey());
+            RearrangeRibbonItems(StringResources.GetSourceTabId(), panelName, targetTab, targetPanel);
         }
 
         public Result OnShutdown(UIControlledApplication application) {
             return Result.Succeeded;
         }
 
-        void RearrangeRibbonItems(string item, string tabName, string originalTab, string originalPanel) {
+        void RearrangeRibbonItems(string sourceTabId, string panelName, string targetTab, string targetPanel) {
             try {
-                RibbonPanel ribItems = null;
-                RibbonTab ribItemsTab = null;
-                bool removed = false;
-                // Record the panel in ribItems, which was placed in error, and its tab, to remove it from once its items are added
+                RibbonPanel sourcePanel = null;
+                RibbonTab sourceTab = null;
+                bool panelFound = false;
+                // Record the panel in sourcePanel, which was placed in error, and its tab, to remove it from once its items are added
                 RibbonTabCollection tabs = ComponentManager.Ribbon.Tabs;
                 foreach (RibbonTab tab in tabs) {
-                    if (tab.Id.Equals(item, StringComparison.OrdinalIgnoreCase)) {
+                    if (tab.Id.Equals(sourceTabId, StringComparison.OrdinalIgnoreCase)) {
                         foreach (RibbonPanel ribPanel in tab.Panels) {
-                            if (ribPanel.Source.AutomationName.Equals(tabName, StringComparison.OrdinalIgnoreCase)) {
-                                ribItems = ribPanel;
-                                ribItemsTab = tab;
-                                removed = true;
+                            if (ribPanel.Source.AutomationName.Equals(panelName, StringComparison.OrdinalIgnoreCase)) {
+                                sourcePanel = ribPanel;
+                                sourceTab = tab;
+                                panelFound = true;
                                 break;
                             }
                         }
-                        if (removed) {
+                        if (panelFound) {
                             break;
                         }
                     }
                 }
 
                 // Find a matching panel by the tab and panel name as a condition and add the recorded items to it
-                if (ribItems != null) {
+                if (sourcePanel != null) {
                     foreach (RibbonTab tab in tabs) {
-                        if (tab.Id.Equals(originalTab, StringComparison.OrdinalIgnoreCase)) {
+                        if (tab.Id.Equals(targetTab, StringComparison.OrdinalIgnoreCase)) {
                             foreach (RibbonPanel ribPanel in tab.Panels) {
-                                if (ribPanel.Source.AutomationName.Equals(originalPanel, StringComparison.OrdinalIgnoreCase)) {
-                                    foreach (RibbonItem ribItem in ribItems.Source.Items) {
+                                if (ribPanel.Source.AutomationName.Equals(targetPanel, StringComparison.OrdinalIgnoreCase)) {
+                                    foreach (RibbonItem ribItem in sourcePanel.Source.Items) {
                                         ribPanel.Source.Items.Add(ribItem);
                                     }
-                                    ribItemsTab.Panels.Remove(ribItems);
+                                    sourceTab.Panels.Remove(sourcePanel);
                                     break;
                                 }
                             }
@@ -82,6 +82,6 @@ namespace AlreLix {
             catch (Exception) {
             }
         }
-        string tabName = StringResources.GetDefaultPanelName();
+        string panelName = StringResources.GetDefaultPanelName();
     }
 }
