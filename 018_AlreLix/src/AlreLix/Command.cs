@@ -18,14 +18,14 @@ namespace AlreLix
         {
             UIApplication uiapp = commandData.Application;
             new UsageTracking.UsageCounter(StringResources.GetProductName(), uiapp.Application.Username);
-            string exePath = StringResources.GetManualPath();
+            string manualUrl = StringResources.GetManualPath();
 
-            ProcessStartInfo gotop = new ProcessStartInfo
+            ProcessStartInfo startInfo = new ProcessStartInfo
             {
-                FileName = exePath,
+                FileName = manualUrl,
                 UseShellExecute = true
             };
-            Process.Start(gotop)?.Dispose();
+            Process.Start(startInfo)?.Dispose();
             return Result.Succeeded;
         }
     }
