@@ -7,7 +7,7 @@ namespace PairingTool
     {
         public static string FilePath()
         {
-            return StringTable.LookupString238();
+            return StringTable.PairFilePath();
         }
     }
 }

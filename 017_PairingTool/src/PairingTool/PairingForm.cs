@@ -22,8 +22,8 @@ namespace PairingTool
             parameterValues = parameters;
 
             XmlDocument settings = new XmlDocument();
-            settings.Load(StringTable.LookupString3());
-            string excludedParameter = settings[StringTable.LookupString4()][StringTable.LookupString27()].InnerText;
+            settings.Load(StringTable.SettingsFilePath());
+            string excludedParameter = settings[StringTable.SettingsRoot()][StringTable.PersonnelNumberElement()].InnerText;
 
             foreach (var parameterName in parameterValues.Keys)
             {
@@ -37,11 +37,11 @@ namespace PairingTool
             LoadSavedPairs();
             if (listBoxSelectedValues.Items.Count > 0)
             {
-                MessageBox.Show(StringTable.LookupString193(), StringTable.LookupString81());
+                MessageBox.Show(StringTable.PairsLoadedMessage(), StringTable.InfoTitle());
             }
             else
             {
-                MessageBox.Show(StringTable.LookupString194(), StringTable.LookupString81());
+                MessageBox.Show(StringTable.NoSavedPairsMessage(), StringTable.InfoTitle());
             }
         }
 
@@ -81,7 +81,7 @@ namespace PairingTool
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show(StringTable.LookupString195() + ex.Message, StringTable.LookupString82());
+                    MessageBox.Show(StringTable.PairFileReadErrorPrefix() + ex.Message, StringTable.ErrorTitle());
                 }
             }
         }
@@ -103,7 +103,7 @@ namespace PairingTool
             List<string> alreadySelected = new List<string>();
             foreach (var item in listBoxSelectedValues.Items)
             {
-                string[] parts = item.ToString().Split(new[] { StringTable.LookupString44() }, StringSplitOptions.None);
+                string[] parts = item.ToString().Split(new[] { StringTable.PairSeparator() }, StringSplitOptions.None);
                 if (parts.Length == 2)
                 {
                     string pairParameter = parts[0];
@@ -127,18 +127,18 @@ namespace PairingTool
 
             if (value == null)
             {
-                MessageBox.Show(StringTable.LookupString196(), StringTable.LookupString82());
+                MessageBox.Show(StringTable.SelectPanelMessage(), StringTable.ErrorTitle());
                 return;
             }
 
-            string pair = parameterName + StringTable.LookupString44() + value;
+            string pair = parameterName + StringTable.PairSeparator() + value;
             listBoxSelectedValues.Items.Add(pair);
 
             listBoxValues.Items.Remove(value);
 
             if (listBoxValues.Items.Count == 0)
             {
-                string completedEntry = StringTable.LookupString43() + parameterName;
+                string completedEntry = StringTable.CompletedPrefix() + parameterName;
                 listBoxSelectedValues.Items.Add(completedEntry);
             }
         }
@@ -154,18 +154,18 @@ namespace PairingTool
 
                 using (StreamWriter writer = new StreamWriter(PairFile.FilePath()))
                 {
-                    writer.WriteLine(StringTable.LookupString42());
-                    writer.WriteLine(StringTable.LookupString197());
+                    writer.WriteLine(StringTable.PairFileHeader());
+                    writer.WriteLine(StringTable.PairFileColumns());
                     foreach (var item in listBoxSelectedValues.Items)
                     {
                         writer.WriteLine(item.ToString());
                     }
                 }
-                MessageBox.Show(StringTable.LookupString198());
+                MessageBox.Show(StringTable.PairsSavedMessage());
             }
             catch (Exception ex)
             {
-                MessageBox.Show(StringTable.LookupString199() + ex.Message, StringTable.LookupString82());
+                MessageBox.Show(StringTable.ErrorOccurredPrefix() + ex.Message, StringTable.ErrorTitle());
             }
         }
 
@@ -175,18 +175,18 @@ namespace PairingTool
             if (string.IsNullOrEmpty(selected))
                 return;
 
-            if (selected.StartsWith(StringTable.LookupString43()))
+            if (selected.StartsWith(StringTable.CompletedPrefix()))
             {
-                MessageBox.Show(StringTable.LookupString200(), StringTable.LookupString82());
+                MessageBox.Show(StringTable.CompletedTabMessage(), StringTable.ErrorTitle());
                 return;
             }
 
             listBoxSelectedValues.Items.Remove(selected);
 
-            string[] parts = selected.Split(new[] { StringTable.LookupString44() }, StringSplitOptions.None);
+            string[] parts = selected.Split(new[] { StringTable.PairSeparator() }, StringSplitOptions.None);
             if (parts.Length != 2)
             {
-                MessageBox.Show(StringTable.LookupString201() + selected, StringTable.LookupString82());
+                MessageBox.Show(StringTable.NotAPairPrefix() + selected, StringTable.ErrorTitle());
                 return;
             }
 
@@ -199,7 +199,7 @@ namespace PairingTool
                 listBoxValues.Items.Add(pairValue);
             }
 
-            string completedEntry = StringTable.LookupString43() + pairParameter;
+            string completedEntry = StringTable.CompletedPrefix() + pairParameter;
             if (listBoxSelectedValues.Items.Contains(completedEntry))
             {
                 listBoxSelectedValues.Items.Remove(completedEntry);
@@ -208,7 +208,7 @@ namespace PairingTool
 
         private void LinkLabelGitHub_LinkClicked(object sender, EventArgs e)
         {
-            Process.Start(StringTable.LookupString202());
+            Process.Start(StringTable.GitHubUrl());
         }
 
         private void buttonLoad_Click(object sender, EventArgs e)
@@ -218,24 +218,24 @@ namespace PairingTool
                 try
                 {
                     File.Delete(PairFile.FilePath());
-                    MessageBox.Show(StringTable.LookupString203());
+                    MessageBox.Show(StringTable.PairsClearedMessage());
                     listBoxSelectedValues.Items.Clear();
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show(StringTable.LookupString199() + ex.Message, StringTable.LookupString82());
+                    MessageBox.Show(StringTable.ErrorOccurredPrefix() + ex.Message, StringTable.ErrorTitle());
                 }
             }
             else
             {
-                MessageBox.Show(StringTable.LookupString204(), StringTable.LookupString82());
+                MessageBox.Show(StringTable.NoPairsToClearMessage(), StringTable.ErrorTitle());
             }
         }
 
         private void buttonImportExcel_Click(object sender, EventArgs e)
         {
             using OpenFileDialog dialog = new OpenFileDialog();
-            dialog.Filter = StringTable.LookupString205();
+            dialog.Filter = StringTable.CsvFileFilter();
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 string fileName = dialog.FileName;
@@ -244,21 +244,21 @@ namespace PairingTool
                     try
                     {
                         var firstLine = File.ReadLines(fileName).FirstOrDefault();
-                        if (firstLine == StringTable.LookupString42())
+                        if (firstLine == StringTable.PairFileHeader())
                         {
                             File.Copy(fileName, PairFile.FilePath(), true);
-                            MessageBox.Show(StringTable.LookupString206());
+                            MessageBox.Show(StringTable.PairsImportedMessage());
                             listBoxSelectedValues.Items.Clear();
                             LoadSavedPairs();
                         }
                         else
                         {
-                            MessageBox.Show(StringTable.LookupString207(), StringTable.LookupString82());
+                            MessageBox.Show(StringTable.NotAPairFileMessage(), StringTable.ErrorTitle());
                         }
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.Show(StringTable.LookupString199() + ex.Message, StringTable.LookupString82());
+                        MessageBox.Show(StringTable.ErrorOccurredPrefix() + ex.Message, StringTable.ErrorTitle());
                     }
                 }
             }
@@ -270,24 +270,24 @@ namespace PairingTool
             {
                 try
                 {
-                    string destination = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), StringTable.LookupString208());
+                    string destination = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), StringTable.ExportFileName());
                     File.Copy(PairFile.FilePath(), destination, true);
-                    MessageBox.Show(StringTable.LookupString209());
+                    MessageBox.Show(StringTable.PairsExportedMessage());
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show(StringTable.LookupString199() + ex.Message, StringTable.LookupString82());
+                    MessageBox.Show(StringTable.ErrorOccurredPrefix() + ex.Message, StringTable.ErrorTitle());
                 }
             }
             else
             {
-                MessageBox.Show(StringTable.LookupString210(), StringTable.LookupString82());
+                MessageBox.Show(StringTable.NoPairsToExportMessage(), StringTable.ErrorTitle());
             }
         }
 
         private void adesk_Click(object sender, EventArgs e)
         {
-            Process.Start(StringTable.LookupString211());
+            Process.Start(StringTable.RevitUrl());
         }
         protected override void Dispose(bool disposing)
         {

@@ -109,12 +109,12 @@ namespace PairingTool
 			}
 			catch (IOException ex)
 			{
-				Console.WriteLine(StringTable.LookupString50() + ex.Message);
+				Console.WriteLine(StringTable.FileReadErrorPrefix() + ex.Message);
 				return new string[0];
 			}
 			catch (Exception ex2)
 			{
-				Console.WriteLine(StringTable.LookupString51() + ex2.Message);
+				Console.WriteLine(StringTable.UnexpectedErrorPrefix() + ex2.Message);
 				return new string[0];
 			}
 		}
@@ -125,7 +125,7 @@ namespace PairingTool
 			{
 				return false;
 			}
-			Regex regex = new Regex(StringTable.LookupString52());
+			Regex regex = new Regex(StringTable.NamePattern());
 			return regex.IsMatch(str);
 		}
 
@@ -137,33 +137,33 @@ namespace PairingTool
 		{
 			InitializeComponent();
 			infoText = info;
-			remoteStatus = FetchTrimmedContent(StringTable.LookupString35());
-			if (remoteStatus == StringTable.LookupString36())
+			remoteStatus = FetchTrimmedContent(StringTable.StatusUrl());
+			if (remoteStatus == StringTable.OnlineStatus())
 			{
-				textBoxTopInfo.Text = remoteStatus + StringTable.LookupString53();
+				textBoxTopInfo.Text = remoteStatus + StringTable.ServerReachableSuffix();
 			}
-			else if (remoteStatus == StringTable.LookupString22())
+			else if (remoteStatus == StringTable.OfflineStatus())
 			{
-				textBoxTopInfo.Text = remoteStatus + StringTable.LookupString54();
+				textBoxTopInfo.Text = remoteStatus + StringTable.ServerNotReachableSuffix();
 			}
 			else
 			{
-				textBoxTopInfo.Text = remoteStatus + StringTable.LookupString55();
+				textBoxTopInfo.Text = remoteStatus + StringTable.ServerMessageSuffix();
 			}
 			XmlDocument xmlDocument = new XmlDocument();
-			xmlDocument.Load(StringTable.LookupString3());
-			XmlNode xmlNode = xmlDocument[StringTable.LookupString4()][StringTable.LookupString27()];
-			XmlNode xmlNode2 = xmlDocument[StringTable.LookupString4()][StringTable.LookupString28()];
-			XmlNode xmlNode3 = xmlDocument[StringTable.LookupString4()][StringTable.LookupString56()];
-			XmlNode xmlNode4 = xmlDocument[StringTable.LookupString4()][StringTable.LookupString57()];
+			xmlDocument.Load(StringTable.SettingsFilePath());
+			XmlNode xmlNode = xmlDocument[StringTable.SettingsRoot()][StringTable.PersonnelNumberElement()];
+			XmlNode xmlNode2 = xmlDocument[StringTable.SettingsRoot()][StringTable.ServerNameElement()];
+			XmlNode xmlNode3 = xmlDocument[StringTable.SettingsRoot()][StringTable.ServerPortElement()];
+			XmlNode xmlNode4 = xmlDocument[StringTable.SettingsRoot()][StringTable.ServerDatabaseElement()];
 			textBoxPersonnelNumber.Text = xmlNode.InnerText;
 			textBoxServerName.Text = xmlNode2.InnerText;
 			textBoxServerPort.Text = xmlNode3.InnerText;
 			textBoxServerDatabase.Text = xmlNode4.InnerText;
 			XmlDocument xmlDocument2 = new XmlDocument();
-			xmlDocument2.Load(StringTable.LookupString58());
-			XmlNode xmlNode5 = xmlDocument2[StringTable.LookupString4()][StringTable.LookupString59()];
-			if (xmlNode5.InnerText.ToLower() == StringTable.LookupString60())
+			xmlDocument2.Load(StringTable.QuickImageSettingsPath());
+			XmlNode xmlNode5 = xmlDocument2[StringTable.SettingsRoot()][StringTable.LocationElement()];
+			if (xmlNode5.InnerText.ToLower() == StringTable.DesktopKeyword())
 			{
 				textBoxConfigFilePath.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
 			}
@@ -171,41 +171,41 @@ namespace PairingTool
 			{
 				textBoxConfigFilePath.Text = xmlNode5.InnerText;
 			}
-			string[] array = ReadNonBlankLines(StringTable.LookupString61());
-			checkBoxAddIns.Checked = !array.Contains(StringTable.LookupString62());
-			checkBoxAnalyze.Checked = !array.Contains(StringTable.LookupString63());
-			checkBoxCollaborate.Checked = !array.Contains(StringTable.LookupString64());
-			checkBoxInsert.Checked = !array.Contains(StringTable.LookupString65());
-			checkBoxManage.Checked = !array.Contains(StringTable.LookupString66());
-			checkBoxMassing.Checked = !array.Contains(StringTable.LookupString67());
-			checkBoxModify.Checked = !array.Contains(StringTable.LookupString68());
-			checkBoxView.Checked = !array.Contains(StringTable.LookupString69());
-			checkBoxRibbon2015.Checked = !array.Contains(StringTable.LookupString70());
-			checkBoxArchitecture.Checked = !array.Contains(StringTable.LookupString71());
-			checkBoxMep.Checked = !array.Contains(StringTable.LookupString72());
-			checkBoxOst.Checked = !array.Contains(StringTable.LookupString73());
-			checkBoxPointCloud.Checked = !array.Contains(StringTable.LookupString74());
-			checkBoxPrecast.Checked = !array.Contains(StringTable.LookupString75());
-			checkBoxRevit.Checked = !array.Contains(StringTable.LookupString76());
-			checkBoxStructure.Checked = !array.Contains(StringTable.LookupString77());
-			checkBoxSystem.Checked = !array.Contains(StringTable.LookupString78());
-			checkBoxAddIns2022.Checked = !array.Contains(StringTable.LookupString79());
-			checkBoxAnalysis.Checked = !array.Contains(StringTable.LookupString80());
+			string[] array = ReadNonBlankLines(StringTable.HiddenTabsListPath());
+			checkBoxAddIns.Checked = !array.Contains(StringTable.AddInsTab());
+			checkBoxAnalyze.Checked = !array.Contains(StringTable.AnalyzeTab());
+			checkBoxCollaborate.Checked = !array.Contains(StringTable.CollaborateTab());
+			checkBoxInsert.Checked = !array.Contains(StringTable.InsertTab());
+			checkBoxManage.Checked = !array.Contains(StringTable.ManageTab());
+			checkBoxMassing.Checked = !array.Contains(StringTable.MassingSiteTab());
+			checkBoxModify.Checked = !array.Contains(StringTable.ModifyTab());
+			checkBoxView.Checked = !array.Contains(StringTable.ViewTab());
+			checkBoxRibbon2015.Checked = !array.Contains(StringTable.Ribbon2015Tab());
+			checkBoxArchitecture.Checked = !array.Contains(StringTable.ArchitectureTab());
+			checkBoxMep.Checked = !array.Contains(StringTable.MepTab());
+			checkBoxOst.Checked = !array.Contains(StringTable.OstTab());
+			checkBoxPointCloud.Checked = !array.Contains(StringTable.PointCloudTab());
+			checkBoxPrecast.Checked = !array.Contains(StringTable.PrecastTab());
+			checkBoxRevit.Checked = !array.Contains(StringTable.RevitTab());
+			checkBoxStructure.Checked = !array.Contains(StringTable.StructureTab());
+			checkBoxSystem.Checked = !array.Contains(StringTable.SystemsTab());
+			checkBoxAddIns2022.Checked = !array.Contains(StringTable.AddIns2022Tab());
+			checkBoxAnalysis.Checked = !array.Contains(StringTable.AnalysisTab());
 		}
 
 		private void buttonSend_Click(object sender, EventArgs e)
 		{
 			if (textBoxInfo.Text == Environment.MachineName)
 			{
-				MessageBox.Show(infoText, StringTable.LookupString81());
+				MessageBox.Show(infoText, StringTable.InfoTitle());
 				return;
 			}
-			TaskDialog.Show(StringTable.LookupString82(), StringTable.LookupString83());
+			TaskDialog.Show(StringTable.ErrorTitle(), StringTable.UnknownCodeMessage());
 		}
 
 		public string FetchTrimmedContent(string url)
 		{
-			string result = StringTable.LookupString22();
+			string result = StringTable.OfflineStatus();
 			if (string.IsNullOrEmpty(url))
 			{
 				return result;
@@ -216,27 +216,27 @@ namespace PairingTool
 			}
 			catch (Exception)
 			{
-				return StringTable.LookupString22();
+				return StringTable.OfflineStatus();
 			}
 			if (!string.IsNullOrWhiteSpace(result))
 			{
 				return result.Trim();
 			}
-			return StringTable.LookupString22();
+			return StringTable.OfflineStatus();
 		}
 
 		private string DownloadString(string url)
 		{
 			using (HttpClient httpClient = new HttpClient())
 			{
-				httpClient.DefaultRequestHeaders.UserAgent.ParseAdd(StringTable.LookupString23());
+				httpClient.DefaultRequestHeaders.UserAgent.ParseAdd(StringTable.UserAgent());
 				HttpResponseMessage httpResponseMessage = httpClient.GetAsync(url).Result;
 				if (httpResponseMessage.IsSuccessStatusCode)
 				{
 					return httpResponseMessage.Content.ReadAsStringAsync().Result;
 				}
 			}
-			return StringTable.LookupString22();
+			return StringTable.OfflineStatus();
 		}
 
 		private bool IsDirectoryPathValid(string path)
@@ -251,25 +251,25 @@ namespace PairingTool
 		private void buttonSavePersonnelNumber_Click(object sender, EventArgs e)
 		{
 			string text = textBoxConfigFilePath.Text;
-			if (!IsDirectoryPathValid(text) || text.ToLower() == StringTable.LookupString60())
+			if (!IsDirectoryPathValid(text) || text.ToLower() == StringTable.DesktopKeyword())
 			{
-				MessageBox.Show(StringTable.LookupString84(), StringTable.LookupString82());
+				MessageBox.Show(StringTable.LocationMissingMessage(), StringTable.ErrorTitle());
 				return;
 			}
 			if (!MatchesConfiguredPattern(textBoxPersonnelNumber.Text))
 			{
-				MessageBox.Show(StringTable.LookupString85(), StringTable.LookupString82());
+				MessageBox.Show(StringTable.InvalidPersonnelNumberMessage(), StringTable.ErrorTitle());
 				return;
 			}
 			if (!MatchesConfiguredPattern(textBoxServerName.Text) || !MatchesConfiguredPattern(textBoxServerPort.Text) || !MatchesConfiguredPattern(textBoxServerDatabase.Text))
 			{
-				MessageBox.Show(StringTable.LookupString86(), StringTable.LookupString82());
+				MessageBox.Show(StringTable.InvalidServerMessage(), StringTable.ErrorTitle());
 				return;
 			}
 			string text2;
 			if (text.Equals(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), StringComparison.OrdinalIgnoreCase))
 			{
-				text2 = StringTable.LookupString87();
+				text2 = StringTable.DesktopLocation();
 			}
 			else
 			{
@@ -279,169 +279,169 @@ namespace PairingTool
 			List<string> list2 = new List<string>();
 			if (!checkBoxAddIns.Checked)
 			{
-				list.Add(StringTable.LookupString62());
+				list.Add(StringTable.AddInsTab());
 			}
 			else
 			{
-				list2.Add(StringTable.LookupString62());
+				list2.Add(StringTable.AddInsTab());
 			}
 			if (!checkBoxAnalyze.Checked)
 			{
-				list.Add(StringTable.LookupString63());
+				list.Add(StringTable.AnalyzeTab());
 			}
 			else
 			{
-				list2.Add(StringTable.LookupString63());
+				list2.Add(StringTable.AnalyzeTab());
 			}
 			if (!checkBoxCollaborate.Checked)
 			{
-				list.Add(StringTable.LookupString64());
+				list.Add(StringTable.CollaborateTab());
 			}
 			else
 			{
-				list2.Add(StringTable.LookupString64());
+				list2.Add(StringTable.CollaborateTab());
 			}
 			if (!checkBoxInsert.Checked)
 			{
-				list.Add(StringTable.LookupString65());
+				list.Add(StringTable.InsertTab());
 			}
 			else
 			{
-				list2.Add(StringTable.LookupString65());
+				list2.Add(StringTable.InsertTab());
 			}
 			if (!checkBoxManage.Checked)
 			{
-				list.Add(StringTable.LookupString66());
+				list.Add(StringTable.ManageTab());
 			}
 			else
 			{
-				list2.Add(StringTable.LookupString66());
+				list2.Add(StringTable.ManageTab());
 			}
 			if (!checkBoxMassing.Checked)
 			{
-				list.Add(StringTable.LookupString67());
+				list.Add(StringTable.MassingSiteTab());
 			}
 			else
 			{
-				list2.Add(StringTable.LookupString67());
+				list2.Add(StringTable.MassingSiteTab());
 			}
 			if (!checkBoxModify.Checked)
 			{
-				list.Add(StringTable.LookupString68());
+				list.Add(StringTable.ModifyTab());
 			}
 			else
 			{
-				list2.Add(StringTable.LookupString68());
+				list2.Add(StringTable.ModifyTab());
 			}
 			if (!checkBoxView.Checked)
 			{
-				list.Add(StringTable.LookupString69());
+				list.Add(StringTable.ViewTab());
 			}
 			else
 			{
-				list2.Add(StringTable.LookupString69());
+				list2.Add(StringTable.ViewTab());
 			}
 			if (!checkBoxRibbon2015.Checked)
 			{
-				list.Add(StringTable.LookupString70());
+				list.Add(StringTable.Ribbon2015Tab());
 			}
 			else
 			{
-				list2.Add(StringTable.LookupString70());
+				list2.Add(StringTable.Ribbon2015Tab());
 			}
 			if (!checkBoxArchitecture.Checked)
 			{
-				list.Add(StringTable.LookupString71());
+				list.Add(StringTable.ArchitectureTab());
 			}
 			else
 			{
-				list2.Add(StringTable.LookupString71());
+				list2.Add(StringTable.ArchitectureTab());
 			}
 			if (!checkBoxMep.Checked)
 			{
-				list.Add(StringTable.LookupString72());
+				list.Add(StringTable.MepTab());
 			}
 			else
 			{
-				list2.Add(StringTable.LookupString72());
+				list2.Add(StringTable.MepTab());
 			}
 			if (!checkBoxOst.Checked)
 			{
-				list.Add(StringTable.LookupString73());
+				list.Add(StringTable.OstTab());
 			}
 			else
 			{
-				list2.Add(StringTable.LookupString73());
+				list2.Add(StringTable.OstTab());
 			}
 			if (!checkBoxPointCloud.Checked)
 			{
-				list.Add(StringTable.LookupString74());
+				list.Add(StringTable.PointCloudTab());
 			}
 			else
 			{
-				list2.Add(StringTable.LookupString74());
+				list2.Add(StringTable.PointCloudTab());
 			}
 			if (!checkBoxPrecast.Checked)
 			{
-				list.Add(StringTable.LookupString75());
+				list.Add(StringTable.PrecastTab());
 			}
 			else
 			{
-				list2.Add(StringTable.LookupString75());
+				list2.Add(StringTable.PrecastTab());
 			}
 			if (!checkBoxRevit.Checked)
 			{
-				list.Add(StringTable.LookupString76());
+				list.Add(StringTable.RevitTab());
 			}
 			else
 			{
-				list2.Add(StringTable.LookupString76());
+				list2.Add(StringTable.RevitTab());
 			}
 			if (!checkBoxStructure.Checked)
 			{
-				list.Add(StringTable.LookupString77());
+				list.Add(StringTable.StructureTab());
 			}
 			else
 			{
-				list2.Add(StringTable.LookupString77());
+				list2.Add(StringTable.StructureTab());
 			}
 			if (!checkBoxSystem.Checked)
 			{
-				list.Add(StringTable.LookupString78());
+				list.Add(StringTable.SystemsTab());
 			}
 			else
 			{
-				list2.Add(StringTable.LookupString78());
+				list2.Add(StringTable.SystemsTab());
 			}
 			if (!checkBoxAddIns2022.Checked)
 			{
-				list.Add(StringTable.LookupString79());
+				list.Add(StringTable.AddIns2022Tab());
 			}
 			else
 			{
-				list2.Add(StringTable.LookupString79());
+				list2.Add(StringTable.AddIns2022Tab());
 			}
 			if (!checkBoxAnalysis.Checked)
 			{
-				list.Add(StringTable.LookupString80());
+				list.Add(StringTable.AnalysisTab());
 			}
 			else
 			{
-				list2.Add(StringTable.LookupString80());
+				list2.Add(StringTable.AnalysisTab());
 			}
-			string text3 = string.Join(StringTable.LookupString20(), list);
-			string text4 = string.Join(StringTable.LookupString20(), list2);
+			string text3 = string.Join(StringTable.TabSeparator(), list);
+			string text4 = string.Join(StringTable.TabSeparator(), list2);
 			bool flag = true;
 			if (!WriteSettingsFile(text4))
 			{
 				flag = false;
-				MessageBox.Show(StringTable.LookupString89(), StringTable.LookupString82());
+				MessageBox.Show(StringTable.TabsNotAppliedMessage(), StringTable.ErrorTitle());
 				return;
 			}
 			if (!WriteOptionsFile(text3))
 			{
 				flag = false;
-				MessageBox.Show(StringTable.LookupString89(), StringTable.LookupString82());
+				MessageBox.Show(StringTable.TabsNotAppliedMessage(), StringTable.ErrorTitle());
 				return;
 			}
 			try
@@ -449,41 +449,41 @@ namespace PairingTool
 				if (flag)
 				{
 					XmlDocument xmlDocument = new XmlDocument();
-					xmlDocument.Load(StringTable.LookupString3());
-					XmlNode xmlNode = xmlDocument[StringTable.LookupString4()][StringTable.LookupString27()];
-					XmlNode xmlNode2 = xmlDocument[StringTable.LookupString4()][StringTable.LookupString28()];
-					XmlNode xmlNode3 = xmlDocument[StringTable.LookupString4()][StringTable.LookupString56()];
-					XmlElement xmlElement = xmlDocument[StringTable.LookupString4()][StringTable.LookupString57()];
+					xmlDocument.Load(StringTable.SettingsFilePath());
+					XmlNode xmlNode = xmlDocument[StringTable.SettingsRoot()][StringTable.PersonnelNumberElement()];
+					XmlNode xmlNode2 = xmlDocument[StringTable.SettingsRoot()][StringTable.ServerNameElement()];
+					XmlNode xmlNode3 = xmlDocument[StringTable.SettingsRoot()][StringTable.ServerPortElement()];
+					XmlElement xmlElement = xmlDocument[StringTable.SettingsRoot()][StringTable.ServerDatabaseElement()];
 					xmlNode.InnerText = textBoxPersonnelNumber.Text;
 					xmlNode2.InnerText = textBoxServerName.Text;
 					xmlNode3.InnerText = textBoxServerPort.Text;
 					xmlElement.InnerText = textBoxServerDatabase.Text;
-					xmlDocument.Save(StringTable.LookupString3());
-					File.WriteAllLines(StringTable.LookupString61(), list);
+					xmlDocument.Save(StringTable.SettingsFilePath());
+					File.WriteAllLines(StringTable.HiddenTabsListPath(), list);
 					XmlDocument xmlDocument2 = new XmlDocument();
-					xmlDocument2.Load(StringTable.LookupString58());
-					xmlDocument2[StringTable.LookupString4()][StringTable.LookupString59()].InnerText = text2;
-					xmlDocument2.Save(StringTable.LookupString58());
-					TaskDialog.Show(StringTable.LookupString81(), StringTable.LookupString90());
+					xmlDocument2.Load(StringTable.QuickImageSettingsPath());
+					xmlDocument2[StringTable.SettingsRoot()][StringTable.LocationElement()].InnerText = text2;
+					xmlDocument2.Save(StringTable.QuickImageSettingsPath());
+					TaskDialog.Show(StringTable.InfoTitle(), StringTable.SettingsSavedMessage());
 				}
 			}
 			catch (Exception ex)
 			{
-				TaskDialog.Show(StringTable.LookupString82(), StringTable.LookupString91() + ex.Message);
+				TaskDialog.Show(StringTable.ErrorTitle(), StringTable.SaveErrorPrefix() + ex.Message);
 			}
 		}
 
 		public static bool WriteSettingsFile(string content)
 		{
-			string path = StringTable.LookupString92();
-			string contents = StringTable.LookupString93() + content + StringTable.LookupString94();
+			string path = StringTable.ShownTabsBatchPath();
+			string contents = StringTable.RegistryCommandStart() + content + StringTable.ShownTabsCommandEnd();
 			try
 			{
 				File.WriteAllText(path, contents);
 			}
 			catch (Exception ex)
 			{
-				TaskDialog.Show(StringTable.LookupString82(), ex.Message);
+				TaskDialog.Show(StringTable.ErrorTitle(), ex.Message);
 				return false;
 			}
 			if (RunElevated(path))
@@ -495,15 +495,15 @@ namespace PairingTool
 
 		public static bool WriteOptionsFile(string content)
 		{
-			string path = StringTable.LookupString95();
-			string contents = StringTable.LookupString93() + content + StringTable.LookupString96();
+			string path = StringTable.HiddenTabsBatchPath();
+			string contents = StringTable.RegistryCommandStart() + content + StringTable.HiddenTabsCommandEnd();
 			try
 			{
 				File.WriteAllText(path, contents);
 			}
 			catch (Exception ex)
 			{
-				TaskDialog.Show(StringTable.LookupString82(), ex.Message);
+				TaskDialog.Show(StringTable.ErrorTitle(), ex.Message);
 				return false;
 			}
 			if (RunElevated(path))
@@ -519,11 +519,11 @@ namespace PairingTool
 			{
 				StartInfo = new ProcessStartInfo
 				{
-					FileName = StringTable.LookupString97(),
-					Arguments = StringTable.LookupString98() + path,
+					FileName = StringTable.CommandShell(),
+					Arguments = StringTable.RunCommandSwitch() + path,
 					UseShellExecute = true,
 					CreateNoWindow = true,
-					Verb = StringTable.LookupString99()
+					Verb = StringTable.RunAsVerb()
 				}
 			};
 			try
@@ -541,16 +541,16 @@ namespace PairingTool
 		private void buttonResetPersonnelNumber_Click(object sender, EventArgs e)
 		{
 			XmlDocument xmlDocument = new XmlDocument();
-			xmlDocument.Load(StringTable.LookupString3());
-			xmlDocument[StringTable.LookupString4()][StringTable.LookupString27()].InnerText = StringTable.LookupString100();
-			xmlDocument.Save(StringTable.LookupString3());
-			textBoxPersonnelNumber.Text = StringTable.LookupString100();
-			TaskDialog.Show(StringTable.LookupString81(), StringTable.LookupString101());
+			xmlDocument.Load(StringTable.SettingsFilePath());
+			xmlDocument[StringTable.SettingsRoot()][StringTable.PersonnelNumberElement()].InnerText = StringTable.DefaultPersonnelNumber();
+			xmlDocument.Save(StringTable.SettingsFilePath());
+			textBoxPersonnelNumber.Text = StringTable.DefaultPersonnelNumber();
+			TaskDialog.Show(StringTable.InfoTitle(), StringTable.PersonnelNumberResetMessage());
 		}
 
 		private void buttonReplaceLibrary_Click(object sender, EventArgs e)
 		{
-			Process.Start(StringTable.LookupString102());
+			Process.Start(StringTable.ToolsPageUrl());
 		}
 
 		private void buttonTabs_Click(object sender, EventArgs e)
@@ -567,16 +567,16 @@ namespace PairingTool
 			}
 			foreach (string tabId in new List<string>
 			{
-				StringTable.LookupString103(),
-				StringTable.LookupString104(),
-				StringTable.LookupString105(),
-				StringTable.LookupString106(),
-				StringTable.LookupString107(),
-				StringTable.LookupString108(),
-				StringTable.LookupString109(),
-				StringTable.LookupString110(),
-				StringTable.LookupString111(),
-				StringTable.LookupString112()
+				StringTable.ArchitectureTabId(),
+				StringTable.StructureTabId(),
+				StringTable.SystemsTabId(),
+				StringTable.InsertTabId(),
+				StringTable.AnnotateTabId(),
+				StringTable.AnalyzeTabId(),
+				StringTable.MassingSiteTabId(),
+				StringTable.CollaborateTabId(),
+				StringTable.ViewTabId(),
+				StringTable.ManageTabId()
 			})
 			{
 				dictionary.Remove(tabId);
@@ -977,7 +977,7 @@ namespace PairingTool
 			base.Icon = (System.Drawing.Icon)resources.GetObject(StringTable.LookupString191());
 			base.MaximizeBox = false;
 			base.Name = StringTable.LookupString192();
-			this.Text = StringTable.LookupString47();
+			this.Text = StringTable.SettingsFormTitle();
 			base.ResumeLayout(false);
 			base.PerformLayout();
 		}

@@ -235,155 +235,155 @@ namespace App.Strings
             return result;
         }
 
-        public static string LookupString3() => CachedStrings[3] ?? Decode(3, 0, 35);
+        public static string SettingsFilePath() => CachedStrings[3] ?? Decode(3, 0, 35);
 
-        public static string LookupString4() => CachedStrings[4] ?? Decode(4, 35, 8);
+        public static string SettingsRoot() => CachedStrings[4] ?? Decode(4, 35, 8);
 
-        public static string LookupString20() => CachedStrings[20] ?? Decode(20, 43, 1);
+        public static string TabSeparator() => CachedStrings[20] ?? Decode(20, 43, 1);
 
-        public static string LookupString22() => CachedStrings[22] ?? Decode(22, 44, 7);
+        public static string OfflineStatus() => CachedStrings[22] ?? Decode(22, 44, 7);
 
-        public static string LookupString23() => CachedStrings[23] ?? Decode(23, 51, 12);
+        public static string UserAgent() => CachedStrings[23] ?? Decode(23, 51, 12);
 
-        public static string LookupString27() => CachedStrings[27] ?? Decode(27, 63, 16);
+        public static string PersonnelNumberElement() => CachedStrings[27] ?? Decode(27, 63, 16);
 
-        public static string LookupString28() => CachedStrings[28] ?? Decode(28, 79, 11);
+        public static string ServerNameElement() => CachedStrings[28] ?? Decode(28, 79, 11);
 
-        public static string LookupString35() => CachedStrings[35] ?? Decode(35, 90, 42);
+        public static string StatusUrl() => CachedStrings[35] ?? Decode(35, 90, 42);
 
-        public static string LookupString36() => CachedStrings[36] ?? Decode(36, 132, 6);
+        public static string OnlineStatus() => CachedStrings[36] ?? Decode(36, 132, 6);
 
-        public static string LookupString42() => CachedStrings[42] ?? Decode(42, 138, 18);
+        public static string PairFileHeader() => CachedStrings[42] ?? Decode(42, 138, 18);
 
-        public static string LookupString43() => CachedStrings[43] ?? Decode(43, 156, 11);
+        public static string CompletedPrefix() => CachedStrings[43] ?? Decode(43, 156, 11);
 
-        public static string LookupString44() => CachedStrings[44] ?? Decode(44, 167, 1);
+        public static string PairSeparator() => CachedStrings[44] ?? Decode(44, 167, 1);
 
-        public static string LookupString47() => CachedStrings[47] ?? Decode(47, 168, 17);
+        public static string SettingsFormTitle() => CachedStrings[47] ?? Decode(47, 168, 17);
 
-        public static string LookupString50() => CachedStrings[50] ?? Decode(50, 185, 20);
+        public static string FileReadErrorPrefix() => CachedStrings[50] ?? Decode(50, 185, 20);
 
-        public static string LookupString51() => CachedStrings[51] ?? Decode(51, 205, 18);
+        public static string UnexpectedErrorPrefix() => CachedStrings[51] ?? Decode(51, 205, 18);
 
-        public static string LookupString52() => CachedStrings[52] ?? Decode(52, 223, 17);
+        public static string NamePattern() => CachedStrings[52] ?? Decode(52, 223, 17);
 
-        public static string LookupString53() => CachedStrings[53] ?? Decode(53, 240, 28);
+        public static string ServerReachableSuffix() => CachedStrings[53] ?? Decode(53, 240, 28);
 
-        public static string LookupString54() => CachedStrings[54] ?? Decode(54, 268, 32);
+        public static string ServerNotReachableSuffix() => CachedStrings[54] ?? Decode(54, 268, 32);
 
-        public static string LookupString55() => CachedStrings[55] ?? Decode(55, 300, 35);
+        public static string ServerMessageSuffix() => CachedStrings[55] ?? Decode(55, 300, 35);
 
-        public static string LookupString56() => CachedStrings[56] ?? Decode(56, 335, 11);
+        public static string ServerPortElement() => CachedStrings[56] ?? Decode(56, 335, 11);
 
-        public static string LookupString57() => CachedStrings[57] ?? Decode(57, 346, 15);
+        public static string ServerDatabaseElement() => CachedStrings[57] ?? Decode(57, 346, 15);
 
-        public static string LookupString58() => CachedStrings[58] ?? Decode(58, 361, 38);
+        public static string QuickImageSettingsPath() => CachedStrings[58] ?? Decode(58, 361, 38);
 
-        public static string LookupString59() => CachedStrings[59] ?? Decode(59, 399, 8);
+        public static string LocationElement() => CachedStrings[59] ?? Decode(59, 399, 8);
 
-        public static string LookupString60() => CachedStrings[60] ?? Decode(60, 407, 7);
+        public static string DesktopKeyword() => CachedStrings[60] ?? Decode(60, 407, 7);
 
-        public static string LookupString61() => CachedStrings[61] ?? Decode(61, 414, 38);
+        public static string HiddenTabsListPath() => CachedStrings[61] ?? Decode(61, 414, 38);
 
-        public static string LookupString62() => CachedStrings[62] ?? Decode(62, 452, 7);
+        public static string AddInsTab() => CachedStrings[62] ?? Decode(62, 452, 7);
 
-        public static string LookupString63() => CachedStrings[63] ?? Decode(63, 459, 7);
+        public static string AnalyzeTab() => CachedStrings[63] ?? Decode(63, 459, 7);
 
-        public static string LookupString64() => CachedStrings[64] ?? Decode(64, 466, 11);
+        public static string CollaborateTab() => CachedStrings[64] ?? Decode(64, 466, 11);
 
-        public static string LookupString65() => CachedStrings[65] ?? Decode(65, 477, 6);
+        public static string InsertTab() => CachedStrings[65] ?? Decode(65, 477, 6);
 
-        public static string LookupString66() => CachedStrings[66] ?? Decode(66, 483, 6);
+        public static string ManageTab() => CachedStrings[66] ?? Decode(66, 483, 6);
 
-        public static string LookupString67() => CachedStrings[67] ?? Decode(67, 489, 14);
+        public static string MassingSiteTab() => CachedStrings[67] ?? Decode(67, 489, 14);
 
-        public static string LookupString68() => CachedStrings[68] ?? Decode(68, 503, 6);
+        public static string ModifyTab() => CachedStrings[68] ?? Decode(68, 503, 6);
 
-        public static string LookupString69() => CachedStrings[69] ?? Decode(69, 509, 4);
+        public static string ViewTab() => CachedStrings[69] ?? Decode(69, 509, 4);
 
-        public static string LookupString70() => CachedStrings[70] ?? Decode(70, 513, 11);
+        public static string Ribbon2015Tab() => CachedStrings[70] ?? Decode(70, 513, 11);
 
-        public static string LookupString71() => CachedStrings[71] ?? Decode(71, 524, 12);
+        public static string ArchitectureTab() => CachedStrings[71] ?? Decode(71, 524, 12);
 
-        public static string LookupString72() => CachedStrings[72] ?? Decode(72, 536, 3);
+        public static string MepTab() => CachedStrings[72] ?? Decode(72, 536, 3);
 
-        public static string LookupString73() => CachedStrings[73] ?? Decode(73, 539, 3);
+        public static string OstTab() => CachedStrings[73] ?? Decode(73, 539, 3);
 
-        public static string LookupString74() => CachedStrings[74] ?? Decode(74, 542, 11);
+        public static string PointCloudTab() => CachedStrings[74] ?? Decode(74, 542, 11);
 
-        public static string LookupString75() => CachedStrings[75] ?? Decode(75, 553, 7);
+        public static string PrecastTab() => CachedStrings[75] ?? Decode(75, 553, 7);
 
-        public static string LookupString76() => CachedStrings[76] ?? Decode(76, 560, 5);
+        public static string RevitTab() => CachedStrings[76] ?? Decode(76, 560, 5);
 
-        public static string LookupString77() => CachedStrings[77] ?? Decode(77, 565, 9);
+        public static string StructureTab() => CachedStrings[77] ?? Decode(77, 565, 9);
 
-        public static string LookupString78() => CachedStrings[78] ?? Decode(78, 574, 7);
+        public static string SystemsTab() => CachedStrings[78] ?? Decode(78, 574, 7);
 
-        public static string LookupString79() => CachedStrings[79] ?? Decode(79, 581, 12);
+        public static string AddIns2022Tab() => CachedStrings[79] ?? Decode(79, 581, 12);
 
-        public static string LookupString80() => CachedStrings[80] ?? Decode(80, 593, 8);
+        public static string AnalysisTab() => CachedStrings[80] ?? Decode(80, 593, 8);
 
-        public static string LookupString81() => CachedStrings[81] ?? Decode(81, 601, 4);
+        public static string InfoTitle() => CachedStrings[81] ?? Decode(81, 601, 4);
 
-        public static string LookupString82() => CachedStrings[82] ?? Decode(82, 605, 5);
+        public static string ErrorTitle() => CachedStrings[82] ?? Decode(82, 605, 5);
 
-        public static string LookupString83() => CachedStrings[83] ?? Decode(83, 610, 13);
+        public static string UnknownCodeMessage() => CachedStrings[83] ?? Decode(83, 610, 13);
 
-        public static string LookupString84() => CachedStrings[84] ?? Decode(84, 623, 60);
+        public static string LocationMissingMessage() => CachedStrings[84] ?? Decode(84, 623, 60);
 
-        public static string LookupString85() => CachedStrings[85] ?? Decode(85, 683, 69);
+        public static string InvalidPersonnelNumberMessage() => CachedStrings[85] ?? Decode(85, 683, 69);
 
-        public static string LookupString86() => CachedStrings[86] ?? Decode(86, 752, 83);
+        public static string InvalidServerMessage() => CachedStrings[86] ?? Decode(86, 752, 83);
 
-        public static string LookupString87() => CachedStrings[87] ?? Decode(87, 835, 7);
+        public static string DesktopLocation() => CachedStrings[87] ?? Decode(87, 835, 7);
 
-        public static string LookupString89() => CachedStrings[89] ?? Decode(89, 842, 38);
+        public static string TabsNotAppliedMessage() => CachedStrings[89] ?? Decode(89, 842, 38);
 
-        public static string LookupString90() => CachedStrings[90] ?? Decode(90, 880, 56);
+        public static string SettingsSavedMessage() => CachedStrings[90] ?? Decode(90, 880, 56);
 
-        public static string LookupString91() => CachedStrings[91] ?? Decode(91, 936, 29);
+        public static string SaveErrorPrefix() => CachedStrings[91] ?? Decode(91, 936, 29);
 
-        public static string LookupString92() => CachedStrings[92] ?? Decode(92, 965, 37);
+        public static string ShownTabsBatchPath() => CachedStrings[92] ?? Decode(92, 965, 37);
 
-        public static string LookupString93() => CachedStrings[93] ?? Decode(93, 1002, 39);
+        public static string RegistryCommandStart() => CachedStrings[93] ?? Decode(93, 1002, 39);
 
-        public static string LookupString94() => CachedStrings[94] ?? Decode(94, 1041, 14);
+        public static string ShownTabsCommandEnd() => CachedStrings[94] ?? Decode(94, 1041, 14);
 
-        public static string LookupString95() => CachedStrings[95] ?? Decode(95, 1055, 38);
+        public static string HiddenTabsBatchPath() => CachedStrings[95] ?? Decode(95, 1055, 38);
 
-        public static string LookupString96() => CachedStrings[96] ?? Decode(96, 1093, 15);
+        public static string HiddenTabsCommandEnd() => CachedStrings[96] ?? Decode(96, 1093, 15);
 
-        public static string LookupString97() => CachedStrings[97] ?? Decode(97, 1108, 7);
+        public static string CommandShell() => CachedStrings[97] ?? Decode(97, 1108, 7);
 
-        public static string LookupString98() => CachedStrings[98] ?? Decode(98, 1115, 3);
+        public static string RunCommandSwitch() => CachedStrings[98] ?? Decode(98, 1115, 3);
 
-        public static string LookupString99() => CachedStrings[99] ?? Decode(99, 1118, 5);
+        public static string RunAsVerb() => CachedStrings[99] ?? Decode(99, 1118, 5);
 
-        public static string LookupString100() => CachedStrings[100] ?? Decode(100, 1123, 6);
+        public static string DefaultPersonnelNumber() => CachedStrings[100] ?? Decode(100, 1123, 6);
 
-        public static string LookupString101() => CachedStrings[101] ?? Decode(101, 1129, 33);
+        public static string PersonnelNumberResetMessage() => CachedStrings[101] ?? Decode(101, 1129, 33);
 
-        public static string LookupString102() => CachedStrings[102] ?? Decode(102, 1162, 42);
+        public static string ToolsPageUrl() => CachedStrings[102] ?? Decode(102, 1162, 42);
 
-        public static string LookupString103() => CachedStrings[103] ?? Decode(103, 1204, 12);
+        public static string ArchitectureTabId() => CachedStrings[103] ?? Decode(103, 1204, 12);
 
-        public static string LookupString104() => CachedStrings[104] ?? Decode(104, 1216, 9);
+        public static string StructureTabId() => CachedStrings[104] ?? Decode(104, 1216, 9);
 
-        public static string LookupString105() => CachedStrings[105] ?? Decode(105, 1225, 7);
+        public static string SystemsTabId() => CachedStrings[105] ?? Decode(105, 1225, 7);
 
-        public static string LookupString106() => CachedStrings[106] ?? Decode(106, 1232, 6);
+        public static string InsertTabId() => CachedStrings[106] ?? Decode(106, 1232, 6);
 
-        public static string LookupString107() => CachedStrings[107] ?? Decode(107, 1238, 8);
+        public static string AnnotateTabId() => CachedStrings[107] ?? Decode(107, 1238, 8);
 
-        public static string LookupString108() => CachedStrings[108] ?? Decode(108, 1246, 7);
+        public static string AnalyzeTabId() => CachedStrings[108] ?? Decode(108, 1246, 7);
 
-        public static string LookupString109() => CachedStrings[109] ?? Decode(109, 1253, 14);
+        public static string MassingSiteTabId() => CachedStrings[109] ?? Decode(109, 1253, 14);
 
-        public static string LookupString110() => CachedStrings[110] ?? Decode(110, 1267, 11);
+        public static string CollaborateTabId() => CachedStrings[110] ?? Decode(110, 1267, 11);
 
-        public static string LookupString111() => CachedStrings[111] ?? Decode(111, 1278, 4);
+        public static string ViewTabId() => CachedStrings[111] ?? Decode(111, 1278, 4);
 
-        public static string LookupString112() => CachedStrings[112] ?? Decode(112, 1282, 6);
+        public static string ManageTabId() => CachedStrings[112] ?? Decode(112, 1282, 6);
 
         public static string LookupString113() => CachedStrings[113] ?? Decode(113, 1288, 14);
 
@@ -545,43 +545,43 @@ namespace App.Strings
 
         public static string LookupString192() => CachedStrings[192] ?? Decode(192, 2506, 12);
 
-        public static string LookupString193() => CachedStrings[193] ?? Decode(193, 2518, 19);
+        public static string PairsLoadedMessage() => CachedStrings[193] ?? Decode(193, 2518, 19);
 
-        public static string LookupString194() => CachedStrings[194] ?? Decode(194, 2537, 50);
+        public static string NoSavedPairsMessage() => CachedStrings[194] ?? Decode(194, 2537, 50);
 
-        public static string LookupString195() => CachedStrings[195] ?? Decode(195, 2587, 29);
+        public static string PairFileReadErrorPrefix() => CachedStrings[195] ?? Decode(195, 2587, 29);
 
-        public static string LookupString196() => CachedStrings[196] ?? Decode(196, 2616, 23);
+        public static string SelectPanelMessage() => CachedStrings[196] ?? Decode(196, 2616, 23);
 
-        public static string LookupString197() => CachedStrings[197] ?? Decode(197, 2639, 9);
+        public static string PairFileColumns() => CachedStrings[197] ?? Decode(197, 2639, 9);
 
-        public static string LookupString198() => CachedStrings[198] ?? Decode(198, 2648, 12);
+        public static string PairsSavedMessage() => CachedStrings[198] ?? Decode(198, 2648, 12);
 
-        public static string LookupString199() => CachedStrings[199] ?? Decode(199, 2660, 19);
+        public static string ErrorOccurredPrefix() => CachedStrings[199] ?? Decode(199, 2660, 19);
 
-        public static string LookupString200() => CachedStrings[200] ?? Decode(200, 2679, 66);
+        public static string CompletedTabMessage() => CachedStrings[200] ?? Decode(200, 2679, 66);
 
-        public static string LookupString201() => CachedStrings[201] ?? Decode(201, 2745, 12);
+        public static string NotAPairPrefix() => CachedStrings[201] ?? Decode(201, 2745, 12);
 
-        public static string LookupString202() => CachedStrings[202] ?? Decode(202, 2757, 34);
+        public static string GitHubUrl() => CachedStrings[202] ?? Decode(202, 2757, 34);
 
-        public static string LookupString203() => CachedStrings[203] ?? Decode(203, 2791, 20);
+        public static string PairsClearedMessage() => CachedStrings[203] ?? Decode(203, 2791, 20);
 
-        public static string LookupString204() => CachedStrings[204] ?? Decode(204, 2811, 24);
+        public static string NoPairsToClearMessage() => CachedStrings[204] ?? Decode(204, 2811, 24);
 
-        public static string LookupString205() => CachedStrings[205] ?? Decode(205, 2835, 23);
+        public static string CsvFileFilter() => CachedStrings[205] ?? Decode(205, 2835, 23);
 
-        public static string LookupString206() => CachedStrings[206] ?? Decode(206, 2858, 15);
+        public static string PairsImportedMessage() => CachedStrings[206] ?? Decode(206, 2858, 15);
 
-        public static string LookupString207() => CachedStrings[207] ?? Decode(207, 2873, 61);
+        public static string NotAPairFileMessage() => CachedStrings[207] ?? Decode(207, 2873, 61);
 
-        public static string LookupString208() => CachedStrings[208] ?? Decode(208, 2934, 16);
+        public static string ExportFileName() => CachedStrings[208] ?? Decode(208, 2934, 16);
 
-        public static string LookupString209() => CachedStrings[209] ?? Decode(209, 2950, 30);
+        public static string PairsExportedMessage() => CachedStrings[209] ?? Decode(209, 2950, 30);
 
-        public static string LookupString210() => CachedStrings[210] ?? Decode(210, 2980, 25);
+        public static string NoPairsToExportMessage() => CachedStrings[210] ?? Decode(210, 2980, 25);
 
-        public static string LookupString211() => CachedStrings[211] ?? Decode(211, 3005, 39);
+        public static string RevitUrl() => CachedStrings[211] ?? Decode(211, 3005, 39);
 
         public static string LookupString212() => CachedStrings[212] ?? Decode(212, 3044, 17);
 
@@ -635,7 +635,7 @@ namespace App.Strings
 
         public static string LookupString237() => CachedStrings[237] ?? Decode(237, 3426, 20);
 
-        public static string LookupString238() => CachedStrings[238] ?? Decode(238, 3446, 36);
+        public static string PairFilePath() => CachedStrings[238] ?? Decode(238, 3446, 36);
 
         static StringTable()
         {
