@@ -385,165 +385,165 @@ namespace App.Strings
 
         public static string ManageTabId() => CachedStrings[112] ?? Decode(112, 1282, 6);
 
-        public static string LookupString113() => CachedStrings[113] ?? Decode(113, 1288, 14);
+        public static string TextBoxTopInfoName() => CachedStrings[113] ?? Decode(113, 1288, 14);
 
-        public static string LookupString114() => CachedStrings[114] ?? Decode(114, 1302, 8);
+        public static string SegoeUiFont() => CachedStrings[114] ?? Decode(114, 1302, 8);
 
-        public static string LookupString115() => CachedStrings[115] ?? Decode(115, 1310, 6);
+        public static string Label1Name() => CachedStrings[115] ?? Decode(115, 1310, 6);
 
-        public static string LookupString116() => CachedStrings[116] ?? Decode(116, 1316, 23);
+        public static string ServerStatusLabelText() => CachedStrings[116] ?? Decode(116, 1316, 23);
 
-        public static string LookupString117() => CachedStrings[117] ?? Decode(117, 1339, 11);
+        public static string TextBoxInfoName() => CachedStrings[117] ?? Decode(117, 1339, 11);
 
-        public static string LookupString118() => CachedStrings[118] ?? Decode(118, 1350, 20);
+        public static string SansSerifFont() => CachedStrings[118] ?? Decode(118, 1350, 20);
 
-        public static string LookupString119() => CachedStrings[119] ?? Decode(119, 1370, 10);
+        public static string ButtonSendName() => CachedStrings[119] ?? Decode(119, 1370, 10);
 
-        public static string LookupString120() => CachedStrings[120] ?? Decode(120, 1380, 9);
+        public static string ButtonSendText() => CachedStrings[120] ?? Decode(120, 1380, 9);
 
-        public static string LookupString121() => CachedStrings[121] ?? Decode(121, 1389, 6);
+        public static string Label3Name() => CachedStrings[121] ?? Decode(121, 1389, 6);
 
-        public static string LookupString122() => CachedStrings[122] ?? Decode(122, 1395, 21);
+        public static string LabelVersionText() => CachedStrings[122] ?? Decode(122, 1395, 21);
 
-        public static string LookupString123() => CachedStrings[123] ?? Decode(123, 1416, 12);
+        public static string LabelUpdatesName() => CachedStrings[123] ?? Decode(123, 1416, 12);
 
-        public static string LookupString124() => CachedStrings[124] ?? Decode(124, 1428, 38);
+        public static string LabelUpdatesText() => CachedStrings[124] ?? Decode(124, 1428, 38);
 
-        public static string LookupString125() => CachedStrings[125] ?? Decode(125, 1466, 10);
+        public static string WebBrowserName() => CachedStrings[125] ?? Decode(125, 1466, 10);
 
-        public static string LookupString126() => CachedStrings[126] ?? Decode(126, 1476, 32);
+        public static string WebBrowserUrl() => CachedStrings[126] ?? Decode(126, 1476, 32);
 
-        public static string LookupString127() => CachedStrings[127] ?? Decode(127, 1508, 6);
+        public static string Label2Name() => CachedStrings[127] ?? Decode(127, 1508, 6);
 
-        public static string LookupString128() => CachedStrings[128] ?? Decode(128, 1514, 14);
+        public static string LabelPersonnelNumberText() => CachedStrings[128] ?? Decode(128, 1514, 14);
 
-        public static string LookupString129() => CachedStrings[129] ?? Decode(129, 1528, 22);
+        public static string TextBoxPersonnelNumberName() => CachedStrings[129] ?? Decode(129, 1528, 22);
 
-        public static string LookupString130() => CachedStrings[130] ?? Decode(130, 1550, 16);
+        public static string TextBoxPersonnelNumberText() => CachedStrings[130] ?? Decode(130, 1550, 16);
 
-        public static string LookupString131() => CachedStrings[131] ?? Decode(131, 1566, 25);
+        public static string ButtonSavePersonnelNumberName() => CachedStrings[131] ?? Decode(131, 1566, 25);
 
-        public static string LookupString132() => CachedStrings[132] ?? Decode(132, 1591, 13);
+        public static string ButtonSavePersonnelNumberText() => CachedStrings[132] ?? Decode(132, 1591, 13);
 
-        public static string LookupString133() => CachedStrings[133] ?? Decode(133, 1604, 26);
+        public static string ButtonResetPersonnelNumberName() => CachedStrings[133] ?? Decode(133, 1604, 26);
 
-        public static string LookupString134() => CachedStrings[134] ?? Decode(134, 1630, 22);
+        public static string ButtonResetPersonnelNumberText() => CachedStrings[134] ?? Decode(134, 1630, 22);
 
-        public static string LookupString135() => CachedStrings[135] ?? Decode(135, 1652, 17);
+        public static string LabelConfigTargetName() => CachedStrings[135] ?? Decode(135, 1652, 17);
 
-        public static string LookupString136() => CachedStrings[136] ?? Decode(136, 1669, 55);
+        public static string LabelConfigTargetText() => CachedStrings[136] ?? Decode(136, 1669, 55);
 
-        public static string LookupString137() => CachedStrings[137] ?? Decode(137, 1724, 20);
+        public static string ButtonReplaceLibraryName() => CachedStrings[137] ?? Decode(137, 1724, 20);
 
-        public static string LookupString138() => CachedStrings[138] ?? Decode(138, 1744, 24);
+        public static string ButtonReplaceLibraryText() => CachedStrings[138] ?? Decode(138, 1744, 24);
 
-        public static string LookupString139() => CachedStrings[139] ?? Decode(139, 1768, 6);
+        public static string Label4Name() => CachedStrings[139] ?? Decode(139, 1768, 6);
 
-        public static string LookupString140() => CachedStrings[140] ?? Decode(140, 1774, 13);
+        public static string LabelUserText() => CachedStrings[140] ?? Decode(140, 1774, 13);
 
-        public static string LookupString141() => CachedStrings[141] ?? Decode(141, 1787, 6);
+        public static string Label5Name() => CachedStrings[141] ?? Decode(141, 1787, 6);
 
-        public static string LookupString142() => CachedStrings[142] ?? Decode(142, 1793, 19);
+        public static string LabelTabLockText() => CachedStrings[142] ?? Decode(142, 1793, 19);
 
-        public static string LookupString143() => CachedStrings[143] ?? Decode(143, 1812, 14);
+        public static string CheckBoxAddInsName() => CachedStrings[143] ?? Decode(143, 1812, 14);
 
-        public static string LookupString144() => CachedStrings[144] ?? Decode(144, 1826, 11);
+        public static string CheckBoxAddInsText() => CachedStrings[144] ?? Decode(144, 1826, 11);
 
-        public static string LookupString145() => CachedStrings[145] ?? Decode(145, 1837, 15);
+        public static string CheckBoxAnalyzeName() => CachedStrings[145] ?? Decode(145, 1837, 15);
 
-        public static string LookupString146() => CachedStrings[146] ?? Decode(146, 1852, 11);
+        public static string CheckBoxAnalyzeText() => CachedStrings[146] ?? Decode(146, 1852, 11);
 
-        public static string LookupString147() => CachedStrings[147] ?? Decode(147, 1863, 19);
+        public static string CheckBoxCollaborateName() => CachedStrings[147] ?? Decode(147, 1863, 19);
 
-        public static string LookupString148() => CachedStrings[148] ?? Decode(148, 1882, 15);
+        public static string CheckBoxCollaborateText() => CachedStrings[148] ?? Decode(148, 1882, 15);
 
-        public static string LookupString149() => CachedStrings[149] ?? Decode(149, 1897, 14);
+        public static string CheckBoxInsertName() => CachedStrings[149] ?? Decode(149, 1897, 14);
 
-        public static string LookupString150() => CachedStrings[150] ?? Decode(150, 1911, 10);
+        public static string CheckBoxInsertText() => CachedStrings[150] ?? Decode(150, 1911, 10);
 
-        public static string LookupString151() => CachedStrings[151] ?? Decode(151, 1921, 14);
+        public static string CheckBoxManageName() => CachedStrings[151] ?? Decode(151, 1921, 14);
 
-        public static string LookupString152() => CachedStrings[152] ?? Decode(152, 1935, 10);
+        public static string CheckBoxManageText() => CachedStrings[152] ?? Decode(152, 1935, 10);
 
-        public static string LookupString153() => CachedStrings[153] ?? Decode(153, 1945, 15);
+        public static string CheckBoxMassingName() => CachedStrings[153] ?? Decode(153, 1945, 15);
 
-        public static string LookupString154() => CachedStrings[154] ?? Decode(154, 1960, 18);
+        public static string CheckBoxMassingText() => CachedStrings[154] ?? Decode(154, 1960, 18);
 
-        public static string LookupString155() => CachedStrings[155] ?? Decode(155, 1978, 14);
+        public static string CheckBoxModifyName() => CachedStrings[155] ?? Decode(155, 1978, 14);
 
-        public static string LookupString156() => CachedStrings[156] ?? Decode(156, 1992, 10);
+        public static string CheckBoxModifyText() => CachedStrings[156] ?? Decode(156, 1992, 10);
 
-        public static string LookupString157() => CachedStrings[157] ?? Decode(157, 2002, 12);
+        public static string CheckBoxViewName() => CachedStrings[157] ?? Decode(157, 2002, 12);
 
-        public static string LookupString158() => CachedStrings[158] ?? Decode(158, 2014, 8);
+        public static string CheckBoxViewText() => CachedStrings[158] ?? Decode(158, 2014, 8);
 
-        public static string LookupString159() => CachedStrings[159] ?? Decode(159, 2022, 18);
+        public static string CheckBoxRibbon2015Name() => CachedStrings[159] ?? Decode(159, 2022, 18);
 
-        public static string LookupString160() => CachedStrings[160] ?? Decode(160, 2040, 15);
+        public static string CheckBoxRibbon2015Text() => CachedStrings[160] ?? Decode(160, 2040, 15);
 
-        public static string LookupString161() => CachedStrings[161] ?? Decode(161, 2055, 20);
+        public static string CheckBoxArchitectureName() => CachedStrings[161] ?? Decode(161, 2055, 20);
 
-        public static string LookupString162() => CachedStrings[162] ?? Decode(162, 2075, 16);
+        public static string CheckBoxArchitectureText() => CachedStrings[162] ?? Decode(162, 2075, 16);
 
-        public static string LookupString163() => CachedStrings[163] ?? Decode(163, 2091, 11);
+        public static string CheckBoxMepName() => CachedStrings[163] ?? Decode(163, 2091, 11);
 
-        public static string LookupString164() => CachedStrings[164] ?? Decode(164, 2102, 7);
+        public static string CheckBoxMepText() => CachedStrings[164] ?? Decode(164, 2102, 7);
 
-        public static string LookupString165() => CachedStrings[165] ?? Decode(165, 2109, 11);
+        public static string CheckBoxOstName() => CachedStrings[165] ?? Decode(165, 2109, 11);
 
-        public static string LookupString166() => CachedStrings[166] ?? Decode(166, 2120, 7);
+        public static string CheckBoxOstText() => CachedStrings[166] ?? Decode(166, 2120, 7);
 
-        public static string LookupString167() => CachedStrings[167] ?? Decode(167, 2127, 18);
+        public static string CheckBoxPointCloudName() => CachedStrings[167] ?? Decode(167, 2127, 18);
 
-        public static string LookupString168() => CachedStrings[168] ?? Decode(168, 2145, 15);
+        public static string CheckBoxPointCloudText() => CachedStrings[168] ?? Decode(168, 2145, 15);
 
-        public static string LookupString169() => CachedStrings[169] ?? Decode(169, 2160, 15);
+        public static string CheckBoxPrecastName() => CachedStrings[169] ?? Decode(169, 2160, 15);
 
-        public static string LookupString170() => CachedStrings[170] ?? Decode(170, 2175, 11);
+        public static string CheckBoxPrecastText() => CachedStrings[170] ?? Decode(170, 2175, 11);
 
-        public static string LookupString171() => CachedStrings[171] ?? Decode(171, 2186, 13);
+        public static string CheckBoxRevitName() => CachedStrings[171] ?? Decode(171, 2186, 13);
 
-        public static string LookupString172() => CachedStrings[172] ?? Decode(172, 2199, 9);
+        public static string CheckBoxRevitText() => CachedStrings[172] ?? Decode(172, 2199, 9);
 
-        public static string LookupString173() => CachedStrings[173] ?? Decode(173, 2208, 17);
+        public static string CheckBoxStructureName() => CachedStrings[173] ?? Decode(173, 2208, 17);
 
-        public static string LookupString174() => CachedStrings[174] ?? Decode(174, 2225, 13);
+        public static string CheckBoxStructureText() => CachedStrings[174] ?? Decode(174, 2225, 13);
 
-        public static string LookupString175() => CachedStrings[175] ?? Decode(175, 2238, 14);
+        public static string CheckBoxSystemName() => CachedStrings[175] ?? Decode(175, 2238, 14);
 
-        public static string LookupString176() => CachedStrings[176] ?? Decode(176, 2252, 11);
+        public static string CheckBoxSystemText() => CachedStrings[176] ?? Decode(176, 2252, 11);
 
-        public static string LookupString177() => CachedStrings[177] ?? Decode(177, 2263, 18);
+        public static string CheckBoxAddIns2022Name() => CachedStrings[177] ?? Decode(177, 2263, 18);
 
-        public static string LookupString178() => CachedStrings[178] ?? Decode(178, 2281, 16);
+        public static string CheckBoxAddIns2022Text() => CachedStrings[178] ?? Decode(178, 2281, 16);
 
-        public static string LookupString179() => CachedStrings[179] ?? Decode(179, 2297, 16);
+        public static string CheckBoxAnalysisName() => CachedStrings[179] ?? Decode(179, 2297, 16);
 
-        public static string LookupString180() => CachedStrings[180] ?? Decode(180, 2313, 12);
+        public static string CheckBoxAnalysisText() => CachedStrings[180] ?? Decode(180, 2313, 12);
 
-        public static string LookupString181() => CachedStrings[181] ?? Decode(181, 2325, 10);
+        public static string ButtonTabsName() => CachedStrings[181] ?? Decode(181, 2325, 10);
 
-        public static string LookupString182() => CachedStrings[182] ?? Decode(182, 2335, 24);
+        public static string ButtonTabsText() => CachedStrings[182] ?? Decode(182, 2335, 24);
 
-        public static string LookupString183() => CachedStrings[183] ?? Decode(183, 2359, 21);
+        public static string TextBoxConfigFilePathName() => CachedStrings[183] ?? Decode(183, 2359, 21);
 
-        public static string LookupString184() => CachedStrings[184] ?? Decode(184, 2380, 6);
+        public static string Label6Name() => CachedStrings[184] ?? Decode(184, 2380, 6);
 
-        public static string LookupString185() => CachedStrings[185] ?? Decode(185, 2386, 26);
+        public static string LabelConfigFilePathText() => CachedStrings[185] ?? Decode(185, 2386, 26);
 
-        public static string LookupString186() => CachedStrings[186] ?? Decode(186, 2412, 6);
+        public static string Label8Name() => CachedStrings[186] ?? Decode(186, 2412, 6);
 
-        public static string LookupString187() => CachedStrings[187] ?? Decode(187, 2418, 23);
+        public static string LabelServerNameText() => CachedStrings[187] ?? Decode(187, 2418, 23);
 
-        public static string LookupString188() => CachedStrings[188] ?? Decode(188, 2441, 17);
+        public static string TextBoxServerNameName() => CachedStrings[188] ?? Decode(188, 2441, 17);
 
-        public static string LookupString189() => CachedStrings[189] ?? Decode(189, 2458, 17);
+        public static string TextBoxServerPortName() => CachedStrings[189] ?? Decode(189, 2458, 17);
 
-        public static string LookupString190() => CachedStrings[190] ?? Decode(190, 2475, 21);
+        public static string TextBoxServerDatabaseName() => CachedStrings[190] ?? Decode(190, 2475, 21);
 
-        public static string LookupString191() => CachedStrings[191] ?? Decode(191, 2496, 10);
+        public static string IconResourceKey() => CachedStrings[191] ?? Decode(191, 2496, 10);
 
-        public static string LookupString192() => CachedStrings[192] ?? Decode(192, 2506, 12);
+        public static string SettingsFormName() => CachedStrings[192] ?? Decode(192, 2506, 12);
 
         public static string PairsLoadedMessage() => CachedStrings[193] ?? Decode(193, 2518, 19);
 
@@ -583,57 +583,57 @@ namespace App.Strings
 
         public static string RevitUrl() => CachedStrings[211] ?? Decode(211, 3005, 39);
 
-        public static string LookupString212() => CachedStrings[212] ?? Decode(212, 3044, 17);
+        public static string ListBoxParametersName() => CachedStrings[212] ?? Decode(212, 3044, 17);
 
-        public static string LookupString213() => CachedStrings[213] ?? Decode(213, 3061, 13);
+        public static string ListBoxValuesName() => CachedStrings[213] ?? Decode(213, 3061, 13);
 
-        public static string LookupString214() => CachedStrings[214] ?? Decode(214, 3074, 21);
+        public static string ListBoxSelectedValuesName() => CachedStrings[214] ?? Decode(214, 3074, 21);
 
-        public static string LookupString215() => CachedStrings[215] ?? Decode(215, 3095, 9);
+        public static string ButtonAddName() => CachedStrings[215] ?? Decode(215, 3095, 9);
 
-        public static string LookupString216() => CachedStrings[216] ?? Decode(216, 3104, 8);
+        public static string ButtonAddText() => CachedStrings[216] ?? Decode(216, 3104, 8);
 
-        public static string LookupString217() => CachedStrings[217] ?? Decode(217, 3112, 10);
+        public static string ButtonSaveName() => CachedStrings[217] ?? Decode(217, 3112, 10);
 
-        public static string LookupString218() => CachedStrings[218] ?? Decode(218, 3122, 10);
+        public static string ButtonSaveText() => CachedStrings[218] ?? Decode(218, 3122, 10);
 
-        public static string LookupString219() => CachedStrings[219] ?? Decode(219, 3132, 20);
+        public static string ButtonRemoveSelectedName() => CachedStrings[219] ?? Decode(219, 3132, 20);
 
-        public static string LookupString220() => CachedStrings[220] ?? Decode(220, 3152, 20);
+        public static string ButtonRemoveSelectedText() => CachedStrings[220] ?? Decode(220, 3152, 20);
 
-        public static string LookupString221() => CachedStrings[221] ?? Decode(221, 3172, 10);
+        public static string ButtonLoadName() => CachedStrings[221] ?? Decode(221, 3172, 10);
 
-        public static string LookupString222() => CachedStrings[222] ?? Decode(222, 3182, 17);
+        public static string ButtonLoadText() => CachedStrings[222] ?? Decode(222, 3182, 17);
 
-        public static string LookupString223() => CachedStrings[223] ?? Decode(223, 3199, 16);
+        public static string SelectTabLabelText() => CachedStrings[223] ?? Decode(223, 3199, 16);
 
-        public static string LookupString224() => CachedStrings[224] ?? Decode(224, 3215, 18);
+        public static string SelectPanelLabelText() => CachedStrings[224] ?? Decode(224, 3215, 18);
 
-        public static string LookupString225() => CachedStrings[225] ?? Decode(225, 3233, 20);
+        public static string PairListLabelText() => CachedStrings[225] ?? Decode(225, 3233, 20);
 
-        public static string LookupString226() => CachedStrings[226] ?? Decode(226, 3253, 25);
+        public static string GitHubLinkText() => CachedStrings[226] ?? Decode(226, 3253, 25);
 
-        public static string LookupString227() => CachedStrings[227] ?? Decode(227, 3278, 17);
+        public static string ButtonImportExcelName() => CachedStrings[227] ?? Decode(227, 3278, 17);
 
-        public static string LookupString228() => CachedStrings[228] ?? Decode(228, 3295, 18);
+        public static string ButtonImportExcelText() => CachedStrings[228] ?? Decode(228, 3295, 18);
 
-        public static string LookupString229() => CachedStrings[229] ?? Decode(229, 3313, 15);
+        public static string ButtonOpenExcelName() => CachedStrings[229] ?? Decode(229, 3313, 15);
 
-        public static string LookupString230() => CachedStrings[230] ?? Decode(230, 3328, 27);
+        public static string ButtonOpenExcelText() => CachedStrings[230] ?? Decode(230, 3328, 27);
 
-        public static string LookupString231() => CachedStrings[231] ?? Decode(231, 3355, 8);
+        public static string AgToolsLabelText() => CachedStrings[231] ?? Decode(231, 3355, 8);
 
-        public static string LookupString232() => CachedStrings[232] ?? Decode(232, 3363, 11);
+        public static string TabPairingLabelText() => CachedStrings[232] ?? Decode(232, 3363, 11);
 
-        public static string LookupString233() => CachedStrings[233] ?? Decode(233, 3374, 6);
+        public static string Label7Name() => CachedStrings[233] ?? Decode(233, 3374, 6);
 
-        public static string LookupString234() => CachedStrings[234] ?? Decode(234, 3380, 14);
+        public static string RevitLinkText() => CachedStrings[234] ?? Decode(234, 3380, 14);
 
-        public static string LookupString235() => CachedStrings[235] ?? Decode(235, 3394, 21);
+        public static string PairTabsLabelText() => CachedStrings[235] ?? Decode(235, 3394, 21);
 
-        public static string LookupString236() => CachedStrings[236] ?? Decode(236, 3415, 11);
+        public static string PairingFormName() => CachedStrings[236] ?? Decode(236, 3415, 11);
 
-        public static string LookupString237() => CachedStrings[237] ?? Decode(237, 3426, 20);
+        public static string PairingFormTitle() => CachedStrings[237] ?? Decode(237, 3426, 20);
 
         public static string PairFilePath() => CachedStrings[238] ?? Decode(238, 3446, 36);
 
