@@ -112,9 +112,9 @@ namespace PairingTool
 				Console.WriteLine(StringTable.FileReadErrorPrefix() + ex.Message);
 				return new string[0];
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				Console.WriteLine(StringTable.UnexpectedErrorPrefix() + ex2.Message);
+				Console.WriteLine(StringTable.UnexpectedErrorPrefix() + ex.Message);
 				return new string[0];
 			}
 		}
@@ -129,14 +129,14 @@ namespace PairingTool
 			return regex.IsMatch(str);
 		}
 
-		string infoText = string.Empty;
+		string revitVersion = string.Empty;
 
 		string remoteStatus = string.Empty;
 
-		public SettingsForm(string info)
+		public SettingsForm(string versionNumber)
 		{
 			InitializeComponent();
-			infoText = info;
+			revitVersion = versionNumber;
 			remoteStatus = FetchTrimmedContent(StringTable.StatusUrl());
 			if (remoteStatus == StringTable.OnlineStatus())
 			{
@@ -152,52 +152,52 @@ namespace PairingTool
 			}
 			XmlDocument xmlDocument = new XmlDocument();
 			xmlDocument.Load(StringTable.SettingsFilePath());
-			XmlNode xmlNode = xmlDocument[StringTable.SettingsRoot()][StringTable.PersonnelNumberElement()];
-			XmlNode xmlNode2 = xmlDocument[StringTable.SettingsRoot()][StringTable.ServerNameElement()];
-			XmlNode xmlNode3 = xmlDocument[StringTable.SettingsRoot()][StringTable.ServerPortElement()];
-			XmlNode xmlNode4 = xmlDocument[StringTable.SettingsRoot()][StringTable.ServerDatabaseElement()];
-			textBoxPersonnelNumber.Text = xmlNode.InnerText;
-			textBoxServerName.Text = xmlNode2.InnerText;
-			textBoxServerPort.Text = xmlNode3.InnerText;
-			textBoxServerDatabase.Text = xmlNode4.InnerText;
-			XmlDocument xmlDocument2 = new XmlDocument();
-			xmlDocument2.Load(StringTable.QuickImageSettingsPath());
-			XmlNode xmlNode5 = xmlDocument2[StringTable.SettingsRoot()][StringTable.LocationElement()];
-			if (xmlNode5.InnerText.ToLower() == StringTable.DesktopKeyword())
+			XmlNode personnelNumberNode = xmlDocument[StringTable.SettingsRoot()][StringTable.PersonnelNumberElement()];
+			XmlNode serverNameNode = xmlDocument[StringTable.SettingsRoot()][StringTable.ServerNameElement()];
+			XmlNode serverPortNode = xmlDocument[StringTable.SettingsRoot()][StringTable.ServerPortElement()];
+			XmlNode serverDatabaseNode = xmlDocument[StringTable.SettingsRoot()][StringTable.ServerDatabaseElement()];
+			textBoxPersonnelNumber.Text = personnelNumberNode.InnerText;
+			textBoxServerName.Text = serverNameNode.InnerText;
+			textBoxServerPort.Text = serverPortNode.InnerText;
+			textBoxServerDatabase.Text = serverDatabaseNode.InnerText;
+			XmlDocument quickImageDocument = new XmlDocument();
+			quickImageDocument.Load(StringTable.QuickImageSettingsPath());
+			XmlNode locationNode = quickImageDocument[StringTable.SettingsRoot()][StringTable.LocationElement()];
+			if (locationNode.InnerText.ToLower() == StringTable.DesktopKeyword())
 			{
 				textBoxConfigFilePath.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
 			}
 			else
 			{
-				textBoxConfigFilePath.Text = xmlNode5.InnerText;
+				textBoxConfigFilePath.Text = locationNode.InnerText;
 			}
-			string[] array = ReadNonBlankLines(StringTable.HiddenTabsListPath());
-			checkBoxAddIns.Checked = !array.Contains(StringTable.AddInsTab());
-			checkBoxAnalyze.Checked = !array.Contains(StringTable.AnalyzeTab());
-			checkBoxCollaborate.Checked = !array.Contains(StringTable.CollaborateTab());
-			checkBoxInsert.Checked = !array.Contains(StringTable.InsertTab());
-			checkBoxManage.Checked = !array.Contains(StringTable.ManageTab());
-			checkBoxMassing.Checked = !array.Contains(StringTable.MassingSiteTab());
-			checkBoxModify.Checked = !array.Contains(StringTable.ModifyTab());
-			checkBoxView.Checked = !array.Contains(StringTable.ViewTab());
-			checkBoxRibbon2015.Checked = !array.Contains(StringTable.Ribbon2015Tab());
-			checkBoxArchitecture.Checked = !array.Contains(StringTable.ArchitectureTab());
-			checkBoxMep.Checked = !array.Contains(StringTable.MepTab());
-			checkBoxOst.Checked = !array.Contains(StringTable.OstTab());
-			checkBoxPointCloud.Checked = !array.Contains(StringTable.PointCloudTab());
-			checkBoxPrecast.Checked = !array.Contains(StringTable.PrecastTab());
-			checkBoxRevit.Checked = !array.Contains(StringTable.RevitTab());
-			checkBoxStructure.Checked = !array.Contains(StringTable.StructureTab());
-			checkBoxSystem.Checked = !array.Contains(StringTable.SystemsTab());
-			checkBoxAddIns2022.Checked = !array.Contains(StringTable.AddIns2022Tab());
-			checkBoxAnalysis.Checked = !array.Contains(StringTable.AnalysisTab());
+			string[] hiddenTabs = ReadNonBlankLines(StringTable.HiddenTabsListPath());
+			checkBoxAddIns.Checked = !hiddenTabs.Contains(StringTable.AddInsTab());
+			checkBoxAnalyze.Checked = !hiddenTabs.Contains(StringTable.AnalyzeTab());
+			checkBoxCollaborate.Checked = !hiddenTabs.Contains(StringTable.CollaborateTab());
+			checkBoxInsert.Checked = !hiddenTabs.Contains(StringTable.InsertTab());
+			checkBoxManage.Checked = !hiddenTabs.Contains(StringTable.ManageTab());
+			checkBoxMassing.Checked = !hiddenTabs.Contains(StringTable.MassingSiteTab());
+			checkBoxModify.Checked = !hiddenTabs.Contains(StringTable.ModifyTab());
+			checkBoxView.Checked = !hiddenTabs.Contains(StringTable.ViewTab());
+			checkBoxRibbon2015.Checked = !hiddenTabs.Contains(StringTable.Ribbon2015Tab());
+			checkBoxArchitecture.Checked = !hiddenTabs.Contains(StringTable.ArchitectureTab());
+			checkBoxMep.Checked = !hiddenTabs.Contains(StringTable.MepTab());
+			checkBoxOst.Checked = !hiddenTabs.Contains(StringTable.OstTab());
+			checkBoxPointCloud.Checked = !hiddenTabs.Contains(StringTable.PointCloudTab());
+			checkBoxPrecast.Checked = !hiddenTabs.Contains(StringTable.PrecastTab());
+			checkBoxRevit.Checked = !hiddenTabs.Contains(StringTable.RevitTab());
+			checkBoxStructure.Checked = !hiddenTabs.Contains(StringTable.StructureTab());
+			checkBoxSystem.Checked = !hiddenTabs.Contains(StringTable.SystemsTab());
+			checkBoxAddIns2022.Checked = !hiddenTabs.Contains(StringTable.AddIns2022Tab());
+			checkBoxAnalysis.Checked = !hiddenTabs.Contains(StringTable.AnalysisTab());
 		}
 
 		private void buttonSend_Click(object sender, EventArgs e)
 		{
 			if (textBoxInfo.Text == Environment.MachineName)
 			{
-				MessageBox.Show(infoText, StringTable.InfoTitle());
+				MessageBox.Show(revitVersion, StringTable.InfoTitle());
 				return;
 			}
 			TaskDialog.Show(StringTable.ErrorTitle(), StringTable.UnknownCodeMessage());
@@ -250,8 +250,8 @@ namespace PairingTool
 
 		private void buttonSavePersonnelNumber_Click(object sender, EventArgs e)
 		{
-			string text = textBoxConfigFilePath.Text;
-			if (!IsDirectoryPathValid(text) || text.ToLower() == StringTable.DesktopKeyword())
+			string location = textBoxConfigFilePath.Text;
+			if (!IsDirectoryPathValid(location) || location.ToLower() == StringTable.DesktopKeyword())
 			{
 				MessageBox.Show(StringTable.LocationMissingMessage(), StringTable.ErrorTitle());
 				return;
@@ -266,204 +266,204 @@ namespace PairingTool
 				MessageBox.Show(StringTable.InvalidServerMessage(), StringTable.ErrorTitle());
 				return;
 			}
-			string text2;
-			if (text.Equals(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), StringComparison.OrdinalIgnoreCase))
+			string savedLocation;
+			if (location.Equals(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), StringComparison.OrdinalIgnoreCase))
 			{
-				text2 = StringTable.DesktopLocation();
+				savedLocation = StringTable.DesktopLocation();
 			}
 			else
 			{
-				text2 = text;
+				savedLocation = location;
 			}
-			List<string> list = new List<string>();
-			List<string> list2 = new List<string>();
+			List<string> hiddenTabs = new List<string>();
+			List<string> shownTabs = new List<string>();
 			if (!checkBoxAddIns.Checked)
 			{
-				list.Add(StringTable.AddInsTab());
+				hiddenTabs.Add(StringTable.AddInsTab());
 			}
 			else
 			{
-				list2.Add(StringTable.AddInsTab());
+				shownTabs.Add(StringTable.AddInsTab());
 			}
 			if (!checkBoxAnalyze.Checked)
 			{
-				list.Add(StringTable.AnalyzeTab());
+				hiddenTabs.Add(StringTable.AnalyzeTab());
 			}
 			else
 			{
-				list2.Add(StringTable.AnalyzeTab());
+				shownTabs.Add(StringTable.AnalyzeTab());
 			}
 			if (!checkBoxCollaborate.Checked)
 			{
-				list.Add(StringTable.CollaborateTab());
+				hiddenTabs.Add(StringTable.CollaborateTab());
 			}
 			else
 			{
-				list2.Add(StringTable.CollaborateTab());
+				shownTabs.Add(StringTable.CollaborateTab());
 			}
 			if (!checkBoxInsert.Checked)
 			{
-				list.Add(StringTable.InsertTab());
+				hiddenTabs.Add(StringTable.InsertTab());
 			}
 			else
 			{
-				list2.Add(StringTable.InsertTab());
+				shownTabs.Add(StringTable.InsertTab());
 			}
 			if (!checkBoxManage.Checked)
 			{
-				list.Add(StringTable.ManageTab());
+				hiddenTabs.Add(StringTable.ManageTab());
 			}
 			else
 			{
-				list2.Add(StringTable.ManageTab());
+				shownTabs.Add(StringTable.ManageTab());
 			}
 			if (!checkBoxMassing.Checked)
 			{
-				list.Add(StringTable.MassingSiteTab());
+				hiddenTabs.Add(StringTable.MassingSiteTab());
 			}
 			else
 			{
-				list2.Add(StringTable.MassingSiteTab());
+				shownTabs.Add(StringTable.MassingSiteTab());
 			}
 			if (!checkBoxModify.Checked)
 			{
-				list.Add(StringTable.ModifyTab());
+				hiddenTabs.Add(StringTable.ModifyTab());
 			}
 			else
 			{
-				list2.Add(StringTable.ModifyTab());
+				shownTabs.Add(StringTable.ModifyTab());
 			}
 			if (!checkBoxView.Checked)
 			{
-				list.Add(StringTable.ViewTab());
+				hiddenTabs.Add(StringTable.ViewTab());
 			}
 			else
 			{
-				list2.Add(StringTable.ViewTab());
+				shownTabs.Add(StringTable.ViewTab());
 			}
 			if (!checkBoxRibbon2015.Checked)
 			{
-				list.Add(StringTable.Ribbon2015Tab());
+				hiddenTabs.Add(StringTable.Ribbon2015Tab());
 			}
 			else
 			{
-				list2.Add(StringTable.Ribbon2015Tab());
+				shownTabs.Add(StringTable.Ribbon2015Tab());
 			}
 			if (!checkBoxArchitecture.Checked)
 			{
-				list.Add(StringTable.ArchitectureTab());
+				hiddenTabs.Add(StringTable.ArchitectureTab());
 			}
 			else
 			{
-				list2.Add(StringTable.ArchitectureTab());
+				shownTabs.Add(StringTable.ArchitectureTab());
 			}
 			if (!checkBoxMep.Checked)
 			{
-				list.Add(StringTable.MepTab());
+				hiddenTabs.Add(StringTable.MepTab());
 			}
 			else
 			{
-				list2.Add(StringTable.MepTab());
+				shownTabs.Add(StringTable.MepTab());
 			}
 			if (!checkBoxOst.Checked)
 			{
-				list.Add(StringTable.OstTab());
+				hiddenTabs.Add(StringTable.OstTab());
 			}
 			else
 			{
-				list2.Add(StringTable.OstTab());
+				shownTabs.Add(StringTable.OstTab());
 			}
 			if (!checkBoxPointCloud.Checked)
 			{
-				list.Add(StringTable.PointCloudTab());
+				hiddenTabs.Add(StringTable.PointCloudTab());
 			}
 			else
 			{
-				list2.Add(StringTable.PointCloudTab());
+				shownTabs.Add(StringTable.PointCloudTab());
 			}
 			if (!checkBoxPrecast.Checked)
 			{
-				list.Add(StringTable.PrecastTab());
+				hiddenTabs.Add(StringTable.PrecastTab());
 			}
 			else
 			{
-				list2.Add(StringTable.PrecastTab());
+				shownTabs.Add(StringTable.PrecastTab());
 			}
 			if (!checkBoxRevit.Checked)
 			{
-				list.Add(StringTable.RevitTab());
+				hiddenTabs.Add(StringTable.RevitTab());
 			}
 			else
 			{
-				list2.Add(StringTable.RevitTab());
+				shownTabs.Add(StringTable.RevitTab());
 			}
 			if (!checkBoxStructure.Checked)
 			{
-				list.Add(StringTable.StructureTab());
+				hiddenTabs.Add(StringTable.StructureTab());
 			}
 			else
 			{
-				list2.Add(StringTable.StructureTab());
+				shownTabs.Add(StringTable.StructureTab());
 			}
 			if (!checkBoxSystem.Checked)
 			{
-				list.Add(StringTable.SystemsTab());
+				hiddenTabs.Add(StringTable.SystemsTab());
 			}
 			else
 			{
-				list2.Add(StringTable.SystemsTab());
+				shownTabs.Add(StringTable.SystemsTab());
 			}
 			if (!checkBoxAddIns2022.Checked)
 			{
-				list.Add(StringTable.AddIns2022Tab());
+				hiddenTabs.Add(StringTable.AddIns2022Tab());
 			}
 			else
 			{
-				list2.Add(StringTable.AddIns2022Tab());
+				shownTabs.Add(StringTable.AddIns2022Tab());
 			}
 			if (!checkBoxAnalysis.Checked)
 			{
-				list.Add(StringTable.AnalysisTab());
+				hiddenTabs.Add(StringTable.AnalysisTab());
 			}
 			else
 			{
-				list2.Add(StringTable.AnalysisTab());
+				shownTabs.Add(StringTable.AnalysisTab());
 			}
-			string text3 = string.Join(StringTable.TabSeparator(), list);
-			string text4 = string.Join(StringTable.TabSeparator(), list2);
-			bool flag = true;
-			if (!WriteSettingsFile(text4))
+			string hiddenTabsText = string.Join(StringTable.TabSeparator(), hiddenTabs);
+			string shownTabsText = string.Join(StringTable.TabSeparator(), shownTabs);
+			bool tabsApplied = true;
+			if (!WriteSettingsFile(shownTabsText))
 			{
-				flag = false;
+				tabsApplied = false;
 				MessageBox.Show(StringTable.TabsNotAppliedMessage(), StringTable.ErrorTitle());
 				return;
 			}
-			if (!WriteOptionsFile(text3))
+			if (!WriteOptionsFile(hiddenTabsText))
 			{
-				flag = false;
+				tabsApplied = false;
 				MessageBox.Show(StringTable.TabsNotAppliedMessage(), StringTable.ErrorTitle());
 				return;
 			}
 			try
 			{
-				if (flag)
+				if (tabsApplied)
 				{
 					XmlDocument xmlDocument = new XmlDocument();
 					xmlDocument.Load(StringTable.SettingsFilePath());
-					XmlNode xmlNode = xmlDocument[StringTable.SettingsRoot()][StringTable.PersonnelNumberElement()];
-					XmlNode xmlNode2 = xmlDocument[StringTable.SettingsRoot()][StringTable.ServerNameElement()];
-					XmlNode xmlNode3 = xmlDocument[StringTable.SettingsRoot()][StringTable.ServerPortElement()];
-					XmlElement xmlElement = xmlDocument[StringTable.SettingsRoot()][StringTable.ServerDatabaseElement()];
-					xmlNode.InnerText = textBoxPersonnelNumber.Text;
-					xmlNode2.InnerText = textBoxServerName.Text;
-					xmlNode3.InnerText = textBoxServerPort.Text;
-					xmlElement.InnerText = textBoxServerDatabase.Text;
+					XmlNode personnelNumberNode = xmlDocument[StringTable.SettingsRoot()][StringTable.PersonnelNumberElement()];
+					XmlNode serverNameNode = xmlDocument[StringTable.SettingsRoot()][StringTable.ServerNameElement()];
+					XmlNode serverPortNode = xmlDocument[StringTable.SettingsRoot()][StringTable.ServerPortElement()];
+					XmlElement serverDatabaseNode = xmlDocument[StringTable.SettingsRoot()][StringTable.ServerDatabaseElement()];
+					personnelNumberNode.InnerText = textBoxPersonnelNumber.Text;
+					serverNameNode.InnerText = textBoxServerName.Text;
+					serverPortNode.InnerText = textBoxServerPort.Text;
+					serverDatabaseNode.InnerText = textBoxServerDatabase.Text;
 					xmlDocument.Save(StringTable.SettingsFilePath());
-					File.WriteAllLines(StringTable.HiddenTabsListPath(), list);
-					XmlDocument xmlDocument2 = new XmlDocument();
-					xmlDocument2.Load(StringTable.QuickImageSettingsPath());
-					xmlDocument2[StringTable.SettingsRoot()][StringTable.LocationElement()].InnerText = text2;
-					xmlDocument2.Save(StringTable.QuickImageSettingsPath());
+					File.WriteAllLines(StringTable.HiddenTabsListPath(), hiddenTabs);
+					XmlDocument quickImageDocument = new XmlDocument();
+					quickImageDocument.Load(StringTable.QuickImageSettingsPath());
+					quickImageDocument[StringTable.SettingsRoot()][StringTable.LocationElement()].InnerText = savedLocation;
+					quickImageDocument.Save(StringTable.QuickImageSettingsPath());
 					TaskDialog.Show(StringTable.InfoTitle(), StringTable.SettingsSavedMessage());
 				}
 			}
@@ -555,15 +555,15 @@ namespace PairingTool
 
 		private void buttonTabs_Click(object sender, EventArgs e)
 		{
-			Dictionary<string, List<string>> dictionary = new Dictionary<string, List<string>>();
+			Dictionary<string, List<string>> tabPanels = new Dictionary<string, List<string>>();
 			foreach (AdWin.RibbonTab tab in AdWin.ComponentManager.Ribbon.Tabs)
 			{
-				List<string> list = new List<string>();
+				List<string> panelNames = new List<string>();
 				foreach (AdWin.RibbonPanel panel in tab.Panels)
 				{
-					list.Add(panel.Source.AutomationName);
+					panelNames.Add(panel.Source.AutomationName);
 				}
-				dictionary.Add(tab.Id, list);
+				tabPanels.Add(tab.Id, panelNames);
 			}
 			foreach (string tabId in new List<string>
 			{
@@ -579,11 +579,11 @@ namespace PairingTool
 				StringTable.ManageTabId()
 			})
 			{
-				dictionary.Remove(tabId);
+				tabPanels.Remove(tabId);
 			}
 			if (pairingForm == null || pairingForm.IsDisposed)
 			{
-				pairingForm = new PairingForm(dictionary);
+				pairingForm = new PairingForm(tabPanels);
 				pairingForm.Show();
 			}
 		}
