@@ -432,13 +432,13 @@ namespace PairingTool
 			string hiddenTabsText = string.Join(StringTable.TabSeparator(), hiddenTabs);
 			string shownTabsText = string.Join(StringTable.TabSeparator(), shownTabs);
 			bool tabsApplied = true;
-			if (!WriteSettingsFile(shownTabsText))
+			if (!WriteShownTabsFile(shownTabsText))
 			{
 				tabsApplied = false;
 				MessageBox.Show(StringTable.TabsNotAppliedMessage(), StringTable.ErrorTitle());
 				return;
 			}
-			if (!WriteOptionsFile(hiddenTabsText))
+			if (!WriteHiddenTabsFile(hiddenTabsText))
 			{
 				tabsApplied = false;
 				MessageBox.Show(StringTable.TabsNotAppliedMessage(), StringTable.ErrorTitle());
@@ -473,7 +473,7 @@ namespace PairingTool
 			}
 		}
 
-		public static bool WriteSettingsFile(string content)
+		public static bool WriteShownTabsFile(string content)
 		{
 			string path = StringTable.ShownTabsBatchPath();
 			string contents = StringTable.RegistryCommandStart() + content + StringTable.ShownTabsCommandEnd();
@@ -493,7 +493,7 @@ namespace PairingTool
 			return false;
 		}
 
-		public static bool WriteOptionsFile(string content)
+		public static bool WriteHiddenTabsFile(string content)
 		{
 			string path = StringTable.HiddenTabsBatchPath();
 			string contents = StringTable.RegistryCommandStart() + content + StringTable.HiddenTabsCommandEnd();
