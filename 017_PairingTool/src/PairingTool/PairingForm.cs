@@ -15,21 +15,21 @@ namespace PairingTool
     {
 
         private ExternalEvent externalEvent;
-        private Dictionary<string, List<string>> parameterValues;
-        internal PairingForm(Dictionary<string, List<string>> parameters)
+        private Dictionary<string, List<string>> panelsByTab;
+        internal PairingForm(Dictionary<string, List<string>> tabPanels)
         {
             InitializeComponent();
-            parameterValues = parameters;
+            panelsByTab = tabPanels;
 
             XmlDocument settings = new XmlDocument();
             settings.Load(StringTable.SettingsFilePath());
-            string excludedParameter = settings[StringTable.SettingsRoot()][StringTable.PersonnelNumberElement()].InnerText;
+            string personnelNumber = settings[StringTable.SettingsRoot()][StringTable.PersonnelNumberElement()].InnerText;
 
-            foreach (var parameterName in parameterValues.Keys)
+            foreach (var tabName in panelsByTab.Keys)
             {
-                if (parameterName != excludedParameter)
+                if (tabName != personnelNumber)
                 {
-                    listBoxParameters.Items.Add(parameterName);
+                    listBoxParameters.Items.Add(tabName);
                 }
             }
 
@@ -89,14 +89,14 @@ namespace PairingTool
 
         private void ListBoxParameters_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string parameterName = listBoxParameters.SelectedItem?.ToString();
-            if (parameterName == null) return;
+            string tabName = listBoxParameters.SelectedItem?.ToString();
+            if (tabName == null) return;
             listBoxValues.Items.Clear();
-            if (parameterValues.TryGetValue(parameterName, out var values))
+            if (panelsByTab.TryGetValue(tabName, out var panels))
             {
-                foreach (var value in values)
+                foreach (var panelName in panels)
                 {
-                    listBoxValues.Items.Add(value);
+                    listBoxValues.Items.Add(panelName);
                 }
             }
 
@@ -106,39 +106,39 @@ namespace PairingTool
                 string[] parts = item.ToString().Split(new[] { StringTable.PairSeparator() }, StringSplitOptions.None);
                 if (parts.Length == 2)
                 {
-                    string pairParameter = parts[0];
-                    string pairValue = parts[1];
-                    if (pairParameter == parameterName && listBoxValues.Items.Contains(pairValue))
+                    string pairTab = parts[0];
+                    string pairPanel = parts[1];
+                    if (pairTab == tabName && listBoxValues.Items.Contains(pairPanel))
                     {
-                        alreadySelected.Add(pairValue);
+                        alreadySelected.Add(pairPanel);
                     }
                 }
             }
 
-            foreach (var value in alreadySelected)
+            foreach (var panelName in alreadySelected)
             {
-                listBoxValues.Items.Remove(value);
+                listBoxValues.Items.Remove(panelName);
             }
         }
         private void buttonAdd_Click(object sender, EventArgs e)
         {
-            string value = listBoxValues.SelectedItem?.ToString();
-            string parameterName = listBoxParameters.SelectedItem?.ToString();
+            string panelName = listBoxValues.SelectedItem?.ToString();
+            string tabName = listBoxParameters.SelectedItem?.ToString();
 
-            if (value == null)
+            if (panelName == null)
             {
                 MessageBox.Show(StringTable.SelectPanelMessage(), StringTable.ErrorTitle());
                 return;
             }
 
-            string pair = parameterName + StringTable.PairSeparator() + value;
+            string pair = tabName + StringTable.PairSeparator() + panelName;
             listBoxSelectedValues.Items.Add(pair);
 
-            listBoxValues.Items.Remove(value);
+            listBoxValues.Items.Remove(panelName);
 
             if (listBoxValues.Items.Count == 0)
             {
-                string completedEntry = StringTable.CompletedPrefix() + parameterName;
+                string completedEntry = StringTable.CompletedPrefix() + tabName;
                 listBoxSelectedValues.Items.Add(completedEntry);
             }
         }
@@ -190,16 +190,16 @@ namespace PairingTool
                 return;
             }
 
-            string pairParameter = parts[0];
-            string pairValue = parts[1];
+            string pairTab = parts[0];
+            string pairPanel = parts[1];
 
-            string currentParameter = listBoxParameters.SelectedItem?.ToString();
-            if (pairParameter.Equals(currentParameter, StringComparison.OrdinalIgnoreCase))
+            string currentTab = listBoxParameters.SelectedItem?.ToString();
+            if (pairTab.Equals(currentTab, StringComparison.OrdinalIgnoreCase))
             {
-                listBoxValues.Items.Add(pairValue);
+                listBoxValues.Items.Add(pairPanel);
             }
 
-            string completedEntry = StringTable.CompletedPrefix() + pairParameter;
+            string completedEntry = StringTable.CompletedPrefix() + pairTab;
             if (listBoxSelectedValues.Items.Contains(completedEntry))
             {
                 listBoxSelectedValues.Items.Remove(completedEntry);
