@@ -4,7 +4,6 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Autodesk.Windows;
 using System;
-using System.Collections.ObjectModel;
 using System.Xml;
 
 namespace TorraLix
@@ -53,11 +52,11 @@ namespace TorraLix
                 Autodesk.Windows.RibbonPanel ribbonPanel = null;
                 RibbonTab sourceTab = null;
                 bool panelFound = false;
-                foreach (RibbonTab tab in (Collection<RibbonTab>)ComponentManager.Ribbon.Tabs)
+                foreach (RibbonTab tab in ComponentManager.Ribbon.Tabs)
                 {
                     if (tab.Id.Equals(fromTab, StringComparison.OrdinalIgnoreCase))
                     {
-                        foreach (Autodesk.Windows.RibbonPanel panel in (Collection<Autodesk.Windows.RibbonPanel>)tab.Panels)
+                        foreach (Autodesk.Windows.RibbonPanel panel in tab.Panels)
                         {
                             if (panel.Source.AutomationName.Equals(fromPanel, StringComparison.OrdinalIgnoreCase))
                             {
@@ -73,15 +72,15 @@ namespace TorraLix
                 }
                 if (ribbonPanel == null)
                     return;
-                foreach (RibbonTab tab in (Collection<RibbonTab>)ComponentManager.Ribbon.Tabs)
+                foreach (RibbonTab tab in ComponentManager.Ribbon.Tabs)
                 {
                     if (tab.Id.Equals(toTab, StringComparison.OrdinalIgnoreCase))
                     {
-                        foreach (Autodesk.Windows.RibbonPanel panel in (Collection<Autodesk.Windows.RibbonPanel>)tab.Panels)
+                        foreach (Autodesk.Windows.RibbonPanel panel in tab.Panels)
                         {
                             if (panel.Source.AutomationName.Equals(toPanel, StringComparison.OrdinalIgnoreCase))
                             {
-                                foreach (Autodesk.Windows.RibbonItem ribbonItem in (Collection<Autodesk.Windows.RibbonItem>)ribbonPanel.Source.Items)
+                                foreach (Autodesk.Windows.RibbonItem ribbonItem in ribbonPanel.Source.Items)
                                     panel.Source.Items.Add(ribbonItem);
                                 sourceTab.Panels.Remove(ribbonPanel);
                                 break;
